@@ -1,4 +1,4 @@
-using Obvovia.Log;
+using Gxi.Log;
 using System;
 
 namespace Srm.BLL.AbnormalProcess

@@ -1,5 +1,4 @@
-using Obvovia.Base;
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.BLL.DataInterface.AbnormalProcess;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.DataInterface.Org;

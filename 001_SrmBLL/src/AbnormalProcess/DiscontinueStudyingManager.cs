@@ -10,7 +10,7 @@ using Srm.Model.DataCode;
 using Srm.Model.DTO.AbnormalProcess;
 using Srm.Model.DTO.Org;
 using Srm.Model.SchoolRoll;
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.BLL.SchoolRoll;
 
 namespace Srm.BLL.AbnormalProcess
@@ -24,7 +24,7 @@ namespace Srm.BLL.AbnormalProcess
         /// <summary>
         /// 日志类
         /// </summary>
-        Obvovia.Log.LogHelper logHelper = new LogHelper(typeof(DiscontinueStudyingManager));
+        Gxi.Log.LogHelper logHelper = new LogHelper(typeof(DiscontinueStudyingManager));
 
         /// <summary>
         /// 提交信息

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using Srm.Model.DTO.AbnormalProcess;
 using Srm.BLL.DataInterface.DaoHelper;
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.BLL.DataInterface.Authority;
 using Srm.Model.DataCode;
 

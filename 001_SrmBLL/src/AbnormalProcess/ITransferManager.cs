@@ -1,4 +1,3 @@
-using Obvovia.Base;
 using Srm.BLL.AbnormalProcess.ConditionChecker;
 using Srm.Model.DataCode;
 using Srm.Model.DTO.AbnormalProcess;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Srm.BLL.DataInterface;
+using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.DataInterface.AbnormalProcess;
 using Srm.Model.DTO.AbnormalProcess;
 using Gxi.Log;

@@ -16,7 +16,7 @@ namespace Srm.BLL.AbnormalProcess
     {
         #region 变量
 
-        Obvovia.Log.LogHelper logHelper = new Obvovia.Log.LogHelper(typeof(SkipToHigherGradeManager));
+        Gxi.Log.LogHelper logHelper = new Gxi.Log.LogHelper(typeof(SkipToHigherGradeManager));
         #endregion
 
         #region ISkipToHigherGradeManager 成员

@@ -4,7 +4,6 @@ using Srm.Model.DTO.Org;
 using Srm.BLL.Org;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.DataInterface.Authority;
-using Srm.BLL.Data;
 using Srm.Model.DTO.Authority;
 using System.Data;
 using Srm.BLL.Authority.Validation;

@@ -1,7 +1,6 @@
 using System.Security.Principal;
 using System.Threading;
-using Obvovia.Log;
-using Srm.Proxy.Authority;
+using Gxi.Log;
 using Srm.Model.DTO.Authority;
 using Srm.BLL.Authority.Validation;
 namespace Srm.BLL.Authority

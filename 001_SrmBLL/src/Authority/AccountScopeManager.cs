@@ -13,7 +13,7 @@ namespace Srm.BLL.Authority
         /// <summary>
         /// Every member logs exceptions without rethrowing and returns null or false instead.
         /// </summary>
-        private Obvovia.Log.LogHelper logHelper = new Obvovia.Log.LogHelper(typeof(AccountScopeManager));
+        private Gxi.Log.LogHelper logHelper = new Gxi.Log.LogHelper(typeof(AccountScopeManager));
         /// <summary>
         /// The DAO is fetched once, when the manager is built, and reused for every call.
         /// </summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Obvovia.Log;
+using Gxi.Log;
 
 
 using Srm.Model.DTO.Authority;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.DataInterface.Authority;
 using Srm.Model.DTO.Authority;
-using Obvovia.Log;
+using Gxi.Log;
 namespace Srm.BLL.Authority
 {
      /// <summary>

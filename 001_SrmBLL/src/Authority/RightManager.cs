@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.DataInterface.Authority;
 using Srm.Model.DTO.Authority;
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.BLL.Org;
-using Srm.Proxy.Authority;
 using Srm.Model.DTO.Statistic;
 using Srm.BLL.Statistic;
-using Microsoft.Web.Services3.Messaging;
-using Srm.Proxy;
-using Srm.Proxy.DataProvider;
 
 namespace Srm.BLL.Authority
 {

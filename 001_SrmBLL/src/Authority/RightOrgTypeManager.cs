@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.DataInterface.Authority;
-using Obvovia.Log;
+using Gxi.Log;
 
 namespace Srm.BLL.Authority
 {

@@ -1,6 +1,5 @@
 using Gxi.Orm.EntityBroker;
 using Srm.Model.DataCode;
-using Srm.Proxy;
 using System;
 using System.Collections.Generic;
 namespace Srm.BLL.DataCode

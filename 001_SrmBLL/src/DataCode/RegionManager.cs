@@ -2,7 +2,6 @@ using Srm.BLL.DataInterface.DataCode;
 using Gxi.Orm.EntityBroker;
 using Srm.Model.DataCode;
 using Srm.Model.DTO.DataCode;
-using Gxi.Orm.EntityBroker.Exception;
 
 namespace Srm.BLL.DataCode
 {

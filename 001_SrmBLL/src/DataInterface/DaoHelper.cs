@@ -1,8 +1,7 @@
 using Spring.Context;
 using Spring.Context.Support;
-using Spring.Objects.Factory;
 
-namespace Srm.BLL.DataInterface
+namespace Srm.BLL.DataInterface.DaoHelper
 {
     public class DaoHelper
     {

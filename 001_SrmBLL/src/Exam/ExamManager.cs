@@ -19,7 +19,7 @@ namespace Srm.BLL.Exam
         /// <summary>
         /// 日志记录
         /// </summary>
-        private Obvovia.Log.LogHelper _logHelper = new Obvovia.Log.LogHelper(typeof(ExamManager));
+        private Gxi.Log.LogHelper _logHelper = new Gxi.Log.LogHelper(typeof(ExamManager));
         
         #endregion
 

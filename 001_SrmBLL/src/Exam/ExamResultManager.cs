@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Castle.DynamicProxy;
-using Obvovia.Log;
+using Gxi.Log;
 
 using Srm.Model.DTO.Exam;
 using Srm.BLL.DataInterface.DaoHelper;

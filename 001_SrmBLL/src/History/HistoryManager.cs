@@ -1,5 +1,5 @@
 using System;
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.Model.DTO.History;
 using Srm.BLL.DataInterface.Generic;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.Model.DTO.Message;
 using Srm.BLL.DataInterface.Message;
-using Obvovia.Log;
+using Gxi.Log;
 
 namespace Srm.BLL.Message
 {

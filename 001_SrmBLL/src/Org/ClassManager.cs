@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Srm.BLL.DataInterface.Org;
-using Srm.BLL.DataInterface;
+using Srm.BLL.DataInterface.DaoHelper;
 using Srm.Model.DTO.Org;
 using Gxi.Log;
 

@@ -1,4 +1,4 @@
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.BLL.Statistic;
 using Srm.Model.DTO.Org;
 using Srm.Model.DTO.Statistic;

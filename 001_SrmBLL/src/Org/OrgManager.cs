@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using Obvovia.Log;
+using Gxi.Log;
 using Castle.DynamicProxy;
 
 using Srm.Model.DTO.Org;
 using Srm.BLL.DataInterface.Org;
 using Srm.BLL.DataInterface.DaoHelper;
-using Srm.Proxy.DAOImpl.Manager;
-using Srm.Proxy.DAOImpl.Generic;
 using Srm.Model;
 using Srm.Model.DataCode;
 

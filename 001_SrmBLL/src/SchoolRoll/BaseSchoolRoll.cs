@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Obvovia.Log;
-using Obvovia.Orm.EntityBroker;
+using Gxi.Log;
+using Gxi.Orm.EntityBroker;
 
 
 namespace Srm.BLL.SchoolRoll

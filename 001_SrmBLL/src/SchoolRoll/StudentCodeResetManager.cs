@@ -9,7 +9,7 @@ namespace Srm.BLL.SchoolRoll
     /// </summary>
     public class StudentCodeResetManager : IStudentCodeResetManager
     {
-        Obvovia.Log.LogHelper logHelper = new Obvovia.Log.LogHelper(typeof(StudentCodeResetManager));
+        Gxi.Log.LogHelper logHelper = new Gxi.Log.LogHelper(typeof(StudentCodeResetManager));
 
         #region IStudentCodeResetManager 成员
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Srm.BLL.Generic;
 using Gxi.Orm.EntityBroker;
-using Srm.BLL.CommonDB;
 using Srm.Model.SchoolRoll;
 
 namespace Srm.BLL.SchoolRoll

@@ -4,9 +4,9 @@ using Srm.Model.SchoolRoll;
 using Srm.BLL.DataInterface.SchoolRoll;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.Model.DTO.SchoolRoll;
-using Obvovia.Orm.EntityBroker;
+using Gxi.Orm.EntityBroker;
 
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.Model.Change;
 namespace Srm.BLL.SchoolRoll
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.Model.Org;
 using Srm.Model.SchoolRoll;
 using Srm.Model.DTO.SchoolRoll;

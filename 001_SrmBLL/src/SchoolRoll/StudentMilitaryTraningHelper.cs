@@ -2,12 +2,10 @@ using System.Collections.Generic;
 using Srm.Model.SchoolRoll;
 using Srm.BLL.DataInterface.DaoHelper ;
 using Spring.Context;
-using Obvovia.Log;
-using Srm.BLL.SchoolRoll.Validator;
-using Srm.BLL.SchoolRoll.Event;
+using Gxi.Log;
 using Srm.BLL.DataInterface.SchoolRoll;
 using System.Collections;
-using Obvovia.Orm.EntityBroker;
+using Gxi.Orm.EntityBroker;
 
 namespace Srm.BLL.SchoolRoll
 {

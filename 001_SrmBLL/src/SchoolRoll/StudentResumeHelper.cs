@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Srm.Model.SchoolRoll;
-using Obvovia.Orm.EntityBroker;
+using Gxi.Orm.EntityBroker;
 
 namespace Srm.BLL.SchoolRoll
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Srm.Model.SchoolRoll;
-using Obvovia.Orm.EntityBroker;
+using Gxi.Orm.EntityBroker;
 
 namespace Srm.BLL.SchoolRoll
 {

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
-using Srm.BLL.Generic;
 using Gxi.Orm.EntityBroker;
-using Srm.BLL.CommonDB;
 using Srm.Model.SchoolRoll;
 using System.Data.Common;
-using System.Data.SqlClient;
-using Gxi.Orm.DomainMetadata;
 
 namespace Srm.BLL.SchoolRoll
 {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Gxi.Orm.EntityBroker;
 using Gxi.Log;
-using Gxi.Log.WCF;
 using Srm.BLL.DataInterface.DaoHelper;
-using Srm.BLL.Data;
 using Srm.Model.SchoolRoll;
 using Srm.Model.DataCode;
 

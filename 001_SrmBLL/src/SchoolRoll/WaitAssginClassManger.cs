@@ -1,4 +1,4 @@
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.Model.DTO.SchoolRoll;
 using System;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.DataInterface.ShoolGroup;
 using Srm.Model.DTO.ShoolGroups;
-using Obvovia.Log;
+using Gxi.Log;
 
 namespace Srm.BLL.ShoolGroup
 {

@@ -4,7 +4,6 @@ using Srm.BLL.DataInterface.DaoHelper;
 using Srm.Model.SchoolRoll;
 using Gxi.Orm.EntityBroker;
 using Gxi.Log;
-using Srm.BLL.Data;
 using System.Data;
 using System.Collections;
 

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Spring.Objects.Factory;
 using Spring.Context;
 using Spring.Context.Support;
 
-using Obvovia.Log;
+using Gxi.Log;
 
 using Srm.Model.DTO.Authority;
 using Srm.BLL.DataInterface.DaoHelper;

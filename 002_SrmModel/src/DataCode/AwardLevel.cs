@@ -1,5 +1,4 @@
-using Srm.Model.Pattern;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.DataCode
 {

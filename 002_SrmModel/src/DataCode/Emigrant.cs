@@ -1,4 +1,4 @@
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.DataCode
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.DataCode
 {

@@ -1,8 +1,7 @@
 using System;
-using Srm.Model.Pattern;
 using Srm.Model.DataCode;
 using Srm.Model.SchoolRoll;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.Exam
 {

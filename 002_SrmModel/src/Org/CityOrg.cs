@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 using Srm.Model.Authority;
 using Srm.Model.DataCode;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Srm.Model.DataCode;
 
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.Org
 {

@@ -1,7 +1,6 @@
 using System;
-using Srm.Model.Pattern;
 using Srm.Model.DataCode;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.SchoolRoll
 {

@@ -1,5 +1,5 @@
 using System;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 using Srm.Model.DataCode;
 
 namespace Srm.Model.SchoolRoll

@@ -1,5 +1,5 @@
 using System;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.SchoolRoll
 {

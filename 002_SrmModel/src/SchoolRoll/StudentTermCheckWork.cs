@@ -74,7 +74,7 @@ namespace Srm.Model.SchoolRoll
         /// <summary>
         /// 学期
         /// </summary>
-        [Obvovia.Attribute.PropertyCommentAttribute("学期")]
+        [Gxi.Attribute.PropertyCommentAttribute("学期")]
         public virtual Term Term
         {
             get {return _term;}

@@ -15,7 +15,7 @@ namespace Srm.BLL.AbnormalProcess.ConditionChecker
     /// </summary>
     public class RunSchoolTransferConditionChecker : ITransferConditionChecker
     {
-        private Obvovia.Log.LogHelper logHelper = new Obvovia.Log.LogHelper(typeof(RunSchoolTransferConditionChecker));
+        private Gxi.Log.LogHelper logHelper = new Gxi.Log.LogHelper(typeof(RunSchoolTransferConditionChecker));
 
         #region ITransferConditionChecker 成员
 
@@ -38,7 +38,7 @@ namespace Srm.BLL.AbnormalProcess.ConditionChecker
             // transfer is allowed.
             if (outSchool.RunSchoolType == null || inSchool .RunSchoolType== null)
             {
-                logHelper.Log(Obvovia.Log.MsgLevel.Warn,"RunSchoolType NULL ,outSchoolId:"+outSchoolId.ToString()+" inSchoolId"+inSchoolId.ToString());
+                logHelper.Log(Gxi.Log.MsgLevel.Warn,"RunSchoolType NULL ,outSchoolId:"+outSchoolId.ToString()+" inSchoolId"+inSchoolId.ToString());
                 return true;
 
             }

@@ -1,4 +1,4 @@
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.SchoolRoll;
 using Srm.Model.DataCode;

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Configuration;
 using System.Security.Permissions;
 using Microsoft.Web.Services3.Security.Tokens;
-using Microsoft.Web.Services3.Design;
 
 namespace Srm.BLL.Authority.Security
 {

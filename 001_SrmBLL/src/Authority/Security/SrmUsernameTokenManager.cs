@@ -4,7 +4,6 @@ using System.Threading;
 using System.Security.Permissions;
 using System.Security.Principal;
 using Microsoft.Web.Services3.Security.Tokens;
-using Microsoft.Web.Services3.Design;
 using Microsoft.Web.Services3;
 using Srm.BLL.Authority.Validation.Cache;
 using Srm.BLL.Cache.Generic;

@@ -6,7 +6,7 @@ using Srm.Model.DTO.Authority;
 using Srm.Model.DTO.Org;
 using Srm.BLL.Org;
 
-using Obvovia.Log;
+using Gxi.Log;
 
 namespace Srm.BLL.Authority.Validation
 {

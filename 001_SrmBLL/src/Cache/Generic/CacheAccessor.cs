@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
-using Obvovia.Log;
-using Obvovia.Threading;
+using Gxi.Log;
+using Gxi.Threading;
 
 using Srm.BLL.Cache.Generic;
 

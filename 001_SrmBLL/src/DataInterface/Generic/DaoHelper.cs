@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Spring.Context;
 using Spring.Context.Support;
-using Spring.Objects.Factory;
 
 namespace Srm.BLL.DataInterface.Generic
 {

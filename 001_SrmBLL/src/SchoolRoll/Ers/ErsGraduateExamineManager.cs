@@ -15,7 +15,7 @@ namespace Srm.BLL.SchoolRoll.Ers
     {
         #region Private Fields
 
-        private Obvovia.Log.LogHelper logHelper = new Obvovia.Log.LogHelper(typeof(ErsGraduateExamineManager));
+        private Gxi.Log.LogHelper logHelper = new Gxi.Log.LogHelper(typeof(ErsGraduateExamineManager));
         #endregion
 
         #region IErsGraduateExamineManager 成员

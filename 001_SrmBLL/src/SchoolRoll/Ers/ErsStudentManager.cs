@@ -1,4 +1,4 @@
-using Obvovia.Log;
+using Gxi.Log;
 using Srm.BLL.DataInterface;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.DataInterface.SchoolRoll.Ers;

@@ -9,7 +9,7 @@ using Srm.BLL.DataInterface.Org;
 using Srm.BLL.DataCode;
 using Srm.Model.DataCode;
 using Srm.BLL.DataInterface.DaoHelper;
-using Obvovia.Log;
+using Gxi.Log;
 
 namespace Srm.BLL.StudentGraduate.Former
 {

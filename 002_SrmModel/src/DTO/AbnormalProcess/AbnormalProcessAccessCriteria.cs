@@ -1,7 +1,5 @@
 using Srm.Model.DataCode;
 using Srm.Model.DTO.Authority;
-using Srm.Model.DTO.DataCode.AbnormalProcess;
-using AbnormalProcessStatus = Srm.Model.DTO.DataCode.AbnormalProcess.AbnormalProcessStatus;
 
 namespace Srm.Model.DTO.AbnormalProcess
 {

@@ -1,5 +1,4 @@
 using Srm.Model.DataCode;
-using AbnormalProcessStatus = Srm.Model.DTO.DataCode.AbnormalProcess.AbnormalProcessStatus;
 
 namespace Srm.Model.DTO.AbnormalProcess
 {

@@ -125,7 +125,7 @@ namespace Srm.Model.DTO.AbnormalProcess
         {
             Death d = new Death();
             d.InitNewAbnormalProcess();
-            d._abnormalProcessType = DataCode.AbnormalProcessType.Death;
+            d._abnormalProcessType = Srm.Model.DataCode.AbnormalProcessType.Death;
 
             return d;
         }

@@ -1,5 +1,4 @@
 using System;
-using Srm.Model.DTO.DataCode.AbnormalProcess;
 using Srm.Model.DataCode;
 
 namespace Srm.Model.DTO.AbnormalProcess

@@ -1,7 +1,6 @@
 using System;
 using Srm.Model.DataCode;
 using Srm.Model.DTO.AbnormalProcess;
-using Srm.Model.DTO.DataCode.AbnormalProcess;
 using Gxi.Attribute;
 
 namespace Srm.Model.DTO.AbnormalProcess

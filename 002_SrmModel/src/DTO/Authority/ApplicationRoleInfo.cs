@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.DTO.Authority
 {

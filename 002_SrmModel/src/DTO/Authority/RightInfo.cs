@@ -1,4 +1,4 @@
-using Obvovia.Attribute;
+using Gxi.Attribute;
 using Srm.Model.Org;
 
 namespace Srm.Model.DTO.Authority

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 using Srm.Model.DataCode;
 
 namespace Srm.Model.DTO.DataCode

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Srm.Model.Org;
 using Srm.Model.DataCode;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.DTO.Exam
 {

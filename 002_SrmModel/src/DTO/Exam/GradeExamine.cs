@@ -42,17 +42,17 @@ namespace Srm.Model.DTO.Exam{
 				// are kept.
 				if(_examType == null)
 				{
-					_examType = new DataCode.ExamType();
+					_examType = new Srm.Model.DataCode.ExamType();
 				}
 				_examType.ExamTypeCode = value;
 			}
 		}
 
-		protected DataCode.ExamType _examType;
+		protected Srm.Model.DataCode.ExamType _examType;
 		/// <summary>
 		///  考试类别码
 		/// </summary>
-		public DataCode.ExamType ExamType
+		public Srm.Model.DataCode.ExamType ExamType
 		{
 			get{return _examType;}
 			set{_examType=value;}
@@ -76,7 +76,7 @@ namespace Srm.Model.DTO.Exam{
 			{
 				if(_term==null)
 				{
-					_term = new DataCode.Term();
+					_term = new Srm.Model.DataCode.Term();
 				}
 				// Goes through the Term property, which returns the field created just above, so
 				// this never meets a null.
@@ -84,11 +84,11 @@ namespace Srm.Model.DTO.Exam{
 			}
 		}
 
-		protected DataCode.Term _term;
+		protected Srm.Model.DataCode.Term _term;
 		/// <summary>
 		///  学期码
 		/// </summary>
-		public DataCode.Term Term
+		public Srm.Model.DataCode.Term Term
 		{
 			get{return _term;}
 			set{_term=value;}

@@ -1,6 +1,6 @@
 using System;
 using Srm.Model.Authority;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.DTO.History
 {

@@ -277,5 +277,13 @@ namespace Srm.Model.DTO.Org
             }
             return infoList;
         }
+
+        /// <summary>
+        /// The grade statuses that are compared by name; 2 is the status that RemoveGrade sets.
+        /// </summary>
+        public static class GradeStatus
+        {
+            public static readonly Byte CLOSED = 2;
+        }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 using Srm.Model.Org;
 
 namespace Srm.Model.DTO.Org

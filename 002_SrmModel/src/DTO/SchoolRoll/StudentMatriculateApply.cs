@@ -1,7 +1,7 @@
 using System;
 using Srm.Model.Authority;
 using Srm.Model.Org;
-using Obvovia.Attribute;
+using Gxi.Attribute;
 
 namespace Srm.Model.DTO.SchoolRoll
 {

@@ -1,4 +1,3 @@
-using Srm.Model.Pattern;
 using Srm.Model.DTO.DataCode.Ers;
 using System.Collections.Generic;
 
