@@ -40,7 +40,7 @@ namespace Srm.BLL.AbnormalProcess
                 // The && short-circuits, so after the first failing checker no later checker runs
                 // and the reason stays the failing one's. If every checker passes, reason holds
                 // whatever the last checker wrote.
-                result = result && checker.CheckTransferCondition(studentId, outSchoolId, inSchoolId, out reason);
+                result = result && checker.CheckTransferCondition(studentId, outSchoolId, inSchoolId, ref reason);
             }
             return result;
         }
@@ -61,7 +61,7 @@ namespace Srm.BLL.AbnormalProcess
             foreach (ConditionChecker.ITransferConditionChecker checker in checkers)
             {
                 // Short-circuits like the overload above, and the reason is kept the same way.
-                result = result && checker.CheckTransferCondition(studentId, outSchoolId, inSchoolId, transferType, out reason);
+                result = result && checker.CheckTransferCondition(studentId, outSchoolId, inSchoolId, transferType, ref reason);
             }
             return result;
         }

@@ -1,8 +1,5 @@
 using Srm.BLL.DataInterface.DaoHelper;
 
-using Srm.Model.DTO.SchoolRoll.Transfer;
-using Srm.BLL.DataInterface.SchoolRoll.Transfer;
-using Srm.Model.Message;
 using Srm.Model.DTO.SchoolRoll;
 
 namespace Srm.BLL.MessageBox

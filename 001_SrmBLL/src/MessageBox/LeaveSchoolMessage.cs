@@ -1,7 +1,4 @@
-using Srm.Model.DTO.MessageBox;
 using Srm.BLL.DataInterface.DaoHelper;
-using Srm.BLL.DataInterface.MessageBox;
-using Srm.Model.DTO.StatusInfo;
 using Srm.BLL.DataInterface.Authority;
 using Srm.Model.DTO.Authority;
 using Srm.Model.DTO.AbnormalProcess;

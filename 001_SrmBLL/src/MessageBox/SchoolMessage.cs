@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 
 using Srm.BLL.DataInterface.DaoHelper;
-using Srm.BLL.DataInterface.MessageBox;
 using Srm.Model.DTO.Message;
 using Srm.Model.DTO.Authority;
 using Srm.Model.DTO.Org;

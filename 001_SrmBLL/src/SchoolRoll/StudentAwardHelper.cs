@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Srm.Model.DTO.Authority;
 using Srm.BLL.DataInterface.DataCode;
 using Srm.Model.SchoolRoll;
-using Srm.Model.Archives;
 
 namespace Srm.BLL.SchoolRoll
 {

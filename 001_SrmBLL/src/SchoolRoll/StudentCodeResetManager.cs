@@ -1,5 +1,4 @@
 using System;
-using Srm.BLL.DataInterface.Graduate;
 using Srm.BLL.DataInterface.DaoHelper;
 
 namespace Srm.BLL.SchoolRoll

@@ -7,7 +7,6 @@ using Srm.Model.DTO.SchoolRoll;
 using Gxi.Orm.EntityBroker;
 
 using Gxi.Log;
-using Srm.Model.Change;
 namespace Srm.BLL.SchoolRoll
 {
    /// <summary>

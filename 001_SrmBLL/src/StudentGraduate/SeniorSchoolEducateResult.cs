@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Srm.Model.SchoolRoll;
-using Srm.Model.Criteria.SchoolRoll;
 
 using Srm.BLL.DataInterface.StudentGraduate;
 using Srm.BLL.DataInterface.DaoHelper;
@@ -11,7 +10,6 @@ using System.Data;
 using System.Collections;
 using Srm.BLL.SchoolRoll;
 using Srm.BLL.DataInterface.Org;
-using Srm.Model.Criteria.Base;
 
 using Gxi.Log;
 using Srm.BLL;

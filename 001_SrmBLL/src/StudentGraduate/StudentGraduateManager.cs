@@ -12,13 +12,11 @@ using Srm.BLL.DataInterface.StudentGraduate;
 using Srm.Model.SchoolRoll;
 using Srm.Model.DTO.Org;
 using Srm.BLL.DataInterface.Org;
-using Srm.BLL.DataInterfaceResult.Org;
 using Srm.BLL.Org;
 using Srm.BLL.Authority;
 
 using System.Collections;
 using System.Data;
-using Srm.BLL.DataInterfaceResult.Result;
 
 namespace Srm.BLL.StudentGraduate
 {

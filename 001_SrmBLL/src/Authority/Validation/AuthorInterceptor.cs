@@ -15,7 +15,7 @@ namespace Srm.BLL.Authority.Validation
     /// Runs the authorization filter chain around each intercepted call: pre-checks on the
     /// arguments, then filtering of the result.
     /// </summary>
-    public class AuthorInterceptor : StandardInterceptor
+    public class AuthorInterceptor : IInterceptor
     {
 
         private IAuthorFilter authorFilter = null;
@@ -44,15 +44,14 @@ namespace Srm.BLL.Authority.Validation
             authorFilter = appFilter;
         }
 
-        public override object Intercept(IInvocation invocation, params object[] args)
+        public void Intercept(IInvocation invocation)
         {
             // The chain is rebuilt on every call, so nothing is shared between calls.
             InitAuthorFilter();
 
-            authorFilter.PreFilter(invocation, args);
-            object o = invocation.Proceed(args);
-            o = authorFilter.PostFilter(o);
-            return o;
+            authorFilter.PreFilter(invocation, invocation.Arguments);
+            invocation.Proceed();
+            invocation.ReturnValue = authorFilter.PostFilter(invocation.ReturnValue);
         }
         
     }

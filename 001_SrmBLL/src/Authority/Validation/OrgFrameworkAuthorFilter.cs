@@ -48,7 +48,7 @@ namespace Srm.BLL.Authority.Validation
                     if (System.Threading.Thread.CurrentPrincipal != null)
                     {
                         string loginName = System.Threading.Thread.CurrentPrincipal.Identity.Name;
-                        Srm.Model.DTO.Authority.AccountInfo account = Srm.BLL.Authority.AccountCache.GetAccount(loginName);
+                        Srm.Model.DTO.Authority.AccountInfo account = Srm.BLL.Authority.Validation.AccountCache.GetAccount(loginName);
                         if (!AuthorUtil.CheckCityOrgInAccount(orgFramework.CityOrgId, account))
                         {
                             throw new Exception("Account hasn't rights to access the OrgFramework!");
@@ -82,7 +82,7 @@ namespace Srm.BLL.Authority.Validation
                 if (System.Threading.Thread.CurrentPrincipal != null)
                 {
                     string loginName = System.Threading.Thread.CurrentPrincipal.Identity.Name;
-                    Srm.Model.DTO.Authority.AccountInfo account = Srm.BLL.Authority.AccountCache.GetAccount(loginName);
+                    Srm.Model.DTO.Authority.AccountInfo account = Srm.BLL.Authority.Validation.AccountCache.GetAccount(loginName);
                     if (!AuthorUtil.CheckCityOrgInAccount(of.CityOrgId, account))
                     {
                         throw new Exception("Account hasn't rights to access the OrgFramework!");

@@ -165,7 +165,6 @@ namespace Srm.BLL.Cache.Generic
                 }
                 catch (ThreadAbortException)
                 {
-                    Thread.ResetAbort();
                     break;
                 }
                 catch(Exception ex)
@@ -190,7 +189,6 @@ namespace Srm.BLL.Cache.Generic
                 }
                 catch (ThreadAbortException)
                 {
-                    Thread.ResetAbort();
                     break;
                 }catch(Exception ex)
                 {

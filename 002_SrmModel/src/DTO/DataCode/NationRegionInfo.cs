@@ -70,9 +70,7 @@ namespace Srm.Model.DTO.DataCode
         {
             _regionCode = nationRegion.RegionCode;
             _codeName = nationRegion.CodeName;
-            // The parent code is read into a local that is never assigned to _parentRegionCode, so
-            // ParentRegionCode stays null after this constructor.
-            string temp = nationRegion.ParentRegionCode;
+            _parentRegionCode = nationRegion.ParentRegionCode;
             if (cascade)
             {
                 // Throws if nationRegion.Children is null.

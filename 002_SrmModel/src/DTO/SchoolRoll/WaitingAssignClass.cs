@@ -34,6 +34,8 @@ namespace Srm.Model.DTO.SchoolRoll
         {
             NewStudent = 1, //入学
             Abnormal = 2, //异动
+            TransferIn = Abnormal, //转入
+            TowardsBackToSchool = BackToSchool, //复学
             BackToSchool = 3 //复学
         }
 

@@ -1,0 +1,12 @@
+using System;
+
+namespace Srm.Proxy.DAOImpl
+{
+    public partial class DaoFactory
+    {
+        public Srm.BLL.DataInterface.Statistic.IDataDao GetDataDao()
+        {
+            return new Statistic.DataDao();
+        }
+    }
+}

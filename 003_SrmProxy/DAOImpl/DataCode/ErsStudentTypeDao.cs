@@ -1,0 +1,10 @@
+using Srm.BLL.DataInterface.DataCode.Ers;
+using Srm.Model.DTO.DataCode.Ers;
+using Srm.Proxy.DAOImpl.Generic;
+
+namespace Srm.Proxy.DAOImpl.DataCode
+{
+    public class ErsStudentTypeDao : GenericDao<ErsStudentType, string>, IErsStudentTypeDao
+    {
+    }
+}

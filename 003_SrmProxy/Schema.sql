@@ -1,0 +1,70 @@
+-- The data layer's tables (SQLite), applied once per database by SrmDatabase.Open.
+-- Table = entity class name, column = property name (see Gxi/Orm/EntityDaoBroker.cs for the broker's rules).
+
+-- BEGIN datacode
+CREATE TABLE IF NOT EXISTS AbnormalProcessType (AbnormalProcessCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS ArchiveChange (ArchiveChangeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS AreaEconomy (AreaEconomyCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS AreaNation (AreaNationCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS AreaType (AreaTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS AwardLevel (AwardLevelCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS AwardType (AwardTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS BloodType (BloodTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS CheckWorkType (CheckWorkTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS ClassType (ClassTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS Country (CountryCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS EducationalResult (EducationalResultCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS Emigrant (EmigrantCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS EnrollingMode (EnrollingModeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS EntranceMode (EntranceModeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS ExamType (ExamTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS FamilyRelation (FamilyRelationCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS GraduatedResult (GraduatedResultCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS HealthStatus (HealthStatusCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS HouseholdType (HouseholdTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS MarriageStatus (MarriageStatusCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS Nation (NationCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS PoliticalStatus (PoliticalStatusCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS Profession (ProfessionCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS Punish (PunishCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS RunSchoolType (RunSchoolCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS SchoolType (SchoolTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS SexType (SexTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS StudentOrigin (StudentOriginCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS StudentType (StudentTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS SubjectClass (SubjectClassCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS TeachingLanguage (TeachingLanguageCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS TechnicalTitle (TechnicalTitleCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS Term (TermCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS Title (TitleCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS UniformExamType (UniformExamId TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS EhsGraduateType (GraduateTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS EhsStudentType (StudentTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS ErsFamilyStatus (FamilyStatusCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS ErsStudentType (StudentTypeCode TEXT PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS OrgType (OrgTypeCode INTEGER PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS SchoolClass (SchoolClassCode INTEGER PRIMARY KEY, ClassCodeName TEXT);
+CREATE TABLE IF NOT EXISTS SchoolingLength (SchoolingLengthCode INTEGER PRIMARY KEY, CodeName TEXT, SetSchoolingLength INTEGER, EntranceAge INTEGER);
+CREATE TABLE IF NOT EXISTS Subject (SubjectId INTEGER PRIMARY KEY AUTOINCREMENT, SubjectCode TEXT, SubjectCodeName TEXT, SubjectClassCode TEXT, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS TransferType (TransferCode INTEGER PRIMARY KEY, CodeName TEXT);
+CREATE TABLE IF NOT EXISTS NationRegion (RegionCode TEXT PRIMARY KEY, CodeName TEXT, ParentRegionCode TEXT);
+CREATE TABLE IF NOT EXISTS CityRegion (RegionId INTEGER PRIMARY KEY AUTOINCREMENT, RegionCode TEXT, CodeName TEXT, ParentCityRegionId INTEGER);
+-- END datacode
+
+-- BEGIN org
+-- END org
+
+-- BEGIN authority
+-- END authority
+
+-- BEGIN schoolroll
+-- END schoolroll
+
+-- BEGIN abnormal
+-- END abnormal
+
+-- BEGIN exam
+-- END exam
+
+-- BEGIN graduate
+-- END graduate
