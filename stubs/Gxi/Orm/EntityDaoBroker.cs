@@ -11,7 +11,8 @@
 // - Reference: a property whose type is a class (not string, not an array) that has a key by the
 //   rules above is one column: the property name + the referenced key name less the referenced
 //   class name (SexType SexType -> SexTypeCode, Nation Nation -> NationCode, Student Student ->
-//   StudentId). It wins over a plain property of the same name (Student.StudentOriginCode). On read
+//   StudentId); a key "...Id" that doesn't start with the class name gives property + "Id"
+//   (CityOrg CityOrg, key OrgId -> CityOrgId). It wins over a plain property of the same name (Student.StudentOriginCode). On read
 //   the referenced object is made with its key and, when its table exists, loaded one level deep
 //   (its own references get their key only).
 // - Values: bool <-> INTEGER 0/1, DateTime <-> TEXT "yyyy-MM-dd HH:mm:ss.fff", enum <-> integer,
@@ -328,6 +329,8 @@ namespace Gxi.Orm.EntityBroker
                     string keyName = c.RefKey.Name;
                     if (keyName.StartsWith(t.Name, StringComparison.Ordinal))
                         keyName = keyName.Substring(t.Name.Length);
+                    else if (keyName.EndsWith("Id", StringComparison.Ordinal))
+                        keyName = "Id";
                     c.Name = p.Name + keyName;
                 }
                 if (columns.Contains(c.Name))
