@@ -12,9 +12,9 @@
 //   rules above is one column: the property name + the referenced key name less the referenced
 //   class name (SexType SexType -> SexTypeCode, Nation Nation -> NationCode, Student Student ->
 //   StudentId); a key "...Id" that doesn't start with the class name gives property + "Id"
-//   (CityOrg CityOrg, key OrgId -> CityOrgId). It wins over a plain property of the same name (Student.StudentOriginCode). On read
-//   the referenced object is made with its key and, when its table exists, loaded one level deep
-//   (its own references get their key only).
+//   (CityOrg CityOrg, key OrgId -> CityOrgId). It wins over a plain property of the same name
+//   (Student.StudentOriginCode). On read the referenced object is made with its key and, when its
+//   table exists, loaded one level deep (its own references get their key only).
 // - Values: bool <-> INTEGER 0/1, DateTime <-> TEXT "yyyy-MM-dd HH:mm:ss.fff", enum <-> integer,
 //   byte[] <-> BLOB, other numbers by Convert.ChangeType; Nullable<T> as T or NULL.
 // - Children: a list property of T's own type is filled, on a top-level read, with the rows whose
