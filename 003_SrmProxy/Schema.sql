@@ -67,4 +67,9 @@ CREATE TABLE IF NOT EXISTS CityRegion (RegionId INTEGER PRIMARY KEY AUTOINCREMEN
 -- END exam
 
 -- BEGIN graduate
+-- Graduation registers: the current graduates and those of former years (历届毕业生), same columns.
+CREATE TABLE IF NOT EXISTS StudentGraduate (GraduateId INTEGER PRIMARY KEY AUTOINCREMENT, GraduateCode TEXT, StudentId TEXT, StudentCode TEXT, StudentName TEXT, SexTypeCode TEXT, NationCode TEXT, Birthday TEXT, ProvinceRegionCode TEXT, ProvinceName TEXT, CityRegionCode TEXT, CityName TEXT, CountyName TEXT, SchoolingLengthCode INTEGER, BeginYm TEXT, GraduateYmd TEXT, GraduateYear TEXT, SchoolId INTEGER, EducationalResultCode TEXT);
+CREATE TABLE IF NOT EXISTS StudentGraduateForFormer (GraduateId INTEGER PRIMARY KEY AUTOINCREMENT, GraduateCode TEXT, StudentId TEXT, StudentCode TEXT, StudentName TEXT, SexTypeCode TEXT, NationCode TEXT, Birthday TEXT, ProvinceRegionCode TEXT, ProvinceName TEXT, CityRegionCode TEXT, CityName TEXT, CountyName TEXT, SchoolingLengthCode INTEGER, BeginYm TEXT, GraduateYmd TEXT, GraduateYear TEXT, SchoolId INTEGER, EducationalResultCode TEXT);
+-- Educational results the business layer names: 1 fail, 2 pass, 3 excellent.
+INSERT OR IGNORE INTO EducationalResult (EducationalResultCode, CodeName) VALUES ('1', '不合格'), ('2', '合格'), ('3', '优秀');
 -- END graduate

@@ -1,4 +1,4 @@
-using System;
+using Srm.Proxy.DAOImpl.StudentGraduate;
 
 namespace Srm.Proxy.DAOImpl
 {
@@ -6,12 +6,12 @@ namespace Srm.Proxy.DAOImpl
     {
         public Srm.BLL.DataInterface.StudentGraduate.IStudentGraduateDao GetStudentGraduateDao()
         {
-            throw new NotImplementedException();
+            return new StudentGraduateDao();
         }
 
         public Srm.BLL.DataInterface.StudentGraduate.IStudentGraduateForFormerDao GetStudentGraduateForFormerDao()
         {
-            throw new NotImplementedException();
+            return new StudentGraduateForFormerDao();
         }
     }
 }

@@ -74,10 +74,9 @@ namespace Srm.BLL.StudentGraduate
                 {
                     if (StudentGraduateItem.GraduateId == 0)
                     {
-                        // New items take the year digits from GraduateYear, updated items from
-                        // GraduateYmd. Substring(2, 2) takes the two digits after the century, so
-                        // "2015" gives "15". A string shorter than 4 characters throws.
-                        StudentGraduateItem.GraduateCode = graduateCodeHelper.GetGraduateCode(StudentGraduateItem.SchoolId, StudentGraduateItem.SchoolingLengthCode.Value, StudentGraduateItem.EducationalResultCode, StudentGraduateItem.GraduateYear.Substring(2, 2));
+                        // Substring(2, 2) of GraduateYmd takes the two digits after the century,
+                        // so "20150610" gives "15". A string shorter than 4 characters throws.
+                        StudentGraduateItem.GraduateCode = graduateCodeHelper.GetGraduateCode(StudentGraduateItem.SchoolId, StudentGraduateItem.SchoolingLengthCode.Value, StudentGraduateItem.EducationalResultCode, StudentGraduateItem.GraduateYmd.Substring(2, 2));
                         iStudentGradate.Add(StudentGraduateItem);
                     }
                     else

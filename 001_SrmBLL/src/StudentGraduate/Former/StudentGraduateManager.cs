@@ -75,7 +75,7 @@ namespace Srm.BLL.StudentGraduate.Former
                     if (stuGraItem.GraduateId == 0)
                     {
                         //编号
-                        stuGraItem.GraduateCode = graduateCodeHelper.GetGraduateCode(stuGraItem.SchoolId, stuGraItem.SchoolingLengthCode.Value, stuGraItem.EducationalResultCode, stuGraItem.GraduateYear.Substring(2, 2));
+                        stuGraItem.GraduateCode = graduateCodeHelper.GetGraduateCode(stuGraItem.SchoolId, stuGraItem.SchoolingLengthCode.Value, stuGraItem.EducationalResultCode, stuGraItem.GraduateYmd.Substring(2, 2));
                         studentGraduateForFromerDao.Add(stuGraItem);
                     }
                     else if (stuGraItem.GraduateId > 0)
@@ -87,9 +87,8 @@ namespace Srm.BLL.StudentGraduate.Former
                         }
                         else
                         {
-                            // A saved record that has no code yet is given one here, but the year
-                            // comes from GraduateYmd rather than GraduateYear, so that field must
-                            // be filled for such edits.
+                            // A saved record that has no code yet is given one here; the year
+                            // comes from GraduateYmd, so that field must be filled for such edits.
                             if (stuGraItem.GraduateCode == null || stuGraItem.GraduateCode == "")
                             {
                                 stuGraItem.GraduateCode = graduateCodeHelper.GetGraduateCode(stuGraItem.SchoolId, stuGraItem.SchoolingLengthCode.Value, stuGraItem.EducationalResultCode, stuGraItem.GraduateYmd.Substring(2, 2));
