@@ -52,6 +52,15 @@ CREATE TABLE IF NOT EXISTS CityRegion (RegionId INTEGER PRIMARY KEY AUTOINCREMEN
 -- END datacode
 
 -- BEGIN org
+CREATE TABLE IF NOT EXISTS CityOrg (OrgId INTEGER PRIMARY KEY AUTOINCREMENT, OrgName TEXT, Status INTEGER, Comment TEXT, ParentOrgId INTEGER, CityRegionId INTEGER, OrgTypeCode INTEGER, SchoolingGradeId INTEGER);
+CREATE TABLE IF NOT EXISTS School (OrgId INTEGER PRIMARY KEY, IsVirtual INTEGER, SchoolCode TEXT, SchoolName TEXT, SchoolAddress TEXT, InnerSchoolCode TEXT, SchoolMaster TEXT, PartyMaster TEXT, SchoolBirth TEXT, SchoolBirthday TEXT, SchoolSuperior TEXT, PostCode TEXT, ContactTel TEXT, FaxTel TEXT, EMail TEXT, HomePage TEXT, OrgCode TEXT, AreaEconomyCode TEXT, AreaNationCode TEXT, AreaTypeCode TEXT, RunSchoolTypeRunSchoolCode TEXT, SchoolTypeCode TEXT, SchoolClassCode INTEGER, MainTeachingLanguageCode TEXT, AssistantTeachingLanguageCode TEXT);
+CREATE TABLE IF NOT EXISTS SchoolScholingLength (OrgId INTEGER, SchoolingLengthCode INTEGER, PRIMARY KEY (OrgId, SchoolingLengthCode));
+CREATE TABLE IF NOT EXISTS SchoolingGrade (SchoolingGradeId INTEGER PRIMARY KEY AUTOINCREMENT, No INTEGER, GradeName TEXT, SchoolingLengthCode INTEGER);
+CREATE TABLE IF NOT EXISTS Grade (GradeId INTEGER PRIMARY KEY AUTOINCREMENT, GradeCode TEXT, GradeName TEXT, InnerGradeCode TEXT, InnerGradeName TEXT, Status INTEGER, CreatedTime TEXT, EntranceYear TEXT, ClassCount INTEGER, EntranceCount INTEGER, AssignCount INTEGER, CityOrgId INTEGER, SchoolId INTEGER, SchoolingGradeId INTEGER);
+CREATE TABLE IF NOT EXISTS Class (ClassId INTEGER PRIMARY KEY AUTOINCREMENT, ClassCode TEXT, ClassName TEXT, ClassNo INTEGER, InnerClassCode TEXT, InnerClassName TEXT, ClassGloryName TEXT, CreatedTime TEXT, ClassDirector TEXT, ClassMaster TEXT, IsVirtual INTEGER, Status INTEGER, ClassTypeCode TEXT, CityOrgId INTEGER, GradeId INTEGER);
+CREATE TABLE IF NOT EXISTS OrgFramework (FrameworkId INTEGER PRIMARY KEY AUTOINCREMENT, FrameworkName TEXT, CityOrgId INTEGER, ParentOrgFrameworkId INTEGER);
+-- Org types the business layer compares with: 1 bureau, 3 school, 4 grade, 5 class.
+INSERT OR IGNORE INTO OrgType (OrgTypeCode, CodeName) VALUES (1, '教育局'), (3, '学校'), (4, '年级'), (5, '班级');
 -- END org
 
 -- BEGIN authority

@@ -1,4 +1,4 @@
-using System;
+using Srm.Proxy.DAOImpl.Org;
 
 namespace Srm.Proxy.DAOImpl
 {
@@ -6,32 +6,32 @@ namespace Srm.Proxy.DAOImpl
     {
         public Srm.BLL.DataInterface.Org.ICityOrgDao GetCityOrgDao()
         {
-            throw new NotImplementedException();
+            return new CityOrgDao();
         }
 
         public Srm.BLL.DataInterface.Org.IClassDao GetClassDao()
         {
-            throw new NotImplementedException();
+            return new ClassDao();
         }
 
         public Srm.BLL.DataInterface.Org.IGradeDao GetGradeDao()
         {
-            throw new NotImplementedException();
+            return new GradeDao();
         }
 
         public Srm.BLL.DataInterface.Org.IOrgFrameworkDao GetOrgFrameworkDao()
         {
-            throw new NotImplementedException();
+            return new OrgFrameworkDao();
         }
 
         public Srm.BLL.DataInterface.Org.ISchoolDao GetSchoolDao()
         {
-            throw new NotImplementedException();
+            return new SchoolDao();
         }
 
         public Srm.BLL.DataInterface.Org.ISchoolingGradeDao GetSchoolingGradeDao()
         {
-            throw new NotImplementedException();
+            return new SchoolingGradeDao();
         }
     }
 }

@@ -29,10 +29,10 @@ namespace Srm.Tests
             Assert.Single(all);
 
             OrgType school = new OrgType();
-            school.OrgTypeCode = 3;
+            school.OrgTypeCode = 2;
             school.CodeName = "学校";
             manager.AddOrgType(school);
-            Assert.Equal("学校", manager.GetOrgType(3).CodeName);
+            Assert.Equal("学校", manager.GetOrgType(2).CodeName);
 
             TransferType transfer = new TransferType();
             transfer.TransferCode = 4;

@@ -36,8 +36,7 @@ namespace Srm.BLL.Org
         {
             try
             {
-                classDao.EditClass(_class);
-                return true;
+                return classDao.EditClass(_class);
             }
             catch (Exception ex)
             {

@@ -7,10 +7,7 @@ namespace Srm.BLL.Org
 {
     public class EducationManager : IEducationManager
     {
-        /// <summary>
-        /// Log entries from this class are written under the SchoolManager type.
-        /// </summary>
-        LogHelper logHelper = new LogHelper(typeof(SchoolManager));
+        LogHelper logHelper = new LogHelper(typeof(EducationManager));
         /// <summary>
         /// Creates, edits and removes education-office organisations through named data commands.
         /// Each method returns false on any exception after logging it, so callers see no error
@@ -25,10 +22,7 @@ namespace Srm.BLL.Org
             param.Add("RegionId", cityOrg.CityRegionId);
             try
             {
-                // The command is run only for its side effect; its result is discarded and success
-                // means only that no exception was thrown.
-                iDataManager.GetDateByName("CreateEducation", param);
-                return true;
+                return iDataManager.GetDateByName("CreateEducation", param) != null;
             }
             catch (System.Exception ex)
             {
@@ -46,8 +40,7 @@ namespace Srm.BLL.Org
             param.Add("RegionId", cityOrg.CityRegionId);
             try
             {
-                iDataManager.GetDateByName("EditEducation", param);
-                return true;
+                return iDataManager.GetDateByName("EditEducation", param) != null;
             }
             catch (System.Exception ex)
             {
@@ -65,8 +58,7 @@ namespace Srm.BLL.Org
             param.Add("OrgId", cityOrg.OrgId);
             try
             {
-                iDataManager.GetDateByName("DeleteCityOrg", param);
-                return true;
+                return iDataManager.GetDateByName("DeleteCityOrg", param) != null;
             }
             catch (System.Exception ex)
             {

@@ -151,7 +151,9 @@ namespace Srm.BLL.Org
 
                 FilterGradeAndClassCityOrg(cityOrg);
 
-                FilterSchoolCityOrg(cityOrg, schoolingLengthCode);
+                FilterSchoolCityOrg(ref cityOrg, schoolingLengthCode);
+                if (cityOrg == null)
+                    return null;
 
                 // The loop walks backwards because FilterBureauCityOrg may remove the current
                 // child from this list.
@@ -197,7 +199,7 @@ namespace Srm.BLL.Org
             }
         }
 
-        private void FilterSchoolCityOrg(CityOrgInfo cityOrgInfo, byte? schoolingLengthCode)
+        private void FilterSchoolCityOrg(ref CityOrgInfo cityOrgInfo, byte? schoolingLengthCode)
         {
             if (cityOrgInfo.OrgType.OrgTypeCode == 3)
             {
@@ -209,9 +211,6 @@ namespace Srm.BLL.Org
                         if (sl.SchoolingLengthCode == schoolingLengthCode.Value)
                             return;
                     }
-                    // Setting the parameter to null only changes the local copy. A root school
-                    // without the requested length is still returned, though with its children
-                    // cleared.
                     cityOrgInfo = null;
                 }
             }
