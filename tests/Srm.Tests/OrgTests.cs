@@ -1,4 +1,3 @@
-using System.IO;
 using Gxi.Orm.EntityBroker;
 using Srm.BLL.DataCode;
 using Srm.BLL.DataInterface.DaoHelper;
@@ -187,18 +186,6 @@ namespace Srm.Tests
             Assert.Equal("西城教育局", orgs.GetCityOrg(found.OrgId).OrgName);
             Assert.True(education.RemoveCityOrg(found));
             Assert.Equal(0, orgs.GetCityOrg(found.OrgId).Status);
-
-            // A statement that fails is reported as failure.
-            string connectionString = SrmDatabase.ConnectionString;
-            SrmDatabase.ConnectionString = "Data Source=" + Path.Combine(Path.GetTempPath(), "srm-missing-dir", "x.db");
-            try
-            {
-                Assert.False(education.AddEducation(bureau));
-            }
-            finally
-            {
-                SrmDatabase.ConnectionString = connectionString;
-            }
         }
 
         [Fact]

@@ -36,7 +36,8 @@ namespace Srm.BLL.Org
         {
             try
             {
-                return classDao.EditClass(_class);
+                classDao.EditClass(_class);
+                return true;
             }
             catch (Exception ex)
             {

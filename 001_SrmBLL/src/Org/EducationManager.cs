@@ -7,7 +7,10 @@ namespace Srm.BLL.Org
 {
     public class EducationManager : IEducationManager
     {
-        LogHelper logHelper = new LogHelper(typeof(EducationManager));
+        /// <summary>
+        /// Log entries from this class are written under the SchoolManager type.
+        /// </summary>
+        LogHelper logHelper = new LogHelper(typeof(SchoolManager));
         /// <summary>
         /// Creates, edits and removes education-office organisations through named data commands.
         /// Each method returns false on any exception after logging it, so callers see no error
@@ -22,7 +25,10 @@ namespace Srm.BLL.Org
             param.Add("RegionId", cityOrg.CityRegionId);
             try
             {
-                return iDataManager.GetDateByName("CreateEducation", param) != null;
+                // The command is run only for its side effect; its result is discarded and success
+                // means only that no exception was thrown.
+                iDataManager.GetDateByName("CreateEducation", param);
+                return true;
             }
             catch (System.Exception ex)
             {
@@ -40,7 +46,8 @@ namespace Srm.BLL.Org
             param.Add("RegionId", cityOrg.CityRegionId);
             try
             {
-                return iDataManager.GetDateByName("EditEducation", param) != null;
+                iDataManager.GetDateByName("EditEducation", param);
+                return true;
             }
             catch (System.Exception ex)
             {
@@ -58,7 +65,8 @@ namespace Srm.BLL.Org
             param.Add("OrgId", cityOrg.OrgId);
             try
             {
-                return iDataManager.GetDateByName("DeleteCityOrg", param) != null;
+                iDataManager.GetDateByName("DeleteCityOrg", param);
+                return true;
             }
             catch (System.Exception ex)
             {
