@@ -58,6 +58,51 @@ CREATE TABLE IF NOT EXISTS CityRegion (RegionId INTEGER PRIMARY KEY AUTOINCREMEN
 -- END authority
 
 -- BEGIN schoolroll
+-- Student keeps its own GradeId/SchoolId/SchoolingGradeId for a student without a class; StudentView
+-- takes the current class's grade and school when there is one.
+CREATE TABLE IF NOT EXISTS Student (StudentId TEXT PRIMARY KEY, StudentCode TEXT, InnerStudentCode TEXT, StudentName TEXT, OldName TEXT, IdentityCard TEXT, Birthday TEXT, Religion TEXT, Address TEXT, AddressDoorplate INTEGER, HouseholAddress TEXT, HouseholdAddressNationRegionCode TEXT, HouseholdAddressNationRegionName TEXT, HouseholdDoorplate INTEGER, FloatingPopulationStatus INTEGER, Speciality TEXT, ContactTel TEXT, CorrespondAddress TEXT, PostCode TEXT, EMail TEXT, HomePage TEXT, Photo BLOB, Status INTEGER, BloodTypeCode TEXT, Class INTEGER, HouseholdAddressRegionId INTEGER, HouseholdAddressRegionName TEXT, AddressRegionId INTEGER, AddressRegionName TEXT, CountryCode TEXT, EmigrantCode TEXT, HealthStatusCode TEXT, HouseholdTypeCode TEXT, NationCode TEXT, BirthRegion TEXT, BirthRegionName TEXT, NativeRegion TEXT, NationRegionName TEXT, PoliticalStatusCode TEXT, SexTypeCode TEXT, StudentOriginCode TEXT, StudentTypeCode TEXT, IsAreaStudent INTEGER, RecruitClassCode INTEGER, UpGradeType INTEGER, AreaStudentType INTEGER, GradeId INTEGER, SchoolId INTEGER, SchoolingGradeId INTEGER);
+CREATE INDEX IF NOT EXISTS Student_StudentCode ON Student (StudentCode);
+CREATE INDEX IF NOT EXISTS Student_Class ON Student (Class);
+CREATE VIEW IF NOT EXISTS StudentView AS SELECT s.StudentId, s.StudentCode, s.InnerStudentCode, s.StudentName, s.OldName, s.IdentityCard, s.Birthday, s.Religion, s.Address, s.AddressDoorplate, s.HouseholAddress, s.HouseholdAddressNationRegionCode, s.HouseholdAddressNationRegionName, s.HouseholdDoorplate, s.FloatingPopulationStatus, s.Speciality, s.ContactTel, s.CorrespondAddress, s.PostCode, s.EMail, s.HomePage, s.Photo, s.Status, s.BloodTypeCode, s.Class, s.HouseholdAddressRegionId, s.HouseholdAddressRegionName, s.AddressRegionId, s.AddressRegionName, s.CountryCode, s.EmigrantCode, s.HealthStatusCode, s.HouseholdTypeCode, s.NationCode, s.BirthRegion, s.BirthRegionName, s.NativeRegion, s.NationRegionName, s.PoliticalStatusCode, s.SexTypeCode, s.StudentOriginCode, s.StudentTypeCode, s.IsAreaStudent, s.RecruitClassCode, s.UpGradeType, s.AreaStudentType,
+    c.ClassName, COALESCE(c.GradeId, s.GradeId) AS GradeId, g.GradeName, COALESCE(g.SchoolingGradeId, s.SchoolingGradeId) AS SchoolingGradeId,
+    COALESCE(g.SchoolId, s.SchoolId) AS SchoolId, sc.SchoolName
+    FROM Student s LEFT JOIN Class c ON c.ClassId = s.Class
+    LEFT JOIN Grade g ON g.GradeId = COALESCE(c.GradeId, s.GradeId)
+    LEFT JOIN School sc ON sc.OrgId = COALESCE(g.SchoolId, s.SchoolId);
+CREATE TABLE IF NOT EXISTS StudentFamilyMember (FamilyMemberId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, MemberName TEXT, UnitName TEXT, ContactTel TEXT, EmigrantCountryCode TEXT, FamilyRelationCode TEXT, MarriageStatusCode TEXT, PoliticalStatusCode TEXT, ProfessionCode TEXT, TechnicalTitleCode TEXT, TitleCode TEXT, HouseholdAddress TEXT, HouseholdAddressRegionCode TEXT);
+CREATE TABLE IF NOT EXISTS StudentResume (ResumeId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, StartDate TEXT, EndDate TEXT, SchoolName TEXT, Title TEXT, Prover TEXT, Remark TEXT);
+CREATE TABLE IF NOT EXISTS StudentAward (AwardId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, AwardName TEXT, AwardReason TEXT, AwardMoney INTEGER, AwardFileNo TEXT, AwardTime TEXT, AwardUnit TEXT, AwardLevelCode TEXT, AwardTypeCode TEXT);
+CREATE TABLE IF NOT EXISTS StudentPunish (PunishId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, PunishDate TEXT, PunishReason TEXT, PunishFileNo TEXT, CancellationDate TEXT, CancellationFileNo TEXT, PunishCode TEXT);
+CREATE TABLE IF NOT EXISTS StudentSource (StudentId TEXT PRIMARY KEY, OldSchoolName TEXT, EnrollingModeCode TEXT, EntranceModeCode TEXT, SourceRegion TEXT, StudentOriginCode TEXT);
+CREATE TABLE IF NOT EXISTS StudentRegist (RegisterId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, RegisterStatus INTEGER, UnregisterReason TEXT, UnregisterYear TEXT, RegisterPatchDate TEXT, TermUnregisterCode TEXT, School INTEGER);
+CREATE TABLE IF NOT EXISTS StudentTermComment (CommentId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, SchoolYear TEXT, Comment TEXT, TermCode TEXT);
+CREATE TABLE IF NOT EXISTS StudentTermAppraise (AppraiseId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, TermCode TEXT, SchoolYear INTEGER, Appraise TEXT);
+CREATE TABLE IF NOT EXISTS StudentTermEvaluate (EvaluateId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, TermCode TEXT, SchoolYear INTEGER, RemarkLevel INTEGER);
+CREATE TABLE IF NOT EXISTS StudentTermCheckWork (CheckWorkId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, CheckWorkTypeCode TEXT, TermCode TEXT, CheckCount INTEGER, SchoolYear INTEGER);
+CREATE TABLE IF NOT EXISTS StudentMilitaryTraining (TrainingId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, TrainingStartDate TEXT, TrainingEndDate TEXT, TrainingArmy TEXT, TrainingResult TEXT);
+CREATE TABLE IF NOT EXISTS StudentGraduation (GraduatedId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, GraduatedYm TEXT, GraduatedReason TEXT, GraduatedRemark TEXT, RemarkLevel TEXT, EducationalResultCode TEXT, GraduatedResultCode TEXT);
+-- Queues, applications and class history. Their views add the student's current code and name.
+CREATE TABLE IF NOT EXISTS WaitingAssignClass (StudentId TEXT, WaitingAssignClassType INTEGER, OrgId INTEGER, SchoolingGradeId INTEGER, AbnormalId INTEGER, PRIMARY KEY (StudentId, WaitingAssignClassType));
+CREATE VIEW IF NOT EXISTS WaitingAssignClassView AS SELECT w.StudentId, w.WaitingAssignClassType, w.OrgId, w.SchoolingGradeId, w.AbnormalId, s.StudentCode, s.StudentName, x.CodeName AS Sex, s.Birthday
+    FROM WaitingAssignClass w LEFT JOIN Student s ON s.StudentId = w.StudentId LEFT JOIN SexType x ON x.SexTypeCode = s.SexTypeCode;
+CREATE TABLE IF NOT EXISTS StudentMatriculateApply (StudentId TEXT, OrgId INTEGER, StudentName TEXT, StudentCode TEXT, ApplyDate TEXT, ApplyContent TEXT, Status INTEGER, FormerOrgId INTEGER, SchoolingLengthCode INTEGER, PRIMARY KEY (StudentId, OrgId));
+CREATE TABLE IF NOT EXISTS OutsideStudentApply (StudentId TEXT PRIMARY KEY, StudentCode TEXT, StudentName TEXT, Sex TEXT, Birthday TEXT, OrgId INTEGER, AccountId INTEGER, AccountUserName TEXT, AccountName TEXT, ApplyDateTime TEXT);
+CREATE TABLE IF NOT EXISTS StudentClassHistory (HistoryId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, ClassId INTEGER, StudentName TEXT, StudentCode TEXT, InnerStudentCode TEXT, JoinTime TEXT);
+CREATE TABLE IF NOT EXISTS StudentCodeReset (GradeId INTEGER PRIMARY KEY, IsLocked INTEGER);
+CREATE TABLE IF NOT EXISTS AffirmAreaStudentControl (SchoolId INTEGER PRIMARY KEY, IsLocked INTEGER);
+-- Ehs/Ers records of a student.
+CREATE TABLE IF NOT EXISTS EhsStudentInfo (StudentId TEXT PRIMARY KEY, StudentCode TEXT, InnerStudentCode TEXT, StudentName TEXT, EhsGraduateTypeGraduateTypeCode TEXT, EhsStudentTypeStudentTypeCode TEXT, IsAreaStudent INTEGER, PriseHistory TEXT, Opinion TEXT, Speciality TEXT, RemarkLevel TEXT);
+CREATE VIEW IF NOT EXISTS EhsStudentInfoView AS SELECT e.StudentId, COALESCE(s.StudentCode, e.StudentCode) AS StudentCode, COALESCE(s.InnerStudentCode, e.InnerStudentCode) AS InnerStudentCode, COALESCE(s.StudentName, e.StudentName) AS StudentName, e.EhsGraduateTypeGraduateTypeCode, e.EhsStudentTypeStudentTypeCode, e.IsAreaStudent, e.PriseHistory, e.Opinion, e.Speciality, e.RemarkLevel
+    FROM EhsStudentInfo e LEFT JOIN Student s ON s.StudentId = e.StudentId;
+CREATE TABLE IF NOT EXISTS ErsStudentInfo (StudentId TEXT PRIMARY KEY, StudentCode TEXT, InnerStudentCode TEXT, StudentName TEXT, ErsStudentTypeStudentTypeCode TEXT, ParentHouseholdAddress TEXT, HouseholdAddress TEXT, ParentAddress TEXT, Remark TEXT, PriseHistory TEXT, Speciality TEXT);
+CREATE VIEW IF NOT EXISTS ErsStudentInfoView AS SELECT e.StudentId, COALESCE(s.StudentCode, e.StudentCode) AS StudentCode, COALESCE(s.InnerStudentCode, e.InnerStudentCode) AS InnerStudentCode, COALESCE(s.StudentName, e.StudentName) AS StudentName, e.ErsStudentTypeStudentTypeCode, e.ParentHouseholdAddress, e.HouseholdAddress, e.ParentAddress, e.Remark, e.PriseHistory, e.Speciality
+    FROM ErsStudentInfo e LEFT JOIN Student s ON s.StudentId = e.StudentId;
+CREATE TABLE IF NOT EXISTS ErsStudentFamilyStatus (StudentId TEXT, FamilyStatusCode TEXT, PRIMARY KEY (StudentId, FamilyStatusCode));
+CREATE TABLE IF NOT EXISTS ErsGraduateExamine (ExamId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, StudentCode TEXT, InnerStudentCode TEXT, StudentName TEXT, SubjectId INTEGER, Score TEXT);
+CREATE VIEW IF NOT EXISTS ErsGraduateExamineView AS SELECT e.ExamId, e.StudentId, COALESCE(s.StudentCode, e.StudentCode) AS StudentCode, COALESCE(s.InnerStudentCode, e.InnerStudentCode) AS InnerStudentCode, COALESCE(s.StudentName, e.StudentName) AS StudentName, e.SubjectId, e.Score
+    FROM ErsGraduateExamine e LEFT JOIN Student s ON s.StudentId = e.StudentId;
+-- The student origin that StudentHelper gives a student without one.
+INSERT OR IGNORE INTO StudentOrigin (StudentOriginCode, CodeName) VALUES ('1', '正常入学');
 -- END schoolroll
 
 -- BEGIN abnormal

@@ -1,4 +1,4 @@
-using System;
+using Srm.Proxy.DAOImpl.SchoolRoll;
 
 namespace Srm.Proxy.DAOImpl
 {
@@ -6,47 +6,47 @@ namespace Srm.Proxy.DAOImpl
     {
         public Srm.BLL.DataInterface.SchoolRoll.IStudentClassHistoryDao GetStudentClassHistoryDao()
         {
-            throw new NotImplementedException();
+            return new StudentClassHistoryDao();
         }
 
         public Srm.BLL.DataInterface.SchoolRoll.IWaitingAssignClassDao GetWaitingAssignClassDao()
         {
-            throw new NotImplementedException();
+            return new WaitingAssignClassDao();
         }
 
         public Srm.BLL.DataInterface.SchoolRoll.IOutsideStudentApplyDao GetOutsideStudentApplyDao()
         {
-            throw new NotImplementedException();
+            return new OutsideStudentApplyDao();
         }
 
         public Srm.BLL.DataInterface.SchoolRoll.IStudentCodeResetDao GetStudentCodeResetDao()
         {
-            throw new NotImplementedException();
+            return new StudentCodeResetDao();
         }
 
         public Srm.BLL.DataInterface.SchoolRoll.IAffirmAreaStudentControlDao GetAffirmAreaStudentControlDao()
         {
-            throw new NotImplementedException();
+            return new AffirmAreaStudentControlDao();
         }
 
         public Srm.BLL.DataInterface.SchoolRoll.IStudentMatriculateApplyDao GetStudentMatriculateApplyDao()
         {
-            throw new NotImplementedException();
+            return new StudentMatriculateApplyDao();
         }
 
         public Srm.BLL.DataInterface.SchoolRoll.Ehs.IEhsStudentInfoDao GetEhsStudentInfoDao()
         {
-            throw new NotImplementedException();
+            return new EhsStudentInfoDao();
         }
 
         public Srm.BLL.DataInterface.SchoolRoll.Ers.IErsGraduateExamineDao GetErsGraduateExamineDao()
         {
-            throw new NotImplementedException();
+            return new ErsGraduateExamineDao();
         }
 
         public Srm.BLL.DataInterface.SchoolRoll.Ers.IErsStudentInfoDao GetErsStudentInfoDao()
         {
-            throw new NotImplementedException();
+            return new ErsStudentInfoDao();
         }
     }
 }
