@@ -66,6 +66,8 @@ namespace Srm.BLL.SchoolRoll
                 if (((IStudentCodeResetManager)this).IfStudentCodeResetable(gradeId))
                 {
                     DaoFactory.GetStudentCodeResetDao().ResetStudentCode(gradeId);
+                    StudentCodeHelperFactory.GetStudentCodeHelper().ClearStudentCodeCache(gradeId);
+                    StudentCodeHelperFactory.GetStudentCodeHelper().ClearInnerStudentCodeCache(gradeId);
                     return true;
                 }
                 return false;

@@ -225,7 +225,7 @@ namespace Srm.BLL.SchoolRoll
                     StudentSourceHelper studentSourceHelper = new StudentSourceHelper();
                     // An existing source is updated field by field from the incoming one, so
                     // fields not copied below keep their stored values.
-                    StudentSource studentSource = studentSourceHelper.GetEntityByID(studentInfo.StudentSource.StudentId);
+                    StudentSource studentSource = studentSourceHelper.GetEntityByID(studentInfo.Student.StudentId);
                     if (studentSource == null)
                     {
                         studentInfo.StudentSource.Student = studentInfo.Student;
