@@ -15,7 +15,7 @@ using Xunit;
 namespace Srm.Tests
 {
     /// <summary>
-    /// A school with three grades (codes 45010120091, 45010120101, 45010120111) and a class, the code rows the
+    /// A school with three grades (codes 45010120091, 45010120101, 45010120111) and two classes, the code rows the
     /// students and their records name, and a way to make a student.
     /// </summary>
     public static class SchoolRollData
@@ -31,7 +31,7 @@ namespace Srm.Tests
                 + " INSERT INTO Grade (GradeId, GradeCode, InnerGradeCode, GradeName, SchoolId, SchoolingGradeId) VALUES"
                 + " (@G, '45010120091', '0901', '2009级', @S, 7), (@G + 1, '45010120101', '1001', '2010级', @S, 8),"
                 + " (@G + 2, '45010120111', '1101', '2011级', @S, 9);"
-                + " INSERT INTO Class (ClassId, ClassName, GradeId) VALUES (@G * 10, '一班', @G)",
+                + " INSERT INTO Class (ClassId, ClassName, GradeId) VALUES (@G * 10, '一班', @G), (@G * 10 + 1, '二班', @G)",
                 "@S", schoolId, "@G", gradeId);
             IDataCodeManager codes = new DataCodeManager();
             codes.AddSexType(new SexType("1", "男"));
