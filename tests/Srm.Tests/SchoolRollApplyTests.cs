@@ -15,14 +15,25 @@ namespace Srm.Tests
     /// <summary>
     /// Class placement queues, applications, class history and the Ehs/Ers records.
     /// </summary>
-    public class SchoolRollApplyTests : IClassFixture<TempDatabase>
+    public class SchoolRollApplyTests : IClassFixture<TempDatabase>, IDisposable
     {
-        private const int School = 71, Grade = 711, Class = 7110;
+        private readonly SchoolRollData org = SchoolRollData.Seed();
         private readonly StudentHelper students = new StudentHelper();
+        private readonly int School, Grade, Class, Class2, Year1, Year2;
 
         public SchoolRollApplyTests()
         {
-            SchoolRollData.Seed(School, Grade);
+            School = org.School;
+            Grade = org.Grades[0].GradeId;
+            Class = org.Class;
+            Class2 = org.Class2;
+            Year1 = org.Grades[0].SchoolingGrade.SchoolingGradeId;
+            Year2 = org.Grades[1].SchoolingGrade.SchoolingGradeId;
+        }
+
+        public void Dispose()
+        {
+            org.Dispose();
         }
 
         private static WaitingAssignClass Entry(string studentId, int orgId, WaitingAssignClass.AssignClassType type)
@@ -38,20 +49,20 @@ namespace Srm.Tests
         public void WaitingListAddFindQueueAndRemove()
         {
             students.NewEntity(SchoolRollData.NewStudent("w1", "甲", "1", Grade, Class));
-            students.NewEntity(SchoolRollData.NewStudent("w2", "乙", "2", Grade + 1, null));
+            students.NewEntity(SchoolRollData.NewStudent("w2", "乙", "2", org.Grades[1].GradeId, null));
             IWaitAssginClassManger manager = new WaitAssginClassManger();
             WaitingAssignClass entry = Entry("w1", School, WaitingAssignClass.AssignClassType.BackToSchool);
-            entry.SchoolingGradeId = 7;
+            entry.SchoolingGradeId = Year1;
             entry.AbnormalId = 5;
             Assert.Same(entry, manager.AddWaitingAssignClass(entry));
             Assert.Null(manager.AddWaitingAssignClass(entry));
             Assert.True(manager.AddWaitingAssignClassByStudentId(School, "w2"));
             Assert.True(manager.AddWaitingAssignClassForDistributary(School + 1, "w1", 9));
 
-            WaitingAssignClass got = Assert.Single(manager.GetWaitingAssClassesBySchoolAndGrade(School, 7));
+            WaitingAssignClass got = Assert.Single(manager.GetWaitingAssClassesBySchoolAndGrade(School, Year1));
             Assert.Equal(new object[] { "甲", "男", 5, WaitingAssignClass.AssignClassType.BackToSchool },
                 new object[] { got.StudentName, got.Sex, got.AbnormalId, got.WaitingAssignClassType });
-            Assert.Equal("w2", Assert.Single(manager.GetWaitingAssClassesBySchoolAndGrade(School, 8)).StudentId);
+            Assert.Equal("w2", Assert.Single(manager.GetWaitingAssClassesBySchoolAndGrade(School, Year2)).StudentId);
             WaitingAssignClass example = new WaitingAssignClass();
             example.StudentId = "w1";
             Assert.Equal(2, manager.FindWaitingAssClasses(example).Count);
@@ -84,13 +95,13 @@ namespace Srm.Tests
             Assert.Equal("转入", stored.ApplyContent);
 
             IWaitAssginClassManger waits = new WaitAssginClassManger();
-            Assert.Equal("m1", Assert.Single(waits.GetWaitingAssClassesBySchoolAndGrade(School, 7)).StudentId);
+            Assert.Equal("m1", Assert.Single(waits.GetWaitingAssClassesBySchoolAndGrade(School, Year1)).StudentId);
             Student student = students.GetEntityFromID("m1", null);
-            student.Class = Class + 1;
+            student.Class = Class2;
             Assert.True(students.EditEntity(student));
-            Assert.True(((IStudentClassHistoryManager)new StudentClassHistoryManager()).LogClassHistroy(student, Class + 1));
+            Assert.True(((IStudentClassHistoryManager)new StudentClassHistoryManager()).LogClassHistroy(student, Class2));
             Assert.True(waits.RemoveWaitingAssignClass(Entry("m1", School, WaitingAssignClass.AssignClassType.NewStudent)));
-            Assert.Empty(waits.GetWaitingAssClassesBySchoolAndGrade(School, 7));
+            Assert.Empty(waits.GetWaitingAssClassesBySchoolAndGrade(School, Year1));
             Assert.Equal("二班", students.GetEntityFromID("m1", null).ClassName);
 
             apply.OrgId = School + 5;
@@ -107,11 +118,11 @@ namespace Srm.Tests
             Student student = students.NewEntity(SchoolRollData.NewStudent("h1", "丁", "2", Grade, Class));
             IStudentClassHistoryManager manager = new StudentClassHistoryManager();
             Assert.True(manager.LogClassHistroy(student, Class));
-            Assert.True(manager.LogClassHistroy(student, Class + 1));
+            Assert.True(manager.LogClassHistroy(student, Class2));
             List<StudentClassHistory> histories = manager.GetStudentClassHistoriesByStudentId("h1");
             Assert.Equal(new[] { "一班", "二班" }, histories.ConvertAll(h => h.Class.ClassName));
             StudentClassHistory got = manager.GetStudentClassHistory(histories[1].HistoryId);
-            Assert.Equal(new object[] { Class + 1, "2009级", "第一中学", student.StudentCode, "丁" }, new object[] {
+            Assert.Equal(new object[] { Class2, "2009级", "第一中学", student.StudentCode, "丁" }, new object[] {
                 got.Class.ClassId, got.GradeName, got.SchoolName, got.StudentCode, got.StudentName });
             Assert.Null(manager.GetStudentClassHistory(-1));
             Assert.Empty(manager.GetStudentClassHistoriesByStudentId("nobody"));

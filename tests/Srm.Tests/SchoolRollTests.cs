@@ -2,12 +2,17 @@ using System;
 using System.Collections.Generic;
 using Spring.Context.Support;
 using Srm.BLL.DataCode;
+using Srm.BLL.DataInterface.DaoHelper;
+using Srm.BLL.Org;
 using Srm.BLL.SchoolRoll;
 using Srm.Model.DataCode;
+using Srm.Model.DTO.DataCode;
 using Srm.Model.DTO.DataCode.Ers;
+using Srm.Model.DTO.Org;
 using Srm.Model.DTO.SchoolRoll;
 using Srm.Model.DTO.SchoolRoll.Ehs;
 using Srm.Model.DTO.SchoolRoll.Ers;
+using Srm.Model.Org;
 using Srm.Model.SchoolRoll;
 using Srm.Proxy.DataProvider;
 using Xunit;
@@ -15,24 +20,43 @@ using Xunit;
 namespace Srm.Tests
 {
     /// <summary>
-    /// A school with three grades (codes 45010120091, 45010120101, 45010120111) and two classes, the code rows the
-    /// students and their records name, and a way to make a student.
+    /// Once per database: a school with three grades (entering 2009, 2010, 2011) and two classes in
+    /// the first, made through the org managers, and the code rows the students and their records
+    /// name. The grades' code caches are cleared on each use and after each test.
     /// </summary>
-    public static class SchoolRollData
+    public class SchoolRollData : IDisposable
     {
-        public static void Seed(int schoolId, int gradeId)
+        private static readonly Dictionary<string, SchoolRollData> _seeded = new Dictionary<string, SchoolRollData>();
+        public int School, Class, Class2;
+        public GradeInfo[] Grades = new GradeInfo[3];
+
+        public static SchoolRollData Seed()
         {
-            ClearCodeCaches(gradeId, gradeId + 1, gradeId + 2);
-            if (SrmDatabase.Scalar("SELECT 1 FROM Grade WHERE GradeId = @Id", "@Id", gradeId) != null)
+            SchoolRollData data;
+            if (!_seeded.TryGetValue(SrmDatabase.ConnectionString, out data))
             {
-                return;
+                _seeded[SrmDatabase.ConnectionString] = data = new SchoolRollData();
+                data.Make();
             }
-            SrmDatabase.Execute("INSERT INTO School (OrgId, SchoolCode, SchoolName) VALUES (@S, '4501', '第一中学');"
-                + " INSERT INTO Grade (GradeId, GradeCode, InnerGradeCode, GradeName, SchoolId, SchoolingGradeId) VALUES"
-                + " (@G, '45010120091', '0901', '2009级', @S, 7), (@G + 1, '45010120101', '1001', '2010级', @S, 8),"
-                + " (@G + 2, '45010120111', '1101', '2011级', @S, 9);"
-                + " INSERT INTO Class (ClassId, ClassName, GradeId) VALUES (@G * 10, '一班', @G), (@G * 10 + 1, '二班', @G)",
-                "@S", schoolId, "@G", gradeId);
+            data.Dispose();
+            return data;
+        }
+
+        /// <summary>
+        /// The grade's 11-character code prefix.
+        /// </summary>
+        public string Prefix(int grade)
+        {
+            return Grades[grade].GradeCode.Substring(0, 11);
+        }
+
+        public void Dispose()
+        {
+            ClearCodeCaches(Array.ConvertAll(Grades, g => g.GradeId));
+        }
+
+        private void Make()
+        {
             IDataCodeManager codes = new DataCodeManager();
             codes.AddSexType(new SexType("1", "男"));
             codes.AddSexType(new SexType("2", "女"));
@@ -43,6 +67,42 @@ namespace Srm.Tests
             codes.AddEnrollingMode(new EnrollingMode("1", "走读"));
             codes.AddEntranceMode(new EntranceMode("1", "正常入学"));
             codes.AddTerm(new Term("1", "上学期"));
+            SchoolingLength length = codes.AddSchoolingLength(new SchoolingLength(3, "初中", 3, 12));
+
+            CityRegionInfo region = new CityRegionInfo();
+            region.RegionCode = "450101001";
+            region.CodeName = "青秀区";
+            SchoolInfo school = new SchoolInfo();
+            school.SchoolName = "第一中学";
+            school.CityOrg = new CityOrgInfo();
+            school.CityOrg.CityRegionId = new RegionManager().AddCityRegion(region).RegionId;
+            School = ((ISchoolManager)new SchoolManager()).AddSchool(school).OrgId;
+            for (int i = 0; i < Grades.Length; i++)
+            {
+                SchoolingGrade schoolingGrade = new SchoolingGrade();
+                schoolingGrade.No = (byte)(i + 1);
+                schoolingGrade.SchoolingLength = length;
+                DaoFactory.GetSchoolingGradeDao().Add(schoolingGrade);
+                GradeInfo grade = new GradeInfo();
+                grade.EntranceYear = (2009 + i).ToString();
+                grade.GradeName = grade.EntranceYear + "级";
+                grade.Status = 1;
+                grade.SchoolId = School;
+                grade.CityOrg = new CityOrgInfo();
+                grade.CityOrg.SchoolingGrade = schoolingGrade;
+                Grades[i] = ((IGradeManager)new GradeManager()).AddGrade(grade);
+            }
+            Class = AddClass("一班");
+            Class2 = AddClass("二班");
+        }
+
+        private int AddClass(string name)
+        {
+            ClassInfo info = new ClassInfo();
+            info.ClassName = name;
+            info.GradeId = Grades[0].GradeId;
+            info.Status = 1;
+            return ((IClassManager)new ClassManager()).AddClass(info).ClassId;
         }
 
         public static void ClearCodeCaches(params int[] gradeIds)
@@ -68,13 +128,23 @@ namespace Srm.Tests
         }
     }
 
-    public class SchoolRollTests : IClassFixture<TempDatabase>
+    public class SchoolRollTests : IClassFixture<TempDatabase>, IDisposable
     {
-        private const int School = 70, Grade = 701, Class = 7010;
+        private readonly SchoolRollData org = SchoolRollData.Seed();
+        private readonly int School, Grade, Grade1, Grade2, Class;
 
         public SchoolRollTests()
         {
-            SchoolRollData.Seed(School, Grade);
+            School = org.School;
+            Grade = org.Grades[0].GradeId;
+            Grade1 = org.Grades[1].GradeId;
+            Grade2 = org.Grades[2].GradeId;
+            Class = org.Class;
+        }
+
+        public void Dispose()
+        {
+            org.Dispose();
         }
 
         [Fact]
@@ -126,12 +196,12 @@ namespace Srm.Tests
             Assert.Same(info, manager.AddStudentInfo(info));
 
             StudentInfo got = manager.GetStudentInfo("s20");
-            Assert.StartsWith("45010120091" + "1", got.Student.StudentCode);
-            Assert.StartsWith("0901", got.Student.InnerStudentCode);
+            Assert.StartsWith(org.Prefix(0) + "1", got.Student.StudentCode);
+            Assert.StartsWith("2009", got.Student.InnerStudentCode);
             Assert.Equal("男", got.Student.SexType.CodeName);
             Assert.Equal(new DateTime(2002, 3, 4), got.Student.Birthday);
             Assert.Equal("1", got.Student.StudentOriginCode);
-            Assert.Equal(new object[] { Grade, "2009级", "一班", School, "第一中学", 7 }, new object[] { got.Student.GradeId,
+            Assert.Equal(new object[] { Grade, "2009级", "一班", School, "第一中学", org.Grades[0].SchoolingGrade.SchoolingGradeId }, new object[] { got.Student.GradeId,
                 got.Student.GradeName, got.Student.ClassName, got.Student.SchoolId, got.Student.SchoolName, got.Student.SchoolingGradeId });
             Assert.Equal("一班", got.ClassInfo.ClassName);
             Assert.Equal("父亲", Assert.Single(got.StudentFamilyMembers).FamilyRelationName);
@@ -167,9 +237,9 @@ namespace Srm.Tests
         public void BulkImportReportsEachStudentAndRefusedRecordsCarryTheirMessage()
         {
             StudentInfo good = new StudentInfo();
-            good.Student = SchoolRollData.NewStudent(null, "李四", "2", Grade + 1, null);
+            good.Student = SchoolRollData.NewStudent(null, "李四", "2", Grade1, null);
             StudentInfo bad = new StudentInfo();
-            bad.Student = SchoolRollData.NewStudent(null, "王五", "1", Grade + 1, null);
+            bad.Student = SchoolRollData.NewStudent(null, "王五", "1", Grade1, null);
             bad.Student.Birthday = new DateTime(1899, 12, 31);
             List<string> messages;
             Assert.False(((IStudentInfoCollectManager)new StudentInfoCollectManager()).AddStudentInfos(
@@ -205,7 +275,7 @@ namespace Srm.Tests
             Assert.True(helper.EditIsAreaStudent("s21a", true));
             Assert.True(helper.EditRecruitClassCode("s21a", 2));
             Assert.True(helper.EditStudentName("s21a", "赵陆"));
-            Assert.True(helper.EditStudentSex("s21a", "1", "45010120091" + "1" + "0099"));
+            Assert.True(helper.EditStudentSex("s21a", "1", org.Prefix(0) + "1" + "0099"));
             Student got = helper.GetEntityFromID("s21a", null);
             Assert.Equal(true, got.IsAreaStudent);
             Assert.Equal(Student.RecruitClass.Guidance, got.RecruitClassCode);
@@ -315,23 +385,23 @@ namespace Srm.Tests
             IStudentCodeHelper client = (IStudentCodeHelper)Activator.CreateInstance(
                 Type.GetType("Srm.BLL.SchoolRoll.StudentCodeHelperClient, Srm.BLL"), true);
             Assert.Same(local, ContextRegistry.GetContext().GetObject("StudentCodeHelper"));
-            SchoolRollData.ClearCodeCaches(Grade + 2, 799);
-            new StudentHelper().NewEntity(SchoolRollData.NewStudent("s23", "周九", "2", Grade + 2, null));
-            SchoolRollData.ClearCodeCaches(Grade + 2);
+            SchoolRollData.ClearCodeCaches(799);
+            new StudentHelper().NewEntity(SchoolRollData.NewStudent("s23", "周九", "2", Grade2, null));
+            SchoolRollData.ClearCodeCaches(Grade2);
 
-            string prefix = "45010120111";
-            Assert.Equal(prefix + "10002", local.GetStudentCode(Grade + 2, "1"));
-            Assert.Equal(prefix + "20003", client.GetStudentCode(Grade + 2, "2"));
-            Assert.Equal(prefix + "10004", local.GetStudentCode(Grade + 2, "1"));
-            Assert.Equal("110100002", client.GetInnerStudentCode(Grade + 2));
-            Assert.Equal("110100003", local.GetInnerStudentCode(Grade + 2));
+            string prefix = org.Prefix(2);
+            Assert.Equal(prefix + "10002", local.GetStudentCode(Grade2, "1"));
+            Assert.Equal(prefix + "20003", client.GetStudentCode(Grade2, "2"));
+            Assert.Equal(prefix + "10004", local.GetStudentCode(Grade2, "1"));
+            Assert.Equal("201100002", client.GetInnerStudentCode(Grade2));
+            Assert.Equal("201100003", local.GetInnerStudentCode(Grade2));
             Assert.Equal("0000000000010001", local.GetStudentCode(799, "1"));
             Assert.Equal("000000001", client.GetInnerStudentCode(799));
 
-            client.ClearStudentCodeCache(Grade + 2);
-            client.ClearInnerStudentCodeCache(Grade + 2);
-            Assert.Equal(prefix + "20002", local.GetStudentCode(Grade + 2, "2"));
-            Assert.Equal("110100002", local.GetInnerStudentCode(Grade + 2));
+            client.ClearStudentCodeCache(Grade2);
+            client.ClearInnerStudentCodeCache(Grade2);
+            Assert.Equal(prefix + "20002", local.GetStudentCode(Grade2, "2"));
+            Assert.Equal("201100002", local.GetInnerStudentCode(Grade2));
         }
 
         [Fact]
@@ -339,8 +409,8 @@ namespace Srm.Tests
         {
             StudentHelper helper = new StudentHelper();
             Student a = SchoolRollData.NewStudent("s28a", "吴一", "2", Grade, Class);
-            a.StudentCode = "45010120091" + "2" + "0050";
-            a.InnerStudentCode = "090100050";
+            a.StudentCode = org.Prefix(0) + "2" + "0050";
+            a.InnerStudentCode = "200900050";
             helper.NewEntity(a);
             helper.NewEntity(SchoolRollData.NewStudent("s28b", "吴二", "1", Grade, null));
 
@@ -348,7 +418,7 @@ namespace Srm.Tests
             Assert.True(reset.LockStudentCodeResetable(Grade));
             Assert.False(reset.IfStudentCodeResetable(Grade));
             Assert.False(reset.ResetStudentCode(Grade));
-            Assert.Equal("090100050", helper.GetEntityFromID("s28a", null).InnerStudentCode);
+            Assert.Equal("200900050", helper.GetEntityFromID("s28a", null).InnerStudentCode);
             Assert.True(reset.UnlockStudentCodeResetable(Grade));
             Assert.True(reset.ResetStudentCode(Grade));
             List<string> codes = helper.GetStudentsByGradeId(Grade).ConvertAll(s => s.StudentCode);
@@ -356,7 +426,7 @@ namespace Srm.Tests
             {
                 Assert.Equal((i + 1).ToString("D4"), codes[i].Substring(12));
             }
-            Assert.Equal("45010120091" + "2", helper.GetEntityFromID("s28a", null).StudentCode.Substring(0, 12));
+            Assert.Equal(org.Prefix(0) + "2", helper.GetEntityFromID("s28a", null).StudentCode.Substring(0, 12));
             IStudentCodeHelper codeHelper = (IStudentCodeHelper)ContextRegistry.GetContext().GetObject("StudentCodeHelper");
             Assert.Equal((codes.Count + 1).ToString("D4"), codeHelper.GetStudentCode(Grade, "1").Substring(12));
 
