@@ -55,6 +55,23 @@ CREATE TABLE IF NOT EXISTS CityRegion (RegionId INTEGER PRIMARY KEY AUTOINCREMEN
 -- END org
 
 -- BEGIN authority
+-- "Right" is a keyword in SQLite: quote it. Accounts, roles and scopes are made through the managers;
+-- only the kinds, modules and rights that [ApplicationKind], [ApplicationModule] and [Right] name are seeded.
+CREATE TABLE IF NOT EXISTS ApplicationKind (AppId INTEGER PRIMARY KEY, AppName TEXT);
+CREATE TABLE IF NOT EXISTS ApplicationModule (ModuleId INTEGER PRIMARY KEY, ModuleName TEXT, Status INTEGER, ApplicationKindId INTEGER);
+CREATE TABLE IF NOT EXISTS "Right" (RightId INTEGER PRIMARY KEY, RightName TEXT, Status INTEGER, ApplicationModuleId INTEGER);
+CREATE TABLE IF NOT EXISTS ApplicationRole (RoleId INTEGER PRIMARY KEY AUTOINCREMENT, RoleName TEXT, OrgTypeCode INTEGER, RoleType INTEGER, ApplicationKindId INTEGER);
+CREATE TABLE IF NOT EXISTS RoleRight (RoleId INTEGER, RightId INTEGER, PRIMARY KEY (RoleId, RightId));
+CREATE TABLE IF NOT EXISTS Account (AccountId INTEGER PRIMARY KEY AUTOINCREMENT, UserName TEXT, Password TEXT, Name TEXT, MobilePhone TEXT, Status INTEGER, IdentifyCode TEXT, OrgFrameworkId INTEGER, OrgTypeCode INTEGER, AccountType INTEGER);
+CREATE TABLE IF NOT EXISTS AccountRole (AccountId INTEGER, RoleId INTEGER, PRIMARY KEY (AccountId, RoleId));
+CREATE TABLE IF NOT EXISTS AccountScope (ScopeId INTEGER PRIMARY KEY AUTOINCREMENT, SchoolingLengthCode INTEGER, CityOrgId INTEGER, AccountId INTEGER);
+CREATE TABLE IF NOT EXISTS RightOrgType (OrgTypeCode INTEGER, RightId INTEGER, AppId INTEGER, PRIMARY KEY (OrgTypeCode, RightId));
+INSERT OR IGNORE INTO ApplicationKind (AppId, AppName) VALUES (1, '学籍'), (2, '小考'), (3, '中考'), (4, '会考');
+INSERT OR IGNORE INTO ApplicationModule (ModuleId, ModuleName, Status, ApplicationKindId) VALUES
+    (2, '学校组织管理', 1, 1), (3, '组织机构管理', 1, 1), (7, '基础数据管理', 1, 1), (8, '账户管理', 1, 1), (9, '角色管理', 1, 1);
+INSERT OR IGNORE INTO "Right" (RightId, RightName, Status, ApplicationModuleId) VALUES
+    (3, '学校组织管理查看权限', 1, 2), (4, '学校组织管理完全权限', 1, 2), (6, '组织机构管理完全权限', 1, 3),
+    (11, '账户管理完全权限', 1, 8), (12, '角色管理完全权限', 1, 9), (504, '学籍_管理学校', 1, 7);
 -- END authority
 
 -- BEGIN schoolroll

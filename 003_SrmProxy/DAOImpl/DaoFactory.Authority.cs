@@ -1,4 +1,4 @@
-using System;
+using Srm.Proxy.DAOImpl.Authority;
 
 namespace Srm.Proxy.DAOImpl
 {
@@ -6,37 +6,37 @@ namespace Srm.Proxy.DAOImpl
     {
         public Srm.BLL.DataInterface.Authority.IAccountDao GetAccountDao()
         {
-            throw new NotImplementedException();
+            return new AccountDao();
         }
 
         public Srm.BLL.DataInterface.Authority.IAccountScopeDao GetAccountScopeDao()
         {
-            throw new NotImplementedException();
+            return new AccountScopeDao();
         }
 
         public Srm.BLL.DataInterface.Authority.IApplicationKindDao GetApplicationKindDao()
         {
-            throw new NotImplementedException();
+            return new ApplicationKindDao();
         }
 
         public Srm.BLL.DataInterface.Authority.IApplicationModuleDao GetApplicationModuleDao()
         {
-            throw new NotImplementedException();
+            return new ApplicationModuleDao();
         }
 
         public Srm.BLL.DataInterface.Authority.IApplicationRoleDao GetApplicationRoleDao()
         {
-            throw new NotImplementedException();
+            return new ApplicationRoleDao();
         }
 
         public Srm.BLL.DataInterface.Authority.IRightDao GetRightDao()
         {
-            throw new NotImplementedException();
+            return new RightDao();
         }
 
         public Srm.BLL.DataInterface.Authority.IRightOrgTypeDao GetRightOrgTypeDao()
         {
-            throw new NotImplementedException();
+            return new RightOrgTypeDao();
         }
     }
 }

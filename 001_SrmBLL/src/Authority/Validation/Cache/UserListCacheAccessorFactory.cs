@@ -23,7 +23,7 @@ namespace Srm.BLL.Authority.Validation.Cache
                 {
                     if (_userListCacheAccessor == null)
                     {
-                        IDictionary<string, ICacheEntry<UserData>> cache = new Dictionary<string, ICacheEntry<UserData>>();
+                        IDictionary<string, ICacheEntry<UserData>> cache = new System.Collections.Concurrent.ConcurrentDictionary<string, ICacheEntry<UserData>>();
                         // The same key list is given to both the collector and the accessor, so
                         // they work from a single shared key list.
                         IList<string> cacheKeys = new List<string>();

@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using System.Data;
+
+using Srm.BLL.DataInterface.Authority;
+using Srm.Model.DTO.Authority;
+using Srm.Proxy.DAOImpl.Generic;
+using Srm.Proxy.DataProvider;
+
+namespace Srm.Proxy.DAOImpl.Authority
+{
+    /// <summary>
+    /// Rights (table "Right") with their module and its kind. The DTO's table is not named after it,
+    /// so every member is SQL.
+    /// </summary>
+    public class RightDao : GenericDao<RightInfo, int>, IRightDao
+    {
+        private const string Select = "SELECT r.RightId, r.RightName, r.Status AS RightStatus, m.ModuleId, m.ModuleName,"
+            + " m.Status AS ModuleStatus, k.AppId, k.AppName FROM \"Right\" r"
+            + " LEFT JOIN ApplicationModule m ON m.ModuleId = r.ApplicationModuleId"
+            + " LEFT JOIN ApplicationKind k ON k.AppId = m.ApplicationKindId";
+
+        public override RightInfo Add(RightInfo entity)
+        {
+            SrmDatabase.Execute("INSERT INTO \"Right\" (RightId, RightName, Status, ApplicationModuleId) VALUES (@RightId, @RightName, @Status, @ModuleId)",
+                Parameters(entity));
+            return entity;
+        }
+
+        public override bool Edit(RightInfo entity)
+        {
+            return SrmDatabase.Execute("UPDATE \"Right\" SET RightName = @RightName, Status = @Status, ApplicationModuleId = @ModuleId WHERE RightId = @RightId",
+                Parameters(entity)) > 0;
+        }
+
+        public override bool Remove(RightInfo entity)
+        {
+            return SrmDatabase.Execute("DELETE FROM \"Right\" WHERE RightId = @RightId", "@RightId", entity.RightId) > 0;
+        }
+
+        public override bool RemoveAll()
+        {
+            SrmDatabase.Execute("DELETE FROM \"Right\"");
+            return true;
+        }
+
+        public override RightInfo GetEntity(int id)
+        {
+            List<RightInfo> list = Find(" WHERE r.RightId = @RightId", "@RightId", id);
+            return list.Count == 0 ? null : list[0];
+        }
+
+        public override List<RightInfo> GetAllEntities()
+        {
+            return Find("");
+        }
+
+        public List<RightInfo> GetRightsByModuleId(int _moduleId)
+        {
+            return Find(" WHERE r.ApplicationModuleId = @ModuleId", "@ModuleId", _moduleId);
+        }
+
+        /// <summary>
+        /// The rights that RightOrgType links to the account's org type.
+        /// </summary>
+        public List<RightInfo> GetOrgTypeRightByAccountId(int AccountId)
+        {
+            return Find(" WHERE r.RightId IN (SELECT t.RightId FROM RightOrgType t JOIN Account a ON a.OrgTypeCode = t.OrgTypeCode"
+                + " WHERE a.AccountId = @AccountId)", "@AccountId", AccountId);
+        }
+
+        /// <summary>
+        /// The rights given to a role through RoleRight.
+        /// </summary>
+        internal static List<RightInfo> GetRightsOfRole(int roleId)
+        {
+            return Find(" WHERE r.RightId IN (SELECT RightId FROM RoleRight WHERE RoleId = @RoleId)", "@RoleId", roleId);
+        }
+
+        private static object[] Parameters(RightInfo entity)
+        {
+            return new object[] { "@RightId", entity.RightId, "@RightName", entity.RightName, "@Status", entity.Status,
+                "@ModuleId", entity.ApplicationModule == null ? (object)null : entity.ApplicationModule.ModuleId };
+        }
+
+        private static List<RightInfo> Find(string where, params object[] nameValuePairs)
+        {
+            List<RightInfo> list = new List<RightInfo>();
+            foreach (DataRow row in SrmDatabase.Query(Select + where + " ORDER BY r.RightId", nameValuePairs).Rows)
+            {
+                RightInfo right = new RightInfo();
+                right.RightId = (int)SrmDatabase.ToInt(row["RightId"]);
+                right.RightName = SrmDatabase.ToStr(row["RightName"]);
+                right.Status = (byte)(SrmDatabase.ToInt(row["RightStatus"]) ?? 0);
+                right.ApplicationModule = ApplicationModuleDao.From(row);
+                list.Add(right);
+            }
+            return list;
+        }
+    }
+}
