@@ -14,7 +14,7 @@ namespace Srm.Proxy.DAOImpl.Authority
     /// </summary>
     public class ApplicationModuleDao : GenericDao<ApplicationModuleInfo, int>, IApplicationModuleDao
     {
-        internal const string Select = "SELECT m.ModuleId, m.ModuleName, m.Status AS ModuleStatus, k.AppId, k.AppName"
+        private const string Select = "SELECT m.ModuleId, m.ModuleName, m.Status AS ModuleStatus, k.AppId, k.AppName"
             + " FROM ApplicationModule m LEFT JOIN ApplicationKind k ON k.AppId = m.ApplicationKindId";
 
         public override ApplicationModuleInfo Add(ApplicationModuleInfo entity)
