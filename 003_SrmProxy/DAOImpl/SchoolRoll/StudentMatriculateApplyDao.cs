@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 using Srm.BLL.DataInterface.SchoolRoll;
 using Srm.Model.DTO.SchoolRoll;
 using Srm.Proxy.DAOImpl.Generic;
