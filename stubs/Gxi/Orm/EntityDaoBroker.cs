@@ -13,8 +13,9 @@
 //   class name (SexType SexType -> SexTypeCode, Nation Nation -> NationCode, Student Student ->
 //   StudentId); a key "...Id" that doesn't start with the class name gives property + "Id"
 //   (CityOrg CityOrg, key OrgId -> CityOrgId). It wins over a plain property of the same name
-//   (Student.StudentOriginCode). On read the referenced object is made with its key and, when its
-//   table exists, loaded one level deep (its own references get their key only).
+//   (Student.StudentOriginCode) on write; a read fills both. On read the referenced object is made
+//   with its key and, when its table exists, loaded one level deep (its own references get their
+//   key only).
 // - Values: bool <-> INTEGER 0/1, DateTime <-> TEXT "yyyy-MM-dd HH:mm:ss.fff", enum <-> integer,
 //   byte[] <-> BLOB, other numbers by Convert.ChangeType; Nullable<T> as T or NULL.
 // - Children: a list property of T's own type is filled, on a top-level read, with the rows whose
@@ -163,8 +164,8 @@ namespace Gxi.Orm.EntityBroker
                 map.Key = KeyOf(type, conn);
                 map._keyGenerated = map.Key != null && table.AutoIncrement
                     && string.Equals(map.Key.Name, table.PrimaryKey, StringComparison.OrdinalIgnoreCase);
-                map._writes = Columns(type, map.Key, table.Columns, conn);
-                map._reads = Columns(type, map.Key, view.Columns.Count > 0 ? view.Columns : table.Columns, conn);
+                map._writes = Columns(type, map.Key, table.Columns, conn, true);
+                map._reads = Columns(type, map.Key, view.Columns.Count > 0 ? view.Columns : table.Columns, conn, false);
                 _maps[cacheKey] = map;
                 return map;
             }
@@ -309,7 +310,7 @@ namespace Gxi.Orm.EntityBroker
             return entity;
         }
 
-        private static List<Column> Columns(Type type, PropertyInfo key, HashSet<string> columns, DbConnection conn)
+        private static List<Column> Columns(Type type, PropertyInfo key, HashSet<string> columns, DbConnection conn, bool write)
         {
             List<Column> result = new List<Column>();
             foreach (PropertyInfo p in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
@@ -336,8 +337,8 @@ namespace Gxi.Orm.EntityBroker
                 if (columns.Contains(c.Name))
                     result.Add(c);
             }
-            // A reference wins over a plain property stored in the same column.
-            result.RemoveAll(c => c.RefKey == null && result.Exists(r => r.RefKey != null
+            // A reference wins over a plain property stored in the same column; a read fills both.
+            result.RemoveAll(c => write && c.RefKey == null && result.Exists(r => r.RefKey != null
                 && string.Equals(r.Name, c.Name, StringComparison.OrdinalIgnoreCase)));
             return result;
         }
