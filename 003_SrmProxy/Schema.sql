@@ -64,6 +64,25 @@ CREATE TABLE IF NOT EXISTS CityRegion (RegionId INTEGER PRIMARY KEY AUTOINCREMEN
 -- END abnormal
 
 -- BEGIN exam
+CREATE TABLE IF NOT EXISTS GradeExamine (ExamId INTEGER PRIMARY KEY AUTOINCREMENT, ExamTypeCode TEXT, TermCode TEXT, GradeId INTEGER, SchoolYear TEXT);
+CREATE VIEW IF NOT EXISTS GradeExamineView AS
+    SELECT e.*, g.GradeCode, g.GradeName, g.InnerGradeCode, g.InnerGradeName
+    FROM GradeExamine e LEFT JOIN Grade g ON g.GradeId = e.GradeId;
+CREATE TABLE IF NOT EXISTS ExamineSubject (ExamId INTEGER, SubjectId INTEGER, ExamDate TEXT, PRIMARY KEY (ExamId, SubjectId));
+CREATE TABLE IF NOT EXISTS StudentExamResultSum (SumId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, ExamId INTEGER, ExamResultType INTEGER, SumValue TEXT, UNIQUE (StudentId, ExamId));
+CREATE TABLE IF NOT EXISTS StudentSubjectExamResult (ExamResultId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, SubjectId INTEGER, ExamId INTEGER, ExamResultType INTEGER, ExamResult TEXT, UNIQUE (StudentId, ExamId, SubjectId));
+CREATE TABLE IF NOT EXISTS EhsStudentExamResult (StudentId TEXT, SubjectId TEXT, ExamResult TEXT, ExamResultType INTEGER, PRIMARY KEY (StudentId, SubjectId));
+CREATE TABLE IF NOT EXISTS StudentGraduateExamResult (ExamResultId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, SubjectId INTEGER, ExamResultType INTEGER, ExamResult TEXT, CreateTime TEXT, ExamYear TEXT, UNIQUE (StudentId, SubjectId, ExamYear));
+CREATE TABLE IF NOT EXISTS OperationHistory (HistoryId INTEGER PRIMARY KEY AUTOINCREMENT, StudentId TEXT, AccountId INTEGER, OperateLog TEXT, OperateDataTime TEXT, OperateKind INTEGER);
+CREATE VIEW IF NOT EXISTS OperationHistoryView AS
+    SELECT h.*, s.StudentCode, s.StudentName, a.UserName AS AccountUserName, a.Name AS AccountName
+    FROM OperationHistory h LEFT JOIN Student s ON s.StudentId = h.StudentId LEFT JOIN Account a ON a.AccountId = h.AccountId;
+CREATE TABLE IF NOT EXISTS NewsBoard (NewsId INTEGER PRIMARY KEY AUTOINCREMENT, Title TEXT, Context TEXT, SendTime TEXT, ReaderKindCode INTEGER, AppId INTEGER, StatusCode INTEGER);
+CREATE TABLE IF NOT EXISTS ShoolGroups (ShoolGroupId INTEGER PRIMARY KEY AUTOINCREMENT, AccountId INTEGER, ShoolGroupName TEXT, Comment TEXT);
+CREATE TABLE IF NOT EXISTS SchoolGroupsRelation (ShoolGroupId INTEGER, OrgId INTEGER, PRIMARY KEY (ShoolGroupId, OrgId));
+CREATE VIEW IF NOT EXISTS ShoolGroupsView AS
+    SELECT g.*, (SELECT COUNT(*) FROM SchoolGroupsRelation r WHERE r.ShoolGroupId = g.ShoolGroupId) AS SchoolCount
+    FROM ShoolGroups g;
 -- END exam
 
 -- BEGIN graduate

@@ -1,4 +1,7 @@
-using System;
+using Srm.Proxy.DAOImpl.Exam;
+using Srm.Proxy.DAOImpl.History;
+using Srm.Proxy.DAOImpl.Message;
+using Srm.Proxy.DAOImpl.ShoolGroup;
 
 namespace Srm.Proxy.DAOImpl
 {
@@ -6,47 +9,47 @@ namespace Srm.Proxy.DAOImpl
     {
         public Srm.BLL.DataInterface.Exam.IExamineSubjectDao GetExamineSubjectDao()
         {
-            throw new NotImplementedException();
+            return new ExamineSubjectDao();
         }
 
         public Srm.BLL.DataInterface.Exam.IGradeExamineDao GetGradeExamineDao()
         {
-            throw new NotImplementedException();
+            return new GradeExamineDao();
         }
 
         public Srm.BLL.DataInterface.Exam.IStudentExamResultDao GetStudentExamResultDao()
         {
-            throw new NotImplementedException();
+            return new StudentExamResultDao();
         }
 
         public Srm.BLL.DataInterface.Exam.IEhsStudentExamResultDao GetEhsStudentExamResultDao()
         {
-            throw new NotImplementedException();
+            return new EhsStudentExamResultDao();
         }
 
         public Srm.BLL.DataInterface.Exam.IStudentGraduateExamResultDao GetStudentGraduateExamResultDao()
         {
-            throw new NotImplementedException();
+            return new StudentGraduateExamResultDao();
         }
 
         public Srm.BLL.DataInterface.History.IOperationHistoryDao GetOperationHistoryDao()
         {
-            throw new NotImplementedException();
+            return new OperationHistoryDao();
         }
 
         public Srm.BLL.DataInterface.Message.INewsBoardDao GetNewsBoardDao()
         {
-            throw new NotImplementedException();
+            return new NewsBoardDao();
         }
 
         public Srm.BLL.DataInterface.ShoolGroup.ISchoolGroupsDao GetSchoolGroupsDao()
         {
-            throw new NotImplementedException();
+            return new SchoolGroupsDao();
         }
 
         public Srm.BLL.DataInterface.ShoolGroup.ISchoolGroupsRelation GetSchoolGroupsRelation()
         {
-            throw new NotImplementedException();
+            return new SchoolGroupsRelationDao();
         }
     }
 }
