@@ -52,9 +52,35 @@ CREATE TABLE IF NOT EXISTS CityRegion (RegionId INTEGER PRIMARY KEY AUTOINCREMEN
 -- END datacode
 
 -- BEGIN org
+CREATE TABLE IF NOT EXISTS CityOrg (OrgId INTEGER PRIMARY KEY AUTOINCREMENT, OrgName TEXT, Status INTEGER, Comment TEXT, ParentOrgId INTEGER, CityRegionId INTEGER, OrgTypeCode INTEGER, SchoolingGradeId INTEGER);
+CREATE TABLE IF NOT EXISTS School (OrgId INTEGER PRIMARY KEY, IsVirtual INTEGER, SchoolCode TEXT, SchoolName TEXT, SchoolAddress TEXT, InnerSchoolCode TEXT, SchoolMaster TEXT, PartyMaster TEXT, SchoolBirth TEXT, SchoolBirthday TEXT, SchoolSuperior TEXT, PostCode TEXT, ContactTel TEXT, FaxTel TEXT, EMail TEXT, HomePage TEXT, OrgCode TEXT, AreaEconomyCode TEXT, AreaNationCode TEXT, AreaTypeCode TEXT, RunSchoolTypeRunSchoolCode TEXT, SchoolTypeCode TEXT, SchoolClassCode INTEGER, MainTeachingLanguageCode TEXT, AssistantTeachingLanguageCode TEXT);
+CREATE TABLE IF NOT EXISTS SchoolScholingLength (OrgId INTEGER, SchoolingLengthCode INTEGER, PRIMARY KEY (OrgId, SchoolingLengthCode));
+CREATE TABLE IF NOT EXISTS SchoolingGrade (SchoolingGradeId INTEGER PRIMARY KEY AUTOINCREMENT, No INTEGER, GradeName TEXT, SchoolingLengthCode INTEGER);
+CREATE TABLE IF NOT EXISTS Grade (GradeId INTEGER PRIMARY KEY AUTOINCREMENT, GradeCode TEXT, GradeName TEXT, InnerGradeCode TEXT, InnerGradeName TEXT, Status INTEGER, CreatedTime TEXT, EntranceYear TEXT, ClassCount INTEGER, EntranceCount INTEGER, AssignCount INTEGER, CityOrgId INTEGER, SchoolId INTEGER, SchoolingGradeId INTEGER);
+CREATE TABLE IF NOT EXISTS Class (ClassId INTEGER PRIMARY KEY AUTOINCREMENT, ClassCode TEXT, ClassName TEXT, ClassNo INTEGER, InnerClassCode TEXT, InnerClassName TEXT, ClassGloryName TEXT, CreatedTime TEXT, ClassDirector TEXT, ClassMaster TEXT, IsVirtual INTEGER, Status INTEGER, ClassTypeCode TEXT, CityOrgId INTEGER, GradeId INTEGER);
+CREATE TABLE IF NOT EXISTS OrgFramework (FrameworkId INTEGER PRIMARY KEY AUTOINCREMENT, FrameworkName TEXT, CityOrgId INTEGER, ParentOrgFrameworkId INTEGER);
+-- Org types the business layer compares with: 1 bureau, 3 school, 4 grade, 5 class.
+INSERT OR IGNORE INTO OrgType (OrgTypeCode, CodeName) VALUES (1, '教育局'), (3, '学校'), (4, '年级'), (5, '班级');
 -- END org
 
 -- BEGIN authority
+-- "Right" is a keyword in SQLite: quote it. Accounts, roles and scopes are made through the managers;
+-- only the kinds, modules and rights that [ApplicationKind], [ApplicationModule] and [Right] name are seeded.
+CREATE TABLE IF NOT EXISTS ApplicationKind (AppId INTEGER PRIMARY KEY, AppName TEXT);
+CREATE TABLE IF NOT EXISTS ApplicationModule (ModuleId INTEGER PRIMARY KEY, ModuleName TEXT, Status INTEGER, ApplicationKindId INTEGER);
+CREATE TABLE IF NOT EXISTS "Right" (RightId INTEGER PRIMARY KEY, RightName TEXT, Status INTEGER, ApplicationModuleId INTEGER);
+CREATE TABLE IF NOT EXISTS ApplicationRole (RoleId INTEGER PRIMARY KEY AUTOINCREMENT, RoleName TEXT, OrgTypeCode INTEGER, RoleType INTEGER, ApplicationKindId INTEGER);
+CREATE TABLE IF NOT EXISTS RoleRight (RoleId INTEGER, RightId INTEGER, PRIMARY KEY (RoleId, RightId));
+CREATE TABLE IF NOT EXISTS Account (AccountId INTEGER PRIMARY KEY AUTOINCREMENT, UserName TEXT, Password TEXT, Name TEXT, MobilePhone TEXT, Status INTEGER, IdentifyCode TEXT, OrgFrameworkId INTEGER, OrgTypeCode INTEGER, AccountType INTEGER);
+CREATE TABLE IF NOT EXISTS AccountRole (AccountId INTEGER, RoleId INTEGER, PRIMARY KEY (AccountId, RoleId));
+CREATE TABLE IF NOT EXISTS AccountScope (ScopeId INTEGER PRIMARY KEY AUTOINCREMENT, SchoolingLengthCode INTEGER, CityOrgId INTEGER, AccountId INTEGER);
+CREATE TABLE IF NOT EXISTS RightOrgType (OrgTypeCode INTEGER, RightId INTEGER, AppId INTEGER, PRIMARY KEY (OrgTypeCode, RightId));
+INSERT OR IGNORE INTO ApplicationKind (AppId, AppName) VALUES (1, '学籍'), (2, '小考'), (3, '中考'), (4, '会考');
+INSERT OR IGNORE INTO ApplicationModule (ModuleId, ModuleName, Status, ApplicationKindId) VALUES
+    (2, '学校组织管理', 1, 1), (3, '组织机构管理', 1, 1), (7, '基础数据管理', 1, 1), (8, '账户管理', 1, 1), (9, '角色管理', 1, 1);
+INSERT OR IGNORE INTO "Right" (RightId, RightName, Status, ApplicationModuleId) VALUES
+    (3, '学校组织管理查看权限', 1, 2), (4, '学校组织管理完全权限', 1, 2), (6, '组织机构管理完全权限', 1, 3),
+    (11, '账户管理完全权限', 1, 8), (12, '角色管理完全权限', 1, 9), (504, '学籍_管理学校', 1, 7);
 -- END authority
 
 -- BEGIN schoolroll
