@@ -1,4 +1,4 @@
-using System;
+using Srm.Proxy.DAOImpl.AbnormalProcess;
 
 namespace Srm.Proxy.DAOImpl
 {
@@ -6,47 +6,47 @@ namespace Srm.Proxy.DAOImpl
     {
         public Srm.BLL.DataInterface.AbnormalProcess.IBackToSchoolDao GetBackToSchoolDao()
         {
-            throw new NotImplementedException();
+            return new BackToSchoolDao();
         }
 
         public Srm.BLL.DataInterface.AbnormalProcess.ISuspendSchoolingDao GetSuspendSchoolingDao()
         {
-            throw new NotImplementedException();
+            return new SuspendSchoolingDao();
         }
 
         public Srm.BLL.DataInterface.AbnormalProcess.ITransferInDao GetTransferInDao()
         {
-            throw new NotImplementedException();
+            return new TransferInDao();
         }
 
         public Srm.BLL.DataInterface.AbnormalProcess.ITransferOutDao GetTransferOutDao()
         {
-            throw new NotImplementedException();
+            return new TransferOutDao();
         }
 
         public Srm.BLL.DataInterface.AbnormalProcess.IFailToNextGradeDao GetFailToNextGradeDao()
         {
-            throw new NotImplementedException();
+            return new FailToNextGradeDao();
         }
 
         public Srm.BLL.DataInterface.AbnormalProcess.ISkipToHigherGradeDao GetSkipToHigherGradeDao()
         {
-            throw new NotImplementedException();
+            return new SkipToHigherGradeDao();
         }
 
         public Srm.BLL.DataInterface.AbnormalProcess.ILeaveSchoolDao GetLeaveSchoolDao()
         {
-            throw new NotImplementedException();
+            return new LeaveSchoolDao();
         }
 
         public Srm.BLL.DataInterface.AbnormalProcess.IDeathDao GetDeathDao()
         {
-            throw new NotImplementedException();
+            return new DeathDao();
         }
 
         public Srm.BLL.DataInterface.AbnormalProcess.IDiscontinueStudyingDao GetDiscontinueStudyingDao()
         {
-            throw new NotImplementedException();
+            return new DiscontinueStudyingDao();
         }
     }
 }

@@ -54,7 +54,7 @@ namespace Srm.BLL.MessageBox
 
                             lisStatisticalResult.Add(messageBox);
                             if (temp == 8)
-                                break;
+                                return lisStatisticalResult;
                             temp++;
                         }
                     }

@@ -61,10 +61,9 @@ namespace Srm.BLL.MessageBox
                                 m.MessageType = MessageType;
                                 MessageList.Add(m);
 
-                                // Once five messages have been added from the scopes, the scan of
-                                // this student's scopes stops.
+                                // Once five messages have been added, the scan stops.
                                 if (MessageCount == 5)
-                                    break;
+                                    return MessageList;
 
                                 MessageCount++;
                             }
