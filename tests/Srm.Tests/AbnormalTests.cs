@@ -96,8 +96,8 @@ namespace Srm.Tests
             grade.EntranceYear = year;
             grade.Status = 1;
             grade.SchoolId = schoolId;
-            grade.SchoolingGrade = schoolingGrade;
             grade.CityOrg = new CityOrgInfo();
+            grade.CityOrg.SchoolingGrade = schoolingGrade;
             grade = ((IGradeManager)new GradeManager()).AddGrade(grade);
             IStudentCodeHelper codes = (IStudentCodeHelper)ContextRegistry.GetContext().GetObject("StudentCodeHelper");
             codes.ClearStudentCodeCache(grade.GradeId);
@@ -166,9 +166,9 @@ namespace Srm.Tests
             suspension.SuspendReason = "伤";
             Assert.True(manager.EditSuspendSchooling(suspension));
 
-            Assert.True(manager.AuditSuspendSchooling(suspension.AbnormalId, 9, true, "同意"));
+            Assert.True(manager.AuditSuspendSchooling(suspension.AbnormalId, 11, true, "同意"));
             Assert.Equal(50, AbnormalWorld.Reload(student).Status);
-            SuspendSchooling found = Assert.Single(manager.GetSuspendSchoolingsByAuditAcountId(9));
+            SuspendSchooling found = Assert.Single(manager.GetSuspendSchoolingsByAuditAcountId(11));
             Assert.Equal("伤", found.SuspendReason);
             Assert.Equal(AbnormalProcessStatus.AgreeStatus, found.Status);
             AbnormalProcessCriteria criteria = new AbnormalProcessCriteria();
@@ -181,7 +181,7 @@ namespace Srm.Tests
             Assert.Equal(1, AbnormalWorld.Reload(student).Status);
             Assert.True(manager.CancelSuspendSchooling(suspension.AbnormalId));
             Assert.Equal(AbnormalProcessStatus.CancelStatus, manager.GetSuspendSchooling(suspension.AbnormalId).Status);
-            Assert.Single(manager.GetSuspendSchoolingsBySchoolId(world.SchoolA));
+            Assert.Contains(manager.GetSuspendSchoolingsBySchoolId(world.SchoolA), s => s.AbnormalId == suspension.AbnormalId);
         }
 
         [Fact]
@@ -200,7 +200,7 @@ namespace Srm.Tests
             back.BackReason = "痊愈";
             Assert.True(manager.EditBackToSchool(back));
 
-            Assert.True(manager.AuditBackToSchool(back.AbnormalId, 9, true, "同意"));
+            Assert.True(manager.AuditBackToSchool(back.AbnormalId, 12, true, "同意"));
             Student returned = AbnormalWorld.Reload(student);
             Assert.Equal(1, returned.Status);
             Assert.Null(returned.Class);
@@ -211,10 +211,10 @@ namespace Srm.Tests
             Assert.True(manager.SelectClass(back.AbnormalId, world.A3));
             Assert.Equal(world.A3, AbnormalWorld.Reload(student).Class);
             Assert.Empty(waiting.GetWaitingAssClassesBySchoolAndGrade(world.SchoolA, 3));
-            BackToSchool placed = Assert.Single(manager.GetBackToSchoolsBySchoolId(world.SchoolA));
+            BackToSchool placed = Assert.Single(manager.GetBackToSchoolsByAuditAcountId(12));
             Assert.Equal(world.A3, placed.ClassId);
             Assert.Equal("痊愈", placed.BackReason);
-            Assert.Equal(placed.AbnormalId, Assert.Single(manager.GetBackToSchoolsByAuditAcountId(9)).AbnormalId);
+            Assert.Contains(manager.GetBackToSchoolsBySchoolId(world.SchoolA), b => b.AbnormalId == placed.AbnormalId);
         }
 
         [Fact]
@@ -258,9 +258,9 @@ namespace Srm.Tests
             death.DeathReason = "事故";
             Assert.True(manager.EditDeath(death));
 
-            Assert.True(manager.AuditDeath(death.AbnormalId, 7, true, "核实"));
+            Assert.True(manager.AuditDeath(death.AbnormalId, 13, true, "核实"));
             Assert.Equal(52, AbnormalWorld.Reload(student).Status);
-            Assert.Equal("事故", Assert.Single(manager.GetDeathesByAuditAcountId(7)).DeathReason);
+            Assert.Equal("事故", Assert.Single(manager.GetDeathesByAuditAcountId(13)).DeathReason);
             Assert.True(manager.CancelDeathAudit(death.AbnormalId));
             Assert.Equal(1, AbnormalWorld.Reload(student).Status);
             Assert.True(manager.CancelDeath(death.AbnormalId));
@@ -281,13 +281,13 @@ namespace Srm.Tests
             leave = manager.ApplyLeaveSchool(leave);
             leave.LeaveReason = "违纪";
             Assert.True(manager.EditLeaveSchool(leave));
-            Assert.True(manager.AuditLeaveSchool(leave.AbnormalId, 7, false, "不同意"));
+            Assert.True(manager.AuditLeaveSchool(leave.AbnormalId, 14, false, "不同意"));
             Assert.Equal(1, AbnormalWorld.Reload(student).Status);
             Assert.Equal("不同意", manager.GetLeaveSchool(leave.AbnormalId).AuditRemark);
             Assert.False(manager.CancelLeaveSchool(leave.AbnormalId));
 
             Assert.True(manager.CancelLeaveSchoolAudit(leave.AbnormalId));
-            Assert.True(manager.AuditLeaveSchool(leave.AbnormalId, 7, true, "同意"));
+            Assert.True(manager.AuditLeaveSchool(leave.AbnormalId, 14, true, "同意"));
             Assert.Equal(51, AbnormalWorld.Reload(student).Status);
             Assert.Equal("违纪", Assert.Single(manager.GetLeaveSchoolsBySchoolId(world.SchoolA)).LeaveReason);
             AbnormalProcessCriteria criteria = new AbnormalProcessCriteria();
@@ -346,14 +346,14 @@ namespace Srm.Tests
             fail.FailReason = "成绩";
             Assert.True(manager.EditFailToNextGrade(fail));
 
-            Assert.True(manager.AuditFailToNextGrade(fail.AbnormalId, 7, true, null));
+            Assert.True(manager.AuditFailToNextGrade(fail.AbnormalId, 15, true, null));
             Student moved = AbnormalWorld.Reload(student);
             Assert.Equal(world.A2, moved.Class);
             Assert.NotEqual(student.StudentCode, moved.StudentCode);
             Assert.Equal(world.A2, Assert.Single(((IStudentClassHistoryManager)new StudentClassHistoryManager()).GetStudentClassHistoriesByStudentId(student.StudentId)).Class.ClassId);
             Assert.False(manager.CancelFailToNextGrade(fail.AbnormalId));
             Assert.Equal("成绩", Assert.Single(manager.GetFailToNextGradesBySchoolId(world.SchoolA)).FailReason);
-            Assert.Single(manager.GetFailToNextGradesByAuditAcountId(7));
+            Assert.Single(manager.GetFailToNextGradesByAuditAcountId(15));
         }
 
         [Fact]
@@ -368,12 +368,12 @@ namespace Srm.Tests
             Assert.Equal(world.A4, skip.ClassId);
             skip.SkipReason = "优秀";
             Assert.True(manager.EditSkipToHigherGrade(skip));
-            Assert.True(manager.AuditSkipToHigherGrade(skip.AbnormalId, 7, true, null));
+            Assert.True(manager.AuditSkipToHigherGrade(skip.AbnormalId, 16, true, null));
             Student moved = AbnormalWorld.Reload(student);
             Assert.Equal(world.A4, moved.Class);
             Assert.NotEqual(student.StudentCode, moved.StudentCode);
             Assert.Equal("优秀", manager.GetSkipToHigherGrade(skip.AbnormalId).SkipReason);
-            Assert.Single(manager.GetSkipToHigherGradesByAuditAcountId(7));
+            Assert.Single(manager.GetSkipToHigherGradesByAuditAcountId(16));
 
             SkipToHigherGrade top = SkipToHigherGrade.CreateSkipToHigherGrade();
             top.StudentId = moved.StudentId;

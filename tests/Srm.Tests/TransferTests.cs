@@ -51,9 +51,9 @@ namespace Srm.Tests
             Assert.False(manager.CheckTransferCondition(student.StudentId, world.SchoolA, world.SchoolB, out reason));
 
             Assert.True(manager.ConfirmTransferIn(inId, 6, true, "接收"));
-            Assert.True(manager.AuditTransferOut(transferOut.AbnormalId, 9, true, null));
+            Assert.True(manager.AuditTransferOut(transferOut.AbnormalId, 19, true, null));
             Assert.Equal(world.A3, AbnormalWorld.Reload(student).Class);
-            Assert.True(manager.AuditTransferIn(inId, 9, true, null));
+            Assert.True(manager.AuditTransferIn(inId, 19, true, null));
             Student queued = AbnormalWorld.Reload(student);
             Assert.Null(queued.Class);
             Assert.NotEqual(student.StudentCode, queued.StudentCode);
@@ -65,12 +65,13 @@ namespace Srm.Tests
             Assert.Equal(world.B3, placed.Class);
             Assert.Equal("2", placed.StudentOrigin.StudentOriginCode);
             Assert.Empty(waiting.GetWaitingAssClassesBySchoolAndGrade(world.SchoolB, 3));
-            TransferIn done = Assert.Single(manager.GetTransferInsBySchoolId(world.SchoolB));
+            TransferIn done = Assert.Single(manager.GetTransferInsByAuditAccountId(19));
             Assert.Equal(TransferInStatus.SelectClassStatus, done.InStatus);
             Assert.Equal(world.B3, done.ClassId);
             Assert.Equal("甲小学", done.TransferOut.OriginSchoolName);
-            Assert.Equal("搬家", Assert.Single(manager.GetTransferOutsBySchoolId(world.SchoolA)).OutReason);
-            Assert.Equal(2, manager.GetTransferOutsByAuditAccountId(9).Count + manager.GetTransferInsByAuditAccountId(9).Count);
+            Assert.Equal("搬家", Assert.Single(manager.GetTransferOutsByAuditAccountId(19)).OutReason);
+            Assert.Contains(manager.GetTransferInsBySchoolId(world.SchoolB), t => t.AbnormalId == inId);
+            Assert.Contains(manager.GetTransferOutsBySchoolId(world.SchoolA), t => t.AbnormalId == transferOut.AbnormalId);
             Assert.False(manager.CancelTransferOutAudit(transferOut.AbnormalId));
             Assert.True(manager.CheckTransferCondition(student.StudentId, world.SchoolB, world.SchoolA, out reason));
         }
