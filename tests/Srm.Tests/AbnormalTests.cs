@@ -18,7 +18,7 @@ namespace Srm.Tests
 {
     /// <summary>
     /// The orgs of a status-change test database: the root bureau (EduOrgId 1), schools A and B of
-    /// the six-year length 2 and school C of length 3 only; grades 2-4 of A and 3 of B, one class
+    /// the six-year length 1 and school C of length 2 only; grades 2-4 of A and 3 of B, one class
     /// each. Schooling grade ids equal the grade numbers, as the grade checker reads them.
     /// </summary>
     internal class AbnormalWorld
@@ -57,21 +57,21 @@ namespace Srm.Tests
             Assert.Equal(1, Bureau);
 
             IDataCodeManager codes = new DataCodeManager();
-            codes.AddSchoolingLength(new SchoolingLength(2, "小学", 6, 6));
-            codes.AddSchoolingLength(new SchoolingLength(3, "初中", 3, 12));
+            codes.AddSchoolingLength(new SchoolingLength(1, "小学", 6, 6));
+            codes.AddSchoolingLength(new SchoolingLength(2, "初中", 3, 12));
             SchoolingGrade[] schoolingGrades = new SchoolingGrade[7];
             for (byte no = 1; no <= 6; no++)
             {
                 schoolingGrades[no] = new SchoolingGrade();
                 schoolingGrades[no].No = no;
                 schoolingGrades[no].GradeName = no + "年级";
-                schoolingGrades[no].SchoolingLength = codes.GetSchoolingLength(2);
+                schoolingGrades[no].SchoolingLength = codes.GetSchoolingLength(1);
                 DaoFactory.GetSchoolingGradeDao().Add(schoolingGrades[no]);
                 Assert.Equal(no, schoolingGrades[no].SchoolingGradeId);
             }
-            SchoolA = School("甲小学", regionId, 2);
-            SchoolB = School("乙小学", regionId, 2);
-            SchoolC = School("丙中学", regionId, 3);
+            SchoolA = School("甲小学", regionId, 1);
+            SchoolB = School("乙小学", regionId, 1);
+            SchoolC = School("丙中学", regionId, 2);
             A2 = Class(SchoolA, schoolingGrades[2], "2023");
             A3 = Class(SchoolA, schoolingGrades[3], "2022");
             A4 = Class(SchoolA, schoolingGrades[4], "2021");

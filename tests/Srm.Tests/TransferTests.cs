@@ -128,6 +128,7 @@ namespace Srm.Tests
             suspension.ApplyName = "甲校教务";
             suspension = suspensions.ApplySuspendSchooling(suspension);
             TransferOut transferOut = Apply(AbnormalWorld.Student(world.A3), world.SchoolB);
+            AbnormalWorld.Student(world.B3);
 
             List<MessageBox> bureau = Messages("bureau", world.Bureau);
             MessageBox pending = Assert.Single(bureau, m => m.MessageType == "SuspendSchooling");
@@ -140,6 +141,7 @@ namespace Srm.Tests
             List<MessageBox> school = Messages("school", world.SchoolB);
             Assert.Contains(school, m => m.MessageType == "TransferIn" && m.MessageId == inId && m.Context.EndsWith("(待确认)"));
             Assert.Contains(school, m => m.MessageType == "SchoolMessage");
+            Assert.Contains(school, m => m.MessageType == "FillStudentInfo" && m.Context.StartsWith("三年级还有"));
             Assert.DoesNotContain(school, m => m.MessageType == "SuspendSchooling" || m.MessageType == "TranferOut");
         }
 
@@ -154,6 +156,8 @@ namespace Srm.Tests
             account.OrgFramework = new OrgFrameworkInfo();
             account.OrgFramework.CityOrgId = orgId;
             account.AccountScopes = new List<AccountScopeInfo>();
+            account.AccountScopes.Add(new AccountScopeInfo());
+            account.AccountScopes[0].SchoolingLength = new SchoolingLength(1, "小学", 6, 6);
             UserData data = new UserData();
             data.AccountId = orgId;
             data.AccountInfo = account;
