@@ -160,15 +160,16 @@ CREATE TABLE IF NOT EXISTS TransferIn (AbnormalId INTEGER PRIMARY KEY, TransferC
     ClassId INTEGER, ClassCode TEXT, ClassName TEXT, InReason TEXT, InSchoolRemark TEXT, InDateTime TEXT, InStatus INTEGER,
     IsOutSystemTransferIn INTEGER);
 CREATE INDEX IF NOT EXISTS TransferIn_TransferOutAbnormalId ON TransferIn (TransferOutAbnormalId);
--- Reads: the stored names, else those found by join (origin class/grade/school, school, audit org, schooling grade).
+-- Reads: the stored names, else those found by join (origin class/grade/school, school, accounts, audit org, schooling grade).
 CREATE VIEW IF NOT EXISTS AbnormalProcessBaseView AS
 SELECT b.AbnormalId, b.AbnormalProcessCode, b.StudentId, s.StudentName, s.StudentCode,
     b.OriginClassId, COALESCE(b.OriginClassName, oc.ClassName) AS OriginClassName,
     COALESCE(NULLIF(b.OriginGradeId, 0), oc.GradeId) AS OriginGradeId, COALESCE(b.OriginGradeName, og.GradeName) AS OriginGradeName,
     COALESCE(NULLIF(b.OriginSchoolId, 0), og.SchoolId) AS OriginSchoolId, COALESCE(b.OriginSchoolName, os.SchoolName) AS OriginSchoolName,
     b.SchoolId, COALESCE(b.SchoolCode, sc.SchoolCode) AS SchoolCode, COALESCE(b.SchoolName, sc.SchoolName) AS SchoolName, b.InnerSchoolCode,
-    b.ApplyAccountId, b.ApplyUserName, b.ApplyName, b.ApplyDateTime,
-    b.AuditAccountId, b.AuditUserName, b.AuditName, b.AuditOrgId, COALESCE(b.AuditOrgName, ao.OrgName) AS AuditOrgName,
+    b.ApplyAccountId, COALESCE(b.ApplyUserName, aa.UserName) AS ApplyUserName, COALESCE(b.ApplyName, aa.Name) AS ApplyName, b.ApplyDateTime,
+    b.AuditAccountId, COALESCE(b.AuditUserName, au.UserName) AS AuditUserName, COALESCE(b.AuditName, au.Name) AS AuditName,
+    b.AuditOrgId, COALESCE(b.AuditOrgName, ao.OrgName) AS AuditOrgName,
     b.AuditRemark, b.AuditDateTime, b.Status,
     b.SchoolingGradeId, COALESCE(b.SchoolingGradeName, sg.GradeName) AS SchoolingGradeName
 FROM AbnormalProcessBase b
@@ -178,7 +179,9 @@ LEFT JOIN Grade og ON og.GradeId = oc.GradeId
 LEFT JOIN School os ON os.OrgId = og.SchoolId
 LEFT JOIN School sc ON sc.OrgId = b.SchoolId
 LEFT JOIN CityOrg ao ON ao.OrgId = b.AuditOrgId
-LEFT JOIN SchoolingGrade sg ON sg.SchoolingGradeId = b.SchoolingGradeId;
+LEFT JOIN SchoolingGrade sg ON sg.SchoolingGradeId = b.SchoolingGradeId
+LEFT JOIN Account aa ON aa.AccountId = b.ApplyAccountId
+LEFT JOIN Account au ON au.AccountId = b.AuditAccountId;
 -- The statuses the code compares with (AbnormalProcessStatus, TransferInStatus) and the process types.
 CREATE TABLE IF NOT EXISTS AbnormalProcessStatus (StatusCode INTEGER PRIMARY KEY, StatusName TEXT);
 INSERT OR IGNORE INTO AbnormalProcessStatus VALUES (1, '未审批'), (2, '审批同意'), (3, '审批不同意'), (4, '撤销');
