@@ -193,6 +193,8 @@ INSERT OR IGNORE INTO AbnormalProcessType VALUES ('02', '留级'), ('03', '跳�
 -- END abnormal
 
 -- BEGIN exam
+-- Exam results are upserted on their unique keys (their managers save the Ehs and graduation results through Edit only);
+-- the views add the grade's, student's and account's display fields and a group's SchoolCount.
 CREATE TABLE IF NOT EXISTS GradeExamine (ExamId INTEGER PRIMARY KEY AUTOINCREMENT, ExamTypeCode TEXT, TermCode TEXT, GradeId INTEGER, SchoolYear TEXT);
 CREATE VIEW IF NOT EXISTS GradeExamineView AS
     SELECT e.*, g.GradeCode, g.GradeName, g.InnerGradeCode, g.InnerGradeName

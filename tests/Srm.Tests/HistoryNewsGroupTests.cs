@@ -176,8 +176,11 @@ namespace Srm.Tests
             parameter.Add("ClassId", org.Class);
             parameter.Add("AccountId", accounts[1].AccountId);
             Assert.Equal("修改", ((DataRow)Assert.Single(manager.GetDateByName("History_ClassOperations", parameter).Tables[0].Rows))["OperateLog"]);
-            Assert.True(manager.ExecStatement("History_RemoveStudentOperations", "h50"));
-            Assert.Empty(manager.GetDateByName("History_ClassOperations", parameter).Tables[0].Rows);
+            DataParameter rename = new DataParameter();
+            rename.Add("StudentId", "h50");
+            rename.Add("StudentName", "改名");
+            Assert.True(manager.ExecStatement("Student_UpdateStudentName", rename));
+            Assert.Equal("改名", manager.GetDateByName("History_ClassOperations", parameter).Tables[0].Rows[0]["StudentName"]);
 
             Assert.Null(manager.GetDateByName("NoSuchStatement", parameter));
             Assert.False(manager.ExecStatement("NoSuchStatement", null));
