@@ -10,36 +10,12 @@ namespace Srm.Proxy.DAOImpl.Authority
 {
     /// <summary>
     /// Application modules (table ApplicationModule) with their application kind. The DTO's table
-    /// is not named after it, so every member is SQL.
+    /// is not named after it, so its reads are SQL.
     /// </summary>
     public class ApplicationModuleDao : GenericDao<ApplicationModuleInfo, int>, IApplicationModuleDao
     {
         private const string Select = "SELECT m.ModuleId, m.ModuleName, m.Status AS ModuleStatus, k.AppId, k.AppName"
             + " FROM ApplicationModule m LEFT JOIN ApplicationKind k ON k.AppId = m.ApplicationKindId";
-
-        public override ApplicationModuleInfo Add(ApplicationModuleInfo entity)
-        {
-            SrmDatabase.Execute("INSERT INTO ApplicationModule (ModuleId, ModuleName, Status, ApplicationKindId) VALUES (@ModuleId, @ModuleName, @Status, @AppId)",
-                Parameters(entity));
-            return entity;
-        }
-
-        public override bool Edit(ApplicationModuleInfo entity)
-        {
-            return SrmDatabase.Execute("UPDATE ApplicationModule SET ModuleName = @ModuleName, Status = @Status, ApplicationKindId = @AppId WHERE ModuleId = @ModuleId",
-                Parameters(entity)) > 0;
-        }
-
-        public override bool Remove(ApplicationModuleInfo entity)
-        {
-            return SrmDatabase.Execute("DELETE FROM ApplicationModule WHERE ModuleId = @ModuleId", "@ModuleId", entity.ModuleId) > 0;
-        }
-
-        public override bool RemoveAll()
-        {
-            SrmDatabase.Execute("DELETE FROM ApplicationModule");
-            return true;
-        }
 
         public override ApplicationModuleInfo GetEntity(int id)
         {
@@ -55,12 +31,6 @@ namespace Srm.Proxy.DAOImpl.Authority
         public List<ApplicationModuleInfo> GetApplicationModulesByApplicationId(int applicationId)
         {
             return Find(" WHERE m.ApplicationKindId = @AppId", "@AppId", applicationId);
-        }
-
-        private static object[] Parameters(ApplicationModuleInfo entity)
-        {
-            return new object[] { "@ModuleId", entity.ModuleId, "@ModuleName", entity.ModuleName, "@Status", entity.Status,
-                "@AppId", entity.ApplicationKind == null ? (object)null : entity.ApplicationKind.AppId };
         }
 
         private static List<ApplicationModuleInfo> Find(string where, params object[] nameValuePairs)

@@ -10,7 +10,7 @@ namespace Srm.Proxy.DAOImpl.Authority
 {
     /// <summary>
     /// Rights (table "Right") with their module and its kind. The DTO's table is not named after it,
-    /// so every member is SQL.
+    /// so its reads are SQL.
     /// </summary>
     public class RightDao : GenericDao<RightInfo, int>, IRightDao
     {
@@ -18,30 +18,6 @@ namespace Srm.Proxy.DAOImpl.Authority
             + " m.Status AS ModuleStatus, k.AppId, k.AppName FROM \"Right\" r"
             + " LEFT JOIN ApplicationModule m ON m.ModuleId = r.ApplicationModuleId"
             + " LEFT JOIN ApplicationKind k ON k.AppId = m.ApplicationKindId";
-
-        public override RightInfo Add(RightInfo entity)
-        {
-            SrmDatabase.Execute("INSERT INTO \"Right\" (RightId, RightName, Status, ApplicationModuleId) VALUES (@RightId, @RightName, @Status, @ModuleId)",
-                Parameters(entity));
-            return entity;
-        }
-
-        public override bool Edit(RightInfo entity)
-        {
-            return SrmDatabase.Execute("UPDATE \"Right\" SET RightName = @RightName, Status = @Status, ApplicationModuleId = @ModuleId WHERE RightId = @RightId",
-                Parameters(entity)) > 0;
-        }
-
-        public override bool Remove(RightInfo entity)
-        {
-            return SrmDatabase.Execute("DELETE FROM \"Right\" WHERE RightId = @RightId", "@RightId", entity.RightId) > 0;
-        }
-
-        public override bool RemoveAll()
-        {
-            SrmDatabase.Execute("DELETE FROM \"Right\"");
-            return true;
-        }
 
         public override RightInfo GetEntity(int id)
         {
@@ -74,12 +50,6 @@ namespace Srm.Proxy.DAOImpl.Authority
         internal static List<RightInfo> GetRightsOfRole(int roleId)
         {
             return Find(" WHERE r.RightId IN (SELECT RightId FROM RoleRight WHERE RoleId = @RoleId)", "@RoleId", roleId);
-        }
-
-        private static object[] Parameters(RightInfo entity)
-        {
-            return new object[] { "@RightId", entity.RightId, "@RightName", entity.RightName, "@Status", entity.Status,
-                "@ModuleId", entity.ApplicationModule == null ? (object)null : entity.ApplicationModule.ModuleId };
         }
 
         private static List<RightInfo> Find(string where, params object[] nameValuePairs)
