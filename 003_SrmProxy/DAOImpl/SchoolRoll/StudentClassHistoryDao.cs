@@ -45,11 +45,6 @@ namespace Srm.Proxy.DAOImpl.SchoolRoll
             return list.Count > 0 ? list[0] : null;
         }
 
-        public override List<StudentClassHistory> GetAllEntities()
-        {
-            return Read(" ORDER BY h.HistoryId");
-        }
-
         /// <summary>
         /// The student's classes in the order joined.
         /// </summary>
