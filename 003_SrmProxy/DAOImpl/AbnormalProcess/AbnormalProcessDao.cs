@@ -6,11 +6,11 @@ using System.Text;
 using Gxi.Orm.EntityBroker;
 using Microsoft.Data.Sqlite;
 
-using Srm.BLL.DataInterface.Generic;
 using Srm.Model.DataCode;
 using Srm.Model.DTO;
 using Srm.Model.DTO.AbnormalProcess;
 using Srm.Model.SchoolRoll;
+using Srm.Proxy.DAOImpl.Generic;
 using Srm.Proxy.DataProvider;
 
 namespace Srm.Proxy.DAOImpl.AbnormalProcess
@@ -22,7 +22,7 @@ namespace Srm.Proxy.DAOImpl.AbnormalProcess
     /// AbnormalProcessCode (AbnormalProcessType) and TransferCode (TransferType); Status and InStatus
     /// hold the status code. Reads load the student and give the shared status instances.
     /// </summary>
-    public abstract class AbnormalProcessDao<T> : IGenericDao<T, int> where T : AbnormalProcessBase, new()
+    public abstract class AbnormalProcessDao<T> : GenericDao<T, int> where T : AbnormalProcessBase, new()
     {
         private const string BaseTable = "AbnormalProcessBase";
         private static readonly Dictionary<string, List<string>> _columns = new Dictionary<string, List<string>>();
@@ -49,7 +49,7 @@ namespace Srm.Proxy.DAOImpl.AbnormalProcess
         /// <summary>
         /// A new process without status or date starts not audited, now; AbnormalId is written back.
         /// </summary>
-        public virtual T Add(T entity)
+        public override T Add(T entity)
         {
             if (entity.Status == null)
             {
@@ -69,17 +69,7 @@ namespace Srm.Proxy.DAOImpl.AbnormalProcess
             return entity;
         }
 
-        public List<T> Add(IList<T> entityList)
-        {
-            List<T> list = new List<T>();
-            foreach (T entity in entityList)
-            {
-                list.Add(Add(entity));
-            }
-            return list;
-        }
-
-        public virtual bool Edit(T entity)
+        public override bool Edit(T entity)
         {
             using (SqliteConnection conn = SrmDatabase.Open())
             using (SqliteTransaction tx = conn.BeginTransaction())
@@ -91,48 +81,10 @@ namespace Srm.Proxy.DAOImpl.AbnormalProcess
             }
         }
 
-        public bool Edit(IList<T> entityList)
-        {
-            bool result = true;
-            foreach (T entity in entityList)
-            {
-                result &= Edit(entity);
-            }
-            return result;
-        }
-
-        public virtual bool Remove(T entity)
-        {
-            return SrmDatabase.Execute("DELETE FROM " + typeof(T).Name + " WHERE AbnormalId = @AbnormalId; DELETE FROM " + BaseTable
-                + " WHERE AbnormalId = @AbnormalId", "@AbnormalId", entity.AbnormalId) > 0;
-        }
-
-        public bool Remove(IList<T> entityList)
-        {
-            bool result = true;
-            foreach (T entity in entityList)
-            {
-                result &= Remove(entity);
-            }
-            return result;
-        }
-
-        public bool RemoveAll()
-        {
-            string table = typeof(T).Name;
-            SrmDatabase.Execute("DELETE FROM " + BaseTable + " WHERE AbnormalId IN (SELECT AbnormalId FROM " + table + "); DELETE FROM " + table);
-            return true;
-        }
-
-        public virtual T GetEntity(int id)
+        public override T GetEntity(int id)
         {
             List<T> found = Select(" AND v.AbnormalId = @AbnormalId", "@AbnormalId", id);
             return found.Count > 0 ? found[0] : null;
-        }
-
-        public List<T> GetAllEntities()
-        {
-            return Select("");
         }
 
         /// <summary>
@@ -140,12 +92,12 @@ namespace Srm.Proxy.DAOImpl.AbnormalProcess
         /// one) and AbnormalProcessAccessCriteria (OrgId: schools in that org's subtree; GradeId and
         /// ClassId: the origin's); 0, null and "" mean any. Without criteria, every entity.
         /// </summary>
-        public List<T> FindEntities(ICriteria criteria)
+        public override List<T> FindEntities(ICriteria criteria)
         {
             AbnormalProcessCriteria c = criteria as AbnormalProcessCriteria;
             if (c == null)
             {
-                return GetAllEntities();
+                return Select("");
             }
             StringBuilder where = new StringBuilder();
             List<object> values = new List<object>();
@@ -347,7 +299,7 @@ namespace Srm.Proxy.DAOImpl.AbnormalProcess
             {
                 converted = Convert.ToInt64(value) != 0;
             }
-            else if (type == typeof(string) || type.IsPrimitive || type == typeof(decimal))
+            else if (type == typeof(string) || type.IsPrimitive)
             {
                 converted = Convert.ChangeType(value, type);
             }
