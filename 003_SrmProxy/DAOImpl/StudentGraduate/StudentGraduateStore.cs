@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using Srm.BLL.DataInterface.Generic;
 using Srm.Model.DataCode;
 using Srm.Model.DTO;
 using Srm.Model.SchoolRoll;
+using Srm.Proxy.DAOImpl.Generic;
 using Srm.Proxy.DataProvider;
 
 namespace Srm.Proxy.DAOImpl.StudentGraduate
@@ -17,7 +17,7 @@ namespace Srm.Proxy.DAOImpl.StudentGraduate
     /// columns in two tables, and the broker names a table after the type, so both stores are served
     /// here. Reads carry the code tables' names; a graduate's class is the student's current class.
     /// </summary>
-    public abstract class StudentGraduateStore : IGenericDao<StudentGraduate, int>
+    public abstract class StudentGraduateStore : GenericDao<StudentGraduate, int>
     {
         private static readonly string[] Columns =
         {
@@ -33,74 +33,29 @@ namespace Srm.Proxy.DAOImpl.StudentGraduate
             _table = table;
         }
 
-        public StudentGraduate Add(StudentGraduate entity)
+        public override StudentGraduate Add(StudentGraduate entity)
         {
             entity.GraduateId = SrmDatabase.Insert("INSERT INTO " + _table + " (" + string.Join(", ", Columns)
                 + ") VALUES (@" + string.Join(", @", Columns) + ")", Values(entity));
             return entity;
         }
 
-        public List<StudentGraduate> Add(IList<StudentGraduate> entityList)
-        {
-            List<StudentGraduate> list = new List<StudentGraduate>();
-            foreach (StudentGraduate entity in entityList)
-            {
-                list.Add(Add(entity));
-            }
-            return list;
-        }
-
-        public Boolean Edit(StudentGraduate entity)
+        public override Boolean Edit(StudentGraduate entity)
         {
             string sets = string.Join(", ", Array.ConvertAll(Columns, c => c + " = @" + c));
             return SrmDatabase.Execute("UPDATE " + _table + " SET " + sets + " WHERE GraduateId = @GraduateId", Values(entity)) > 0;
         }
 
-        public Boolean Edit(IList<StudentGraduate> entityList)
-        {
-            foreach (StudentGraduate entity in entityList)
-            {
-                Edit(entity);
-            }
-            return true;
-        }
-
-        public Boolean Remove(StudentGraduate entity)
+        public override Boolean Remove(StudentGraduate entity)
         {
             return SrmDatabase.Execute("DELETE FROM " + _table + " WHERE GraduateId = @GraduateId", "@GraduateId", entity.GraduateId) > 0;
-        }
-
-        public Boolean Remove(IList<StudentGraduate> entityList)
-        {
-            foreach (StudentGraduate entity in entityList)
-            {
-                Remove(entity);
-            }
-            return true;
-        }
-
-        public Boolean RemoveAll()
-        {
-            SrmDatabase.Execute("DELETE FROM " + _table);
-            return true;
-        }
-
-        public StudentGraduate GetEntity(int id)
-        {
-            List<StudentGraduate> found = Select("g.GraduateId = @GraduateId", "@GraduateId", id);
-            return found.Count > 0 ? found[0] : null;
-        }
-
-        public List<StudentGraduate> GetAllEntities()
-        {
-            return Select("1 = 1");
         }
 
         /// <summary>
         /// By StudentGraduateCriteria: SchoolId, ClassId (the student's class), StudentCode, StudentName
         /// and GraduateCode, each when set.
         /// </summary>
-        public List<StudentGraduate> FindEntities(ICriteria criteria)
+        public override List<StudentGraduate> FindEntities(ICriteria criteria)
         {
             StudentGraduateCriteria c = (StudentGraduateCriteria)criteria;
             return Select("(@SchoolId = 0 OR g.SchoolId = @SchoolId) AND (@ClassId = 0 OR s.Class = @ClassId)"
