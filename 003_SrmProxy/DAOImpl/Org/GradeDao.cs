@@ -22,13 +22,9 @@ namespace Srm.Proxy.DAOImpl.Org
         /// </summary>
         public GradeInfo AddGrade(GradeInfo grade)
         {
-            if (grade.SchoolingGrade == null && grade.CityOrg != null)
+            if (grade.SchoolingGrade == null)
             {
                 grade.SchoolingGrade = grade.CityOrg.SchoolingGrade;
-            }
-            if (grade.CityOrg != null && grade.CityOrg.SchoolingGrade == null)
-            {
-                grade.CityOrg.SchoolingGrade = grade.SchoolingGrade;
             }
             grade.CityOrg = new CityOrgDao().AddUnitOrg(grade.CityOrg, grade.SchoolId, 4, grade.GradeName);
             grade.GradeId = SrmDatabase.Insert("INSERT INTO Grade (GradeCode, GradeName, InnerGradeCode, InnerGradeName, Status, CreatedTime, EntranceYear, "
