@@ -1,5 +1,3 @@
-using System;
-
 namespace Srm.Proxy.DAOImpl
 {
     public partial class DaoFactory
