@@ -3,7 +3,6 @@
 
 -- BEGIN datacode
 CREATE TABLE IF NOT EXISTS AbnormalProcessType (AbnormalProcessCode TEXT PRIMARY KEY, CodeName TEXT);
-CREATE TABLE IF NOT EXISTS ArchiveChange (ArchiveChangeCode TEXT PRIMARY KEY, CodeName TEXT);
 CREATE TABLE IF NOT EXISTS AreaEconomy (AreaEconomyCode TEXT PRIMARY KEY, CodeName TEXT);
 CREATE TABLE IF NOT EXISTS AreaNation (AreaNationCode TEXT PRIMARY KEY, CodeName TEXT);
 CREATE TABLE IF NOT EXISTS AreaType (AreaTypeCode TEXT PRIMARY KEY, CodeName TEXT);
