@@ -86,8 +86,6 @@ INSERT OR IGNORE INTO "Right" (RightId, RightName, Status, ApplicationModuleId) 
 -- Student keeps its own GradeId/SchoolId/SchoolingGradeId for a student without a class; StudentView
 -- takes the current class's grade and school when there is one.
 CREATE TABLE IF NOT EXISTS Student (StudentId TEXT PRIMARY KEY, StudentCode TEXT, InnerStudentCode TEXT, StudentName TEXT, OldName TEXT, IdentityCard TEXT, Birthday TEXT, Religion TEXT, Address TEXT, AddressDoorplate INTEGER, HouseholAddress TEXT, HouseholdAddressNationRegionCode TEXT, HouseholdAddressNationRegionName TEXT, HouseholdDoorplate INTEGER, FloatingPopulationStatus INTEGER, Speciality TEXT, ContactTel TEXT, CorrespondAddress TEXT, PostCode TEXT, EMail TEXT, HomePage TEXT, Photo BLOB, Status INTEGER, BloodTypeCode TEXT, Class INTEGER, HouseholdAddressRegionId INTEGER, HouseholdAddressRegionName TEXT, AddressRegionId INTEGER, AddressRegionName TEXT, CountryCode TEXT, EmigrantCode TEXT, HealthStatusCode TEXT, HouseholdTypeCode TEXT, NationCode TEXT, BirthRegion TEXT, BirthRegionName TEXT, NativeRegion TEXT, NationRegionName TEXT, PoliticalStatusCode TEXT, SexTypeCode TEXT, StudentOriginCode TEXT, StudentTypeCode TEXT, IsAreaStudent INTEGER, RecruitClassCode INTEGER, UpGradeType INTEGER, AreaStudentType INTEGER, GradeId INTEGER, SchoolId INTEGER, SchoolingGradeId INTEGER);
-CREATE INDEX IF NOT EXISTS Student_StudentCode ON Student (StudentCode);
-CREATE INDEX IF NOT EXISTS Student_Class ON Student (Class);
 CREATE VIEW IF NOT EXISTS StudentView AS SELECT s.StudentId, s.StudentCode, s.InnerStudentCode, s.StudentName, s.OldName, s.IdentityCard, s.Birthday, s.Religion, s.Address, s.AddressDoorplate, s.HouseholAddress, s.HouseholdAddressNationRegionCode, s.HouseholdAddressNationRegionName, s.HouseholdDoorplate, s.FloatingPopulationStatus, s.Speciality, s.ContactTel, s.CorrespondAddress, s.PostCode, s.EMail, s.HomePage, s.Photo, s.Status, s.BloodTypeCode, s.Class, s.HouseholdAddressRegionId, s.HouseholdAddressRegionName, s.AddressRegionId, s.AddressRegionName, s.CountryCode, s.EmigrantCode, s.HealthStatusCode, s.HouseholdTypeCode, s.NationCode, s.BirthRegion, s.BirthRegionName, s.NativeRegion, s.NationRegionName, s.PoliticalStatusCode, s.SexTypeCode, s.StudentOriginCode, s.StudentTypeCode, s.IsAreaStudent, s.RecruitClassCode, s.UpGradeType, s.AreaStudentType,
     c.ClassName, COALESCE(c.GradeId, s.GradeId) AS GradeId, g.GradeName, COALESCE(g.SchoolingGradeId, s.SchoolingGradeId) AS SchoolingGradeId,
     COALESCE(g.SchoolId, s.SchoolId) AS SchoolId, sc.SchoolName
@@ -138,7 +136,6 @@ CREATE TABLE IF NOT EXISTS AbnormalProcessBase (AbnormalId INTEGER PRIMARY KEY A
     ApplyAccountId INTEGER, ApplyUserName TEXT, ApplyName TEXT, ApplyDateTime TEXT,
     AuditAccountId INTEGER, AuditUserName TEXT, AuditName TEXT, AuditOrgId INTEGER, AuditOrgName TEXT, AuditRemark TEXT, AuditDateTime TEXT,
     Status INTEGER, SchoolingGradeId INTEGER, SchoolingGradeName TEXT);
-CREATE INDEX IF NOT EXISTS AbnormalProcessBase_StudentId ON AbnormalProcessBase (StudentId);
 CREATE TABLE IF NOT EXISTS SuspendSchooling (AbnormalId INTEGER PRIMARY KEY, PreviousSuspendSchoolingId INTEGER, SuspendReason TEXT,
     SuspendDateTime TEXT, BackDateTime TEXT, SchoolRemark TEXT);
 CREATE TABLE IF NOT EXISTS BackToSchool (AbnormalId INTEGER PRIMARY KEY, SuspendSchoolingId INTEGER, ClassId INTEGER, ClassCode TEXT,
@@ -158,7 +155,6 @@ CREATE TABLE IF NOT EXISTS TransferOut (AbnormalId INTEGER PRIMARY KEY, Transfer
 CREATE TABLE IF NOT EXISTS TransferIn (AbnormalId INTEGER PRIMARY KEY, TransferCode INTEGER, TransferOutAbnormalId INTEGER, InSchoolName TEXT,
     ClassId INTEGER, ClassCode TEXT, ClassName TEXT, InReason TEXT, InSchoolRemark TEXT, InDateTime TEXT, InStatus INTEGER,
     IsOutSystemTransferIn INTEGER);
-CREATE INDEX IF NOT EXISTS TransferIn_TransferOutAbnormalId ON TransferIn (TransferOutAbnormalId);
 -- Reads: the stored names, else those found by join (origin class/grade/school, school, accounts, audit org, schooling grade).
 CREATE VIEW IF NOT EXISTS AbnormalProcessBaseView AS
 SELECT b.AbnormalId, b.AbnormalProcessCode, b.StudentId, s.StudentName, s.StudentCode,
