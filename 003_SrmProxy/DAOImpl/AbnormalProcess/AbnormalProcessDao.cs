@@ -299,13 +299,9 @@ namespace Srm.Proxy.DAOImpl.AbnormalProcess
             {
                 converted = Convert.ToInt64(value) != 0;
             }
-            else if (type == typeof(string) || type.IsPrimitive)
-            {
-                converted = Convert.ChangeType(value, type);
-            }
             else
             {
-                return;
+                converted = Convert.ChangeType(value, type);
             }
             property.SetValue(entity, converted, null);
         }
