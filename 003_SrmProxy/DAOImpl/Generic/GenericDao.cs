@@ -9,8 +9,8 @@ using Srm.Proxy.DataProvider;
 namespace Srm.Proxy.DAOImpl.Generic
 {
     /// <summary>
-    /// The IGenericDao members over the ORM broker, for DTOs that the broker maps. A DAO adds its
-    /// own methods, and FindEntities where its criteria need SQL.
+    /// The IGenericDao members over the ORM broker. A DAO adds its own methods, and overrides in SQL
+    /// the members its callers use that the broker can't map (FindEntities where criteria need SQL).
     /// </summary>
     public class GenericDao<T, TId> : IGenericDao<T, TId> where T : class
     {
