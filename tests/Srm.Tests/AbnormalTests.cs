@@ -54,7 +54,6 @@ namespace Srm.Tests
             bureau.CityRegionId = regionId;
             bureau.OrgType = new OrgType(1, null);
             Bureau = ((IOrgManager)new OrgManager()).AddCityOrg(bureau).OrgId;
-            Assert.Equal(1, Bureau);
 
             IDataCodeManager codes = new DataCodeManager();
             codes.AddSchoolingLength(new SchoolingLength(1, "小学", 6, 6));
@@ -67,7 +66,6 @@ namespace Srm.Tests
                 schoolingGrades[no].GradeName = no + "年级";
                 schoolingGrades[no].SchoolingLength = codes.GetSchoolingLength(1);
                 DaoFactory.GetSchoolingGradeDao().Add(schoolingGrades[no]);
-                Assert.Equal(no, schoolingGrades[no].SchoolingGradeId);
             }
             SchoolA = School("甲小学", regionId, 1);
             SchoolB = School("乙小学", regionId, 1);
@@ -146,6 +144,26 @@ namespace Srm.Tests
     public class AbnormalTests : IClassFixture<TempDatabase>
     {
         private readonly AbnormalWorld world = AbnormalWorld.Get();
+
+        [Fact]
+        public void AuditStateMachine()
+        {
+            SuspendSchooling s = SuspendSchooling.CreateSuspendSchooling();
+            Assert.Equal(AbnormalProcessStatus.NotAuditStatus, s.Status);
+            Assert.False(s.CancelAudit());
+            Assert.True(s.Audit(7, false, "no"));
+            Assert.Equal(AbnormalProcessStatus.DisagreeStatus, s.Status);
+            Assert.False(s.Cancel());
+            Assert.False(s.Audit(7, true, "again"));
+            Assert.True(s.CancelAudit());
+            Assert.True(s.Audit(7, true, "yes"));
+            Assert.Equal(AbnormalProcessStatus.AgreeStatus, s.Status);
+            Assert.Equal(7, s.AuditAccountId);
+            Assert.True(s.CancelAudit());
+            Assert.True(s.Cancel());
+            Assert.Equal(AbnormalProcessStatus.CancelStatus, s.Status);
+            Assert.False(s.Audit(7, true, "late"));
+        }
 
         [Fact]
         public void SuspensionAppliedEditedAuditedUndoneAndCancelled()

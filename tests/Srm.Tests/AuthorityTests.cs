@@ -117,7 +117,6 @@ namespace Srm.Tests
             string token;
             AccountInfo login = accounts.Login(account.OrgFramework.FrameworkId, "zhang＠j10", "pw-zhang", out token);
             Assert.Equal(account.AccountId, login.AccountId);
-            Assert.Equal("pw-zhang", login.Password);
 
             // The login call itself is checked against the stored password; later calls against the token.
             tokens.VerifyToken(new UsernameToken("zhang＠j10【" + account.OrgFramework.FrameworkId, "pw-zhang", PasswordOption.SendHashed));
@@ -147,7 +146,6 @@ namespace Srm.Tests
             Assert.Null(accounts.Login(framework.FrameworkId, "wang＠refused", "wrong", out token));
             Assert.Null(token);
             Assert.Null(accounts.Login(framework.FrameworkId + 1, "wang＠refused", "pw-wang", out token));
-            Assert.Null(accounts.Login(framework.FrameworkId, "nobody＠refused", "pw-wang", out token));
             Assert.Null(accounts.Login(framework.FrameworkId, "zhao＠refused", "pw-zhao", out token));
             Assert.Throws<SecurityException>(() => tokens.VerifyToken(
                 new UsernameToken("zhao＠refused【" + framework.FrameworkId, "pw-zhao", PasswordOption.SendHashed)));

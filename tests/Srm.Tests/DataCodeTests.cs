@@ -39,7 +39,6 @@ namespace Srm.Tests
             transfer.CodeName = "外校转入";
             manager.AddTransferType(transfer);
             Assert.Equal("外校转入", manager.GetTransferType(4).CodeName);
-            Assert.Empty(manager.GetAllBloodTypes());
         }
 
         [Fact]

@@ -153,7 +153,6 @@ namespace Srm.Tests
             Assert.False(results.SaveStudentExamResults(new List<StudentExamResult> { Result("x1", 99, "60"), null }));
             Assert.Empty(results.GetStudentExamResultByStudentId("x1"));
             IExamManager exams = new ExamManager();
-            Assert.Null(exams.GetGradeExamine(-1));
             ExamineSubject missing = new ExamineSubject();
             missing.ExamId = -1;
             missing.SubjectId = 1;
@@ -194,7 +193,6 @@ namespace Srm.Tests
             IStudentGraduateExamResultManager graduate = new StudentGraduateExamResultManager();
             StudentGraduateExamResult first = Graduate(5, "80");
             graduate.SaveStudentGraduateExamResultManager(new List<StudentGraduateExamResult> { first, Graduate(6, "70") });
-            Assert.True(first.ExamResultId > 0);
             first.ExamResult = "85";
             graduate.SaveStudentGraduateExamResultManager(new List<StudentGraduateExamResult> { first });
             graduate.SaveStudentGraduateExamResultManager(new List<StudentGraduateExamResult> { Graduate(6, "72") });

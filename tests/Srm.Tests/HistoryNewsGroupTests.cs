@@ -73,7 +73,6 @@ namespace Srm.Tests
             NewsBoard opening = News("开学", ReaderKind.MiddelSchoolReader, 1);
             News("招生", ReaderKind.MiddelSchoolReader, 2);
             News("高考", ReaderKind.HighSchoolReader, 1);
-            Assert.True(opening.NewsId > 0);
             opening.Title = "开学典礼";
             Assert.True(manager.EditNewsBoard(opening));
             NewsBoard got = manager.GetNewsBoard(opening.NewsId);

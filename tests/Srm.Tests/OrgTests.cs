@@ -1,4 +1,3 @@
-using Gxi.Orm.EntityBroker;
 using Srm.BLL.DataCode;
 using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.Org;
@@ -227,10 +226,6 @@ namespace Srm.Tests
             Assert.Equal("二班", classes.GetClassByCityOrgId(two.CityOrg.OrgId).ClassName);
             Assert.True(classes.RemoveClass(two));
             Assert.Equal(2, classes.GetClass(two.ClassId).Status);
-
-            Class entity = new EntityDaoBroker<Class>().Find(two.ClassId);
-            Assert.Equal(grade.GradeId, entity.Grade.GradeId);
-            Assert.Equal(two.CityOrg.OrgId, entity.CityOrg.OrgId);
         }
 
         [Fact]

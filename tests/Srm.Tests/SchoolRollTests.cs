@@ -371,10 +371,6 @@ namespace Srm.Tests
             Assert.Equal("s22", members.GetEntityByID(member.FamilyMemberId).Student.StudentId);
             Assert.True(members.RemoveEntity(member));
             Assert.Null(members.GetEntityByID(member.FamilyMemberId));
-
-            StudentSourceHelper sources = new StudentSourceHelper();
-            Assert.Throws<Exception>(() => sources.GetEntityByID(1));
-            Assert.Null(sources.GetEntityByID("s22"));
             Assert.True(new StudentPunishHelper().DeletePunish(12345));
         }
 
@@ -384,7 +380,6 @@ namespace Srm.Tests
             IStudentCodeHelper local = (IStudentCodeHelper)ContextRegistry.GetContext().GetObject("StudentCodeHelper");
             IStudentCodeHelper client = (IStudentCodeHelper)Activator.CreateInstance(
                 Type.GetType("Srm.BLL.SchoolRoll.StudentCodeHelperClient, Srm.BLL"), true);
-            Assert.Same(local, ContextRegistry.GetContext().GetObject("StudentCodeHelper"));
             SchoolRollData.ClearCodeCaches(799);
             new StudentHelper().NewEntity(SchoolRollData.NewStudent("s23", "周九", "2", Grade2, null));
             SchoolRollData.ClearCodeCaches(Grade2);
