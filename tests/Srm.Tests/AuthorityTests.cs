@@ -368,6 +368,11 @@ namespace Srm.Tests
             Assert.Equal("Account hasn't rights to access the CityOrg!", refused.Message);
             east.OrgName = "东城区";
             Assert.True(guarded.EditCityOrg(east));
+            IOrgFrameworkManager frameworks = Guarded<IOrgFrameworkManager>(new OrgFrameworkManager());
+            OrgFrameworkInfo westOffice = Framework(west);
+            refused = Assert.Throws<Exception>(() => frameworks.EditOrgFramework(westOffice));
+            Assert.Equal("Account hasn't rights to access the OrgFramework!", refused.Message);
+            Assert.True(frameworks.EditOrgFramework(Framework(east)));
 
             // The city is only viewed: its children outside the scope are pruned, as are list items.
             CityOrgInfo tree = guarded.GetCityOrg(city.OrgId);
@@ -487,6 +492,10 @@ namespace Srm.Tests
             Assert.Single(grades.GetGrade(junior.GradeId).Classes);
             Exception refused = Assert.Throws<Exception>(() => grades.GetGrade(primary.GradeId));
             Assert.Equal("Account hasn't rights to access the Grade!", refused.Message);
+            IClassManager classes = Guarded<IClassManager>(new ClassManager());
+            Assert.Equal("一班", classes.GetClass(junior.Classes[0].ClassId).ClassName);
+            refused = Assert.Throws<Exception>(() => classes.GetClass(primary.Classes[0].ClassId));
+            Assert.Equal("Account hasn't rights to access the Class!", refused.Message);
             accounts.Logout(account.AccountId + "＠length");
         }
 
