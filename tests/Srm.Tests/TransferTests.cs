@@ -1,9 +1,11 @@
 using System.Collections.Generic;
-using System.Security.Principal;
 using System.Threading;
+using Microsoft.Web.Services3.Security.Tokens;
 using Srm.BLL.AbnormalProcess;
-using Srm.BLL.Authority.Validation.Cache;
+using Srm.BLL.Authority;
+using Srm.BLL.Authority.Security;
 using Srm.BLL.MessageBox;
+using Srm.BLL.Org;
 using Srm.BLL.SchoolRoll;
 using Srm.Model.DataCode;
 using Srm.Model.DTO.AbnormalProcess;
@@ -146,24 +148,39 @@ namespace Srm.Tests
         }
 
         /// <summary>
-        /// The message box of an account of that org, signed in on this thread.
+        /// The message box of an account of that org, made through the managers, logged in and
+        /// its token checked on this thread as the service layer does.
         /// </summary>
         private static List<MessageBox> Messages(string userName, int orgId)
         {
+            OrgFrameworkInfo framework = new OrgFrameworkInfo();
+            framework.FrameworkName = userName;
+            framework.CityOrgId = orgId;
             AccountInfo account = new AccountInfo();
-            account.AccountId = orgId;
             account.UserName = userName;
-            account.OrgFramework = new OrgFrameworkInfo();
-            account.OrgFramework.CityOrgId = orgId;
-            account.AccountScopes = new List<AccountScopeInfo>();
-            account.AccountScopes.Add(new AccountScopeInfo());
-            account.AccountScopes[0].SchoolingLength = new SchoolingLength(1, "小学", 6, 6);
-            UserData data = new UserData();
-            data.AccountId = orgId;
-            data.AccountInfo = account;
-            new UserListCacheAccessorFactory().CreateInstance().Add(userName, data);
-            Thread.CurrentPrincipal = new GenericPrincipal(new GenericIdentity(userName), null);
-            return new MessageBoxManager().GetMessageBox(orgId.ToString(), 1);
+            account.Password = "pw-" + userName;
+            account.Status = 1;
+            account.OrgType = ((IOrgManager)new OrgManager()).GetCityOrg(orgId).OrgType;
+            account.OrgFramework = ((IOrgFrameworkManager)new OrgFrameworkManager()).AddOrgFramework(framework);
+            AccountScopeInfo scope = new AccountScopeInfo();
+            scope.CityOrg = new CityOrgInfo();
+            scope.CityOrg.OrgId = orgId;
+            scope.SchoolingLength = new SchoolingLength(1, "小学", 6, 6);
+            account.AccountScopes.Add(scope);
+            IAccountManager accounts = new AccountManager();
+            account = accounts.AddAccount(account);
+            string token, identity = account.AccountId + "＠box";
+            accounts.Login(framework.FrameworkId, userName + "＠box", account.Password, out token);
+            new SrmUsernameTokenManager().VerifyToken(new UsernameToken(identity, token, PasswordOption.SendHashed));
+            try
+            {
+                return new MessageBoxManager().GetMessageBox(account.AccountId.ToString(), 1);
+            }
+            finally
+            {
+                Thread.CurrentPrincipal = null;
+                accounts.Logout(identity);
+            }
         }
     }
 }
