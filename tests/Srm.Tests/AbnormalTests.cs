@@ -256,7 +256,11 @@ namespace Srm.Tests
             Student suspended = AbnormalWorld.Reload(student);
             Assert.Equal(50, suspended.Status);
             Assert.Equal(world.A3, suspended.Class);
-            Assert.Empty(((IWaitAssginClassManger)new WaitAssginClassManger()).GetWaitingAssClassesBySchoolAndGrade(world.SchoolA, 3));
+            IWaitAssginClassManger waiting = new WaitAssginClassManger();
+            Assert.Empty(waiting.GetWaitingAssClassesBySchoolAndGrade(world.SchoolA, 3));
+            Assert.True(manager.AuditBackToSchool(back.AbnormalId, 9, false, "不同意"));
+            Assert.Empty(waiting.GetWaitingAssClassesBySchoolAndGrade(world.SchoolA, 3));
+            Assert.True(manager.CancelBackToSchoolAudit(back.AbnormalId));
             Assert.True(manager.CancelBackToSchool(back.AbnormalId));
             Assert.True(common.CanBeBackToSchool(student.StudentId));
         }

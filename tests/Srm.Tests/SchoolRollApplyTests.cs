@@ -57,6 +57,7 @@ namespace Srm.Tests
             Assert.Same(entry, manager.AddWaitingAssignClass(entry));
             Assert.Null(manager.AddWaitingAssignClass(entry));
             Assert.True(manager.AddWaitingAssignClassByStudentId(School, "w2"));
+            Assert.False(manager.AddWaitingAssignClassByStudentId(School, "nobody"));
             Assert.True(manager.AddWaitingAssignClassForDistributary(School + 1, "w1", 9));
 
             WaitingAssignClass got = Assert.Single(manager.GetWaitingAssClassesBySchoolAndGrade(School, Year1));
@@ -96,12 +97,13 @@ namespace Srm.Tests
 
             IWaitAssginClassManger waits = new WaitAssginClassManger();
             Assert.Equal("m1", Assert.Single(waits.GetWaitingAssClassesBySchoolAndGrade(School, Year1)).StudentId);
-            // Taken off the queue again: the class's other tests list the same school and grade.
-            Assert.True(waits.RemoveWaitingAssignClass(Entry("m1", School, WaitingAssignClass.AssignClassType.NewStudent)));
 
             apply.OrgId = School + 5;
             Assert.False(applies.ApproveStudentMatriculateApply(new List<StudentMatriculateApply> { apply }));
             Assert.True(applies.ApplyAndApproveStudentMatriculate(new List<StudentMatriculateApply> { apply }));
+            // Queued at the school that accepted last, and no more at the first.
+            Assert.Empty(waits.GetWaitingAssClassesBySchoolAndGrade(School, Year1));
+            Assert.Equal("m1", Assert.Single(waits.GetWaitingAssClassesBySchoolAndGrade(School + 5, Year1)).StudentId);
             Assert.True(applies.RemoveStudentMatriculateApply(apply));
             Assert.False(applies.IsExist("m1", School + 5));
             Assert.True(applies.IsExist("m1", School));

@@ -227,6 +227,10 @@ namespace Srm.Tests
             Assert.Equal("三好学生", again.StudentAwards[0].AwardName);
             Assert.Equal("三小", again.StudentSource.OldSchoolName);
             Assert.Equal("优秀", again.EhsStudentInfo.Opinion);
+            StudentInfo bare = new StudentInfo();
+            bare.Student = again.Student;
+            Assert.True(manager.EditStudentInfo(bare));
+            Assert.Equal("三小", manager.GetStudentInfo("s20").StudentSource.OldSchoolName);
 
             List<StudentInfo> listed = manager.GetStudentInfosByStudentIdList(new List<string> { "s20", "nobody" });
             Assert.Equal("张叁", listed[0].Student.StudentName);

@@ -107,10 +107,10 @@ namespace Srm.BLL.AbnormalProcess
                         studentEntity.Class = null;
                         studentHelper.EditEntity(studentEntity);
                     }
-                    // The queue entry is added even when the audit is a rejection. The result of
-                    // this method is the result of queueing, not of saving the record.
+                    // The queue entry is added only when the audit agrees; the result is then the
+                    // result of queueing, not of saving the record.
                     backToSchoolDao.Edit(backToSchool);
-                    return this.AddWaitingAssignClass(abnormalId);
+                    return !agree || this.AddWaitingAssignClass(abnormalId);
                 }
                 return false;
             }

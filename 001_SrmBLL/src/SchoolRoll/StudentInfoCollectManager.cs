@@ -218,9 +218,7 @@ namespace Srm.BLL.SchoolRoll
                     }
                 }
 
-                // Here absence is tested with null, not with the Null objects used in
-                // AddStudentInfo.
-                if (studentInfo.StudentSource != null)
+                if (!studentInfo.StudentSource.Equals(StudentSource.NullStudentSource))
                 {
                     StudentSourceHelper studentSourceHelper = new StudentSourceHelper();
                     // An existing source is updated field by field from the incoming one, so
@@ -243,7 +241,7 @@ namespace Srm.BLL.SchoolRoll
                     }
                 }
 
-                if (studentInfo.ErsStudentInfo != null)
+                if (!studentInfo.ErsStudentInfo.Equals(ErsStudentInfo.NullErsStudentInfo))
                 {
                     IErsStudentInfoDao dao = DaoFactory.GetErsStudentInfoDao();
                     // This is an upsert keyed on StudentId: add when nothing is stored yet,
@@ -274,7 +272,7 @@ namespace Srm.BLL.SchoolRoll
                     }
                 }
 
-                if (studentInfo.EhsStudentInfo != null)
+                if (!studentInfo.EhsStudentInfo.Equals(EhsStudentInfo.NullEhsStudentInfo))
                 {
                     IEhsStudentInfoDao dao = DaoFactory.GetEhsStudentInfoDao();
                     EhsStudentInfo info = dao.GetEntity(studentInfo.EhsStudentInfo.StudentId);

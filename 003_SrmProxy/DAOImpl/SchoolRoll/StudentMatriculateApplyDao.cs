@@ -33,7 +33,8 @@ namespace Srm.Proxy.DAOImpl.SchoolRoll
 
         /// <summary>
         /// Passes the student's application to the school and queues the student there for a class
-        /// (as a new student, in the student's schooling grade). False when there is no such application.
+        /// (as a new student, in the student's schooling grade), replacing the student's earlier
+        /// new-student entry. False when there is no such application.
         /// </summary>
         public bool ApproveStudentMatriculateApply(int acceptSchoolId, string studentId)
         {
@@ -43,7 +44,7 @@ namespace Srm.Proxy.DAOImpl.SchoolRoll
             {
                 return false;
             }
-            SrmDatabase.Execute("INSERT OR IGNORE INTO WaitingAssignClass (StudentId, WaitingAssignClassType, OrgId, SchoolingGradeId)"
+            SrmDatabase.Execute("INSERT OR REPLACE INTO WaitingAssignClass (StudentId, WaitingAssignClassType, OrgId, SchoolingGradeId)"
                 + " SELECT StudentId, @Type, @OrgId, SchoolingGradeId FROM StudentView WHERE StudentId = @StudentId",
                 "@Type", WaitingAssignClass.AssignClassType.NewStudent, "@OrgId", acceptSchoolId, "@StudentId", studentId);
             return true;

@@ -50,12 +50,13 @@ namespace Srm.Proxy.DAOImpl.SchoolRoll
 
         /// <summary>
         /// Queues the student as a new student of the school, in the student's own schooling grade.
+        /// False when the student's schooling grade isn't found.
         /// </summary>
         public bool AddWaitingAssignClassByStudentId(int acceptSchoolId, string studentId)
         {
             int? schoolingGradeId = SrmDatabase.ToInt(SrmDatabase.Scalar(
                 "SELECT SchoolingGradeId FROM StudentView WHERE StudentId = @StudentId", "@StudentId", studentId));
-            return AddWaitingAssignClassForDistributary(acceptSchoolId, studentId, schoolingGradeId ?? 0);
+            return schoolingGradeId != null && AddWaitingAssignClassForDistributary(acceptSchoolId, studentId, schoolingGradeId.Value);
         }
 
         public WaitingAssignClass GetWaitingAssignForStudentId(string studentId, byte assignClassType)
