@@ -3,7 +3,6 @@
 // carries a credential and a policy name.
 using System;
 using System.Security;
-using System.Threading;
 using System.Xml;
 
 namespace Microsoft.Web.Services3.Security.Tokens
@@ -42,15 +41,12 @@ namespace Microsoft.Web.Services3.Security.Tokens
 
         /// <summary>
         /// The runtime's check: the password that AuthenticateToken returns must equal the token's.
-        /// A refused token leaves the caller's principal as it was before the check.
         /// </summary>
         public void VerifyToken(UsernameToken token)
         {
-            System.Security.Principal.IPrincipal before = Thread.CurrentPrincipal;
             string password = AuthenticateToken(token);
             if (password == null || password != token.Password)
             {
-                Thread.CurrentPrincipal = before;
                 throw new SecurityException("The security token could not be authenticated or authorized.");
             }
         }

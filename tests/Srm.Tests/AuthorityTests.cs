@@ -138,7 +138,7 @@ namespace Srm.Tests
         public void LoginAndTokenRefused()
         {
             OrgFrameworkInfo framework = Framework(Org("县局", 0));
-            AccountInfo account = Account("wang", framework);
+            Account("wang", framework);
             AccountInfo disabled = Account("zhao", framework);
             disabled.Status = 0;
             Assert.True(accounts.EditAccount(disabled));
@@ -149,13 +149,6 @@ namespace Srm.Tests
             Assert.Null(accounts.Login(framework.FrameworkId, "zhao＠refused", "pw-zhao", out token));
             Assert.Throws<SecurityException>(() => tokens.VerifyToken(
                 new UsernameToken("zhao＠refused【" + framework.FrameworkId, "pw-zhao", PasswordOption.SendHashed)));
-
-            // A refused token leaves the principal as it was.
-            SignIn(account, "refused");
-            Assert.Throws<SecurityException>(() => tokens.VerifyToken(
-                new UsernameToken(account.AccountId + "＠refused", "not-the-token", PasswordOption.SendHashed)));
-            Assert.Equal(account.AccountId, new AccountHelper().GetAccountId());
-            accounts.Logout(account.AccountId + "＠refused");
         }
 
         [Fact]

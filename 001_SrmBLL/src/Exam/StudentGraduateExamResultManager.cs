@@ -16,7 +16,7 @@ namespace Srm.BLL.Exam
     /// </summary>
     public class StudentGraduateExamResultManager : IStudentGraduateExamResultManager
     {
-        private LogHelper _logHelper = new LogHelper(typeof(StudentGraduateExamResultManager));
+        private LogHelper _logHelper = new LogHelper(typeof(StudentGraduateExamResult));
 
         /// <summary>
         /// 保存学生考试成绩

@@ -9,6 +9,7 @@ namespace Srm.BLL.Authority.Security
     /// <summary>
     /// WSE相关验证
     /// </summary>
+    [SecurityPermission(SecurityAction.Demand, Flags = SecurityPermissionFlag.UnmanagedCode)]
     class ConfigureUsernameAndPasswordTokenManager : UsernameTokenManager
     {
         public ConfigureUsernameAndPasswordTokenManager() { }

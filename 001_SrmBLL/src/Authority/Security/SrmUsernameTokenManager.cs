@@ -16,6 +16,7 @@ namespace Srm.BLL.Authority.Security
     /// 主要用于从数据库核对账户密码
     /// 2011.03.11
     /// </summary>
+    [SecurityPermission(SecurityAction.Demand, Flags = SecurityPermissionFlag.UnmanagedCode)]
     public class SrmUsernameTokenManager : UsernameTokenManager
     {
         public SrmUsernameTokenManager() { }

@@ -165,6 +165,7 @@ namespace Srm.BLL.Cache.Generic
                 }
                 catch (ThreadAbortException)
                 {
+                    Thread.ResetAbort();
                     break;
                 }
                 catch(Exception ex)
@@ -189,6 +190,7 @@ namespace Srm.BLL.Cache.Generic
                 }
                 catch (ThreadAbortException)
                 {
+                    Thread.ResetAbort();
                     break;
                 }catch(Exception ex)
                 {
