@@ -1,7 +1,6 @@
 -- The data layer's tables (SQLite), applied once per database by SrmDatabase.Open.
 -- Table = entity class name, column = property name (see Gxi/Orm/EntityDaoBroker.cs for the broker's rules).
 
--- BEGIN datacode
 CREATE TABLE IF NOT EXISTS AbnormalProcessType (AbnormalProcessCode TEXT PRIMARY KEY, CodeName TEXT);
 CREATE TABLE IF NOT EXISTS AreaEconomy (AreaEconomyCode TEXT PRIMARY KEY, CodeName TEXT);
 CREATE TABLE IF NOT EXISTS AreaNation (AreaNationCode TEXT PRIMARY KEY, CodeName TEXT);
@@ -48,9 +47,7 @@ CREATE TABLE IF NOT EXISTS Subject (SubjectId INTEGER PRIMARY KEY AUTOINCREMENT,
 CREATE TABLE IF NOT EXISTS TransferType (TransferCode INTEGER PRIMARY KEY, CodeName TEXT);
 CREATE TABLE IF NOT EXISTS NationRegion (RegionCode TEXT PRIMARY KEY, CodeName TEXT, ParentRegionCode TEXT);
 CREATE TABLE IF NOT EXISTS CityRegion (RegionId INTEGER PRIMARY KEY AUTOINCREMENT, RegionCode TEXT, CodeName TEXT, ParentCityRegionId INTEGER);
--- END datacode
 
--- BEGIN org
 CREATE TABLE IF NOT EXISTS CityOrg (OrgId INTEGER PRIMARY KEY AUTOINCREMENT, OrgName TEXT, Status INTEGER, Comment TEXT, ParentOrgId INTEGER, CityRegionId INTEGER, OrgTypeCode INTEGER, SchoolingGradeId INTEGER);
 CREATE TABLE IF NOT EXISTS School (OrgId INTEGER PRIMARY KEY, IsVirtual INTEGER, SchoolCode TEXT, SchoolName TEXT, SchoolAddress TEXT, InnerSchoolCode TEXT, SchoolMaster TEXT, PartyMaster TEXT, SchoolBirth TEXT, SchoolBirthday TEXT, SchoolSuperior TEXT, PostCode TEXT, ContactTel TEXT, FaxTel TEXT, EMail TEXT, HomePage TEXT, OrgCode TEXT, AreaEconomyCode TEXT, AreaNationCode TEXT, AreaTypeCode TEXT, RunSchoolTypeRunSchoolCode TEXT, SchoolTypeCode TEXT, SchoolClassCode INTEGER, MainTeachingLanguageCode TEXT, AssistantTeachingLanguageCode TEXT);
 CREATE TABLE IF NOT EXISTS SchoolScholingLength (OrgId INTEGER, SchoolingLengthCode INTEGER, PRIMARY KEY (OrgId, SchoolingLengthCode));
@@ -60,9 +57,7 @@ CREATE TABLE IF NOT EXISTS Class (ClassId INTEGER PRIMARY KEY AUTOINCREMENT, Cla
 CREATE TABLE IF NOT EXISTS OrgFramework (FrameworkId INTEGER PRIMARY KEY AUTOINCREMENT, FrameworkName TEXT, CityOrgId INTEGER, ParentOrgFrameworkId INTEGER);
 -- Org types the business layer compares with: 1 bureau, 3 school, 4 grade, 5 class.
 INSERT OR IGNORE INTO OrgType (OrgTypeCode, CodeName) VALUES (1, '教育局'), (3, '学校'), (4, '年级'), (5, '班级');
--- END org
 
--- BEGIN authority
 -- "Right" is a keyword in SQLite: quote it. Accounts, roles and scopes are made through the managers;
 -- only the kinds, modules and rights that [ApplicationKind], [ApplicationModule] and [Right] name are seeded.
 CREATE TABLE IF NOT EXISTS ApplicationKind (AppId INTEGER PRIMARY KEY, AppName TEXT);
@@ -80,9 +75,7 @@ INSERT OR IGNORE INTO ApplicationModule (ModuleId, ModuleName, Status, Applicati
 INSERT OR IGNORE INTO "Right" (RightId, RightName, Status, ApplicationModuleId) VALUES
     (3, '学校组织管理查看权限', 1, 2), (4, '学校组织管理完全权限', 1, 2), (6, '组织机构管理完全权限', 1, 3),
     (11, '账户管理完全权限', 1, 8), (12, '角色管理完全权限', 1, 9), (504, '学籍_管理学校', 1, 7);
--- END authority
 
--- BEGIN schoolroll
 -- Student keeps its own GradeId/SchoolId/SchoolingGradeId for a student without a class; StudentView
 -- takes the current class's grade and school when there is one.
 CREATE TABLE IF NOT EXISTS Student (StudentId TEXT PRIMARY KEY, StudentCode TEXT, InnerStudentCode TEXT, StudentName TEXT, OldName TEXT, IdentityCard TEXT, Birthday TEXT, Religion TEXT, Address TEXT, AddressDoorplate INTEGER, HouseholAddress TEXT, HouseholdAddressNationRegionCode TEXT, HouseholdAddressNationRegionName TEXT, HouseholdDoorplate INTEGER, FloatingPopulationStatus INTEGER, Speciality TEXT, ContactTel TEXT, CorrespondAddress TEXT, PostCode TEXT, EMail TEXT, HomePage TEXT, Photo BLOB, Status INTEGER, BloodTypeCode TEXT, Class INTEGER, HouseholdAddressRegionId INTEGER, HouseholdAddressRegionName TEXT, AddressRegionId INTEGER, AddressRegionName TEXT, CountryCode TEXT, EmigrantCode TEXT, HealthStatusCode TEXT, HouseholdTypeCode TEXT, NationCode TEXT, BirthRegion TEXT, BirthRegionName TEXT, NativeRegion TEXT, NationRegionName TEXT, PoliticalStatusCode TEXT, SexTypeCode TEXT, StudentOriginCode TEXT, StudentTypeCode TEXT, IsAreaStudent INTEGER, RecruitClassCode INTEGER, UpGradeType INTEGER, AreaStudentType INTEGER, GradeId INTEGER, SchoolId INTEGER, SchoolingGradeId INTEGER);
@@ -126,9 +119,7 @@ CREATE VIEW IF NOT EXISTS ErsGraduateExamineView AS SELECT e.ExamId, e.StudentId
     FROM ErsGraduateExamine e LEFT JOIN Student s ON s.StudentId = e.StudentId;
 -- The student origin that StudentHelper gives a student without one.
 INSERT OR IGNORE INTO StudentOrigin (StudentOriginCode, CodeName) VALUES ('1', '正常入学');
--- END schoolroll
 
--- BEGIN abnormal
 -- A status change: the common columns in AbnormalProcessBase, the kind's own in the table of its class.
 CREATE TABLE IF NOT EXISTS AbnormalProcessBase (AbnormalId INTEGER PRIMARY KEY AUTOINCREMENT, AbnormalProcessCode TEXT, StudentId TEXT,
     OriginClassId INTEGER, OriginClassName TEXT, OriginGradeId INTEGER, OriginGradeName TEXT, OriginSchoolId INTEGER, OriginSchoolName TEXT,
@@ -185,9 +176,7 @@ INSERT OR IGNORE INTO TransferInStatus VALUES (1, '学校未确认'), (2, '学�
     (5, '审批不同意'), (6, '已选班'), (7, '撤销');
 INSERT OR IGNORE INTO AbnormalProcessType VALUES ('02', '留级'), ('03', '跳级'), ('11', '休学'), ('12', '复学'), ('21', '转学（转出）'),
     ('22', '转学（转入）'), ('31', '勒令退学'), ('51', '死亡'), ('61', '辍学'), ('98', '其他（转出）'), ('99', '其他（转入）');
--- END abnormal
 
--- BEGIN exam
 -- Exam results are upserted on their unique keys (their managers save the Ehs and graduation results through Edit only);
 -- the views add the grade's, student's and account's display fields and a group's SchoolCount.
 CREATE TABLE IF NOT EXISTS GradeExamine (ExamId INTEGER PRIMARY KEY AUTOINCREMENT, ExamTypeCode TEXT, TermCode TEXT, GradeId INTEGER, SchoolYear TEXT);
@@ -209,12 +198,9 @@ CREATE TABLE IF NOT EXISTS SchoolGroupsRelation (ShoolGroupId INTEGER, OrgId INT
 CREATE VIEW IF NOT EXISTS ShoolGroupsView AS
     SELECT g.*, (SELECT COUNT(*) FROM SchoolGroupsRelation r WHERE r.ShoolGroupId = g.ShoolGroupId) AS SchoolCount
     FROM ShoolGroups g;
--- END exam
 
--- BEGIN graduate
 -- Graduation registers: the current graduates and those of former years (历届毕业生), same columns.
 CREATE TABLE IF NOT EXISTS StudentGraduate (GraduateId INTEGER PRIMARY KEY AUTOINCREMENT, GraduateCode TEXT, StudentId TEXT, StudentCode TEXT, StudentName TEXT, SexTypeCode TEXT, NationCode TEXT, Birthday TEXT, ProvinceRegionCode TEXT, ProvinceName TEXT, CityRegionCode TEXT, CityName TEXT, CountyName TEXT, SchoolingLengthCode INTEGER, BeginYm TEXT, GraduateYmd TEXT, GraduateYear TEXT, SchoolId INTEGER, EducationalResultCode TEXT);
 CREATE TABLE IF NOT EXISTS StudentGraduateForFormer (GraduateId INTEGER PRIMARY KEY AUTOINCREMENT, GraduateCode TEXT, StudentId TEXT, StudentCode TEXT, StudentName TEXT, SexTypeCode TEXT, NationCode TEXT, Birthday TEXT, ProvinceRegionCode TEXT, ProvinceName TEXT, CityRegionCode TEXT, CityName TEXT, CountyName TEXT, SchoolingLengthCode INTEGER, BeginYm TEXT, GraduateYmd TEXT, GraduateYear TEXT, SchoolId INTEGER, EducationalResultCode TEXT);
 -- Educational results the business layer names: 1 fail, 2 pass, 3 excellent.
 INSERT OR IGNORE INTO EducationalResult (EducationalResultCode, CodeName) VALUES ('1', '不合格'), ('2', '合格'), ('3', '优秀');
--- END graduate

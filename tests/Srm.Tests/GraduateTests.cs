@@ -96,7 +96,7 @@ namespace Srm.Tests
             return student.StudentId;
         }
 
-        private static void Exam(string studentId, string score)
+        internal static void Exam(string studentId, string score)
         {
             StudentGraduateExamResult result = new StudentGraduateExamResult();
             result.StudentId = studentId;

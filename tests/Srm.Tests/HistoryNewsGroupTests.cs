@@ -133,31 +133,20 @@ namespace Srm.Tests
             Assert.Empty(relations.GetAllSchoolGroupsRelation());
         }
 
-        /// <summary>
-        /// A student of the class with one operation logged by each of two new accounts; returns them.
-        /// </summary>
-        private static AccountInfo[] LogClassOperations(string studentId, int classId)
-        {
-            AccountInfo[] accounts = { ExamSeed.Account(studentId + "a", "甲"), ExamSeed.Account(studentId + "b", "乙") };
-            ExamSeed.Student(studentId, "学生" + studentId, classId);
-            IHistoryManager history = new HistoryManager();
-            history.LogOperation(accounts[0].AccountId, studentId, "导入", 1);
-            history.LogOperation(accounts[1].AccountId, studentId, "修改", 1);
-            return accounts;
-        }
-
         [Fact]
         public void ImportRunsNamedStatementForClassAndCurrentAccount()
         {
-            AccountInfo account = LogClassOperations("h40", org.Class)[0];
+            AccountInfo account = ExamSeed.Account("h40a", "甲");
+            ExamSeed.Student("h40", "学生h40", org.Class);
+            GraduateTests.Exam("h40", "90");
             IAccountManager accounts = new AccountManager();
             string token, identity = account.AccountId + "＠exam";
             accounts.Login(account.OrgFramework.FrameworkId, account.UserName + "＠exam", account.Password, out token);
             new SrmUsernameTokenManager().VerifyToken(new UsernameToken(identity, token, PasswordOption.SendHashed));
             try
             {
-                DataSet ds = new ImportDataManager().ImportDataByName("History_ClassOperations", "<Students />", org.Class);
-                Assert.Equal("导入", ((DataRow)Assert.Single(ds.Tables[0].Rows))["OperateLog"]);
+                DataSet ds = new ImportDataManager().ImportDataByName("EtsSubjectScore", "<Students />", org.Class);
+                Assert.Equal("h40", ((DataRow)Assert.Single(ds.Tables[0].Rows))["StudentId"]);
             }
             finally
             {
@@ -169,19 +158,17 @@ namespace Srm.Tests
         [Fact]
         public void NamedQueryAndStatement()
         {
-            AccountInfo[] accounts = LogClassOperations("h50", org.Class);
+            ExamSeed.Student("h50", "学生h50", org.Class);
             IDataManager manager = new DataManager();
-            DataParameter parameter = new DataParameter();
-            parameter.Add("ClassId", org.Class);
-            parameter.Add("AccountId", accounts[1].AccountId);
-            Assert.Equal("修改", ((DataRow)Assert.Single(manager.GetDateByName("History_ClassOperations", parameter).Tables[0].Rows))["OperateLog"]);
+            Func<object> name = () => Assert.Single(manager.GetDateByName("FormerStudentGraduateQuery", org.Class).Tables[0].Select("StudentId = 'h50'"))["StudentName"];
+            Assert.Equal("学生h50", name());
             DataParameter rename = new DataParameter();
             rename.Add("StudentId", "h50");
             rename.Add("StudentName", "改名");
             Assert.True(manager.ExecStatement("Student_UpdateStudentName", rename));
-            Assert.Equal("改名", manager.GetDateByName("History_ClassOperations", parameter).Tables[0].Rows[0]["StudentName"]);
+            Assert.Equal("改名", name());
 
-            Assert.Null(manager.GetDateByName("NoSuchStatement", parameter));
+            Assert.Null(manager.GetDateByName("NoSuchStatement", rename));
             Assert.False(manager.ExecStatement("NoSuchStatement", null));
         }
     }
