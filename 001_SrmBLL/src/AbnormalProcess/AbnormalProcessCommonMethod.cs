@@ -45,10 +45,10 @@ namespace Srm.BLL.AbnormalProcess
             }
             catch (Exception ex)
             {
-                // On error this returns true, which allows the back-to-school operation to run.
+                // On error this returns false, so the back-to-school operation does not run.
                 logHelper.Log(ex, true);
-                //出错时返回true
-                return true;
+                //出错时返回false
+                return false;
             }
         }
     }

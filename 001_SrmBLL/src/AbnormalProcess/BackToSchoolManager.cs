@@ -107,10 +107,8 @@ namespace Srm.BLL.AbnormalProcess
                         studentEntity.Class = null;
                         studentHelper.EditEntity(studentEntity);
                     }
-                    // The queue entry is added only when the audit agrees; the result is then the
-                    // result of queueing, not of saving the record.
-                    backToSchoolDao.Edit(backToSchool);
-                    return !agree || this.AddWaitingAssignClass(abnormalId);
+                    // The queue entry is added only when the audit agrees and the record is saved.
+                    return backToSchoolDao.Edit(backToSchool) && (!agree || this.AddWaitingAssignClass(abnormalId));
                 }
                 return false;
             }

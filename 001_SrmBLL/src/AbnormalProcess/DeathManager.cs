@@ -107,8 +107,7 @@ namespace Srm.BLL.AbnormalProcess
                         studentHelper.EditEntity(theStudent);
                     }
 
-                    deathDao.Edit(theDeath);
-                    return true;
+                    return deathDao.Edit(theDeath);
                 }
 
                 return false;
@@ -129,17 +128,20 @@ namespace Srm.BLL.AbnormalProcess
 
                 Death theDeath = deathDao.GetEntity(abnormalId);
 
+                bool agreed = theDeath.Status == AbnormalProcessStatus.AgreeStatus;
                 if (theDeath.CancelAudit())
                 {
-                    StudentHelper studentHelper = new StudentHelper();
-                    Student theStudent = studentHelper.GetEntityFromID(theDeath.Student.StudentId, null);
+                    if (agreed)
+                    {
+                        StudentHelper studentHelper = new StudentHelper();
+                        Student theStudent = studentHelper.GetEntityFromID(theDeath.Student.StudentId, null);
 
-                    theStudent.Status = Student.StudentStatus.NORMAL;
+                        theStudent.Status = Student.StudentStatus.NORMAL;
 
-                    studentHelper.EditEntity(theStudent);
+                        studentHelper.EditEntity(theStudent);
+                    }
 
-                    deathDao.Edit(theDeath);
-                    return true;
+                    return deathDao.Edit(theDeath);
                 }
 
                 return false;

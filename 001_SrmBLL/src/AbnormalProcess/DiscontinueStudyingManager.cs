@@ -132,8 +132,7 @@ namespace Srm.BLL.AbnormalProcess
                         // the student change is not undone here.
                         studentManager.EditEntity(student);
                     }
-                    dao.Edit(ds);
-                    return true;
+                    return dao.Edit(ds);
                 }
                 return false;
             }
@@ -157,14 +156,17 @@ namespace Srm.BLL.AbnormalProcess
                 DiscontinueStudying ds = dao.GetEntity(abnormalId);
                 // Undoing the audit always puts the student back to NORMAL, whatever the audit
                 // result was.
+                bool agreed = ds.Status == AbnormalProcessStatus.AgreeStatus;
                 if (ds.CancelAudit())
                 {
-                    StudentHelper studentManager = new StudentHelper();
-                    Student student = studentManager.GetEntityFromID(ds.Student.StudentId, null);
-                    student.Status = Student.StudentStatus.NORMAL;
-                    studentManager.EditEntity(student);
-                    dao.Edit(ds);
-                    return true;
+                    if (agreed)
+                    {
+                        StudentHelper studentManager = new StudentHelper();
+                        Student student = studentManager.GetEntityFromID(ds.Student.StudentId, null);
+                        student.Status = Student.StudentStatus.NORMAL;
+                        studentManager.EditEntity(student);
+                    }
+                    return dao.Edit(ds);
                 }
                 return false;
             }

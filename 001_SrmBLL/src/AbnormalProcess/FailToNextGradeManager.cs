@@ -129,11 +129,10 @@ namespace Srm.BLL.AbnormalProcess
                             new Srm.BLL.SchoolRoll.StudentClassHistoryManager();
                         schr.LogClassHistroy(student, failToNextGrade.ClassId.Value);
                     }
-                    // The Edit result is ignored and true is returned. The student update and the
+                    // The result is that of saving the audit. The student update and the
                     // class-history entry are separate writes, so a failure part way leaves the
                     // earlier ones in place.
-                    failToNextGradeDao.Edit(failToNextGrade);
-                    return true;
+                    return failToNextGradeDao.Edit(failToNextGrade);
                 }
                 else
                     return false;

@@ -103,8 +103,7 @@ namespace Srm.BLL.AbnormalProcess
                         _stuMgr.EditEntity(_stu);
                     }
                     // The audited process is saved whether the application was agreed or refused.
-                    _dao.Edit(abnormalProcess);
-                    return true;
+                    return _dao.Edit(abnormalProcess);
                 }
                 return false;
             }
@@ -122,16 +121,19 @@ namespace Srm.BLL.AbnormalProcess
                 ILeaveSchoolDao _dao = DaoHelper.DaoFactory.GetLeaveSchoolDao();
                 LeaveSchool abnormalProcess = _dao.GetEntity(abnormalId);
 
-                // Undoing an audit always returns the student to NORMAL before the process is
+                // Undoing an agreed audit returns the student to NORMAL before the process is
                 // saved.
+                bool agreed = abnormalProcess.Status == AbnormalProcessStatus.AgreeStatus;
                 if (abnormalProcess.CancelAudit())
                 {
-                    SchoolRoll.StudentHelper _stuMgr = new SchoolRoll.StudentHelper();
-                    Model.SchoolRoll.Student _stu = _stuMgr.GetEntityFromID(abnormalProcess.Student.StudentId, null);
-                    _stu.Status = Model.SchoolRoll.Student.StudentStatus.NORMAL;
-                    _stuMgr.EditEntity(_stu);
-                    _dao.Edit(abnormalProcess);
-                    return true;
+                    if (agreed)
+                    {
+                        SchoolRoll.StudentHelper _stuMgr = new SchoolRoll.StudentHelper();
+                        Model.SchoolRoll.Student _stu = _stuMgr.GetEntityFromID(abnormalProcess.Student.StudentId, null);
+                        _stu.Status = Model.SchoolRoll.Student.StudentStatus.NORMAL;
+                        _stuMgr.EditEntity(_stu);
+                    }
+                    return _dao.Edit(abnormalProcess);
                 }
                 return false;
             }

@@ -120,17 +120,20 @@ namespace Srm.BLL.AbnormalProcess
             {
                 var helper = DaoFactory.GetSuspendSchoolingDao();
                 var entity = helper.GetEntity(abnormalId);
-                // Undoing an audit always sets the student back to NORMAL, even if the audit had
-                // been a rejection.
+                // Undoing an agreed audit sets the student back to NORMAL; a rejection had not
+                // changed the student.
+                bool agreed = entity.Status == AbnormalProcessStatus.AgreeStatus;
                 if (entity.CancelAudit())
                 {
-                    StudentHelper sthp = new StudentHelper();
-                    Student st = sthp.GetEntityFromID(entity.Student.StudentId, null);
-                    st.Status = Student.StudentStatus.NORMAL;
-                    sthp.EditEntity(st);
+                    if (agreed)
+                    {
+                        StudentHelper sthp = new StudentHelper();
+                        Student st = sthp.GetEntityFromID(entity.Student.StudentId, null);
+                        st.Status = Student.StudentStatus.NORMAL;
+                        sthp.EditEntity(st);
+                    }
 
-                    helper.Edit(entity);
-                    return true;
+                    return helper.Edit(entity);
                 }
                 return false;
             }

@@ -146,12 +146,10 @@ namespace Srm.BLL.AbnormalProcess
                 TransferIn transferIn = transferinDao.GetEntity(transferOut.TransferInAbnormalId);
                 // If transferOut.Cancel() returns false, transferIn.Cancel() never runs. If the
                 // first succeeds and the second fails, the in-memory transfer-out is changed but
-                // not saved.
+                // not saved. Both are saved, and the result is true only when both saves are.
                 if (transferOut.Cancel() && transferIn.Cancel())
                 {
-                    transferoutDao.Edit(transferOut);
-                    transferinDao.Edit(transferIn);
-                    return true;
+                    return transferoutDao.Edit(transferOut) & transferinDao.Edit(transferIn);
                 }
                 else
                 {

@@ -26,9 +26,10 @@ namespace Srm.BLL.Exam
             }
             catch (System.Exception ex)
             {
-                // On an error the loop stops and the exception is logged but not rethrown, so
-                // results already edited stay saved.
+                // On an error the loop stops and the exception is logged and rethrown, so the
+                // caller learns of it; results already edited stay saved.
                 _logHelper.Log(ex, true);
+                throw;
             }
         }
 

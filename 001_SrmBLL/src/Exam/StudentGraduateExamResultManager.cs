@@ -35,6 +35,7 @@ namespace Srm.BLL.Exam
             catch (Exception exp)
             {
                 _logHelper.Log(exp, true);
+                throw;
             }
         }
     }

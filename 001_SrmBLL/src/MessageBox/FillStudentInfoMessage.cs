@@ -44,13 +44,13 @@ namespace Srm.BLL.MessageBox
             {
                 DataSet ds = dataMgr.GetDateByName("GetCurrentGradeStudentInfoCountBySchoolId", cityOrg.OrgId);
                 int beginGrade = 0, endGrade = 0;
-                // Tables[0] is read before the null check below, so a null DataSet throws here.
-                DataTable dtInfo = ds.Tables[0];
                 string[] grades = _gradeName.Split(',');
                 if (ds != null)
                 {
+                    DataTable dtInfo = ds.Tables[0];
                     foreach (AccountScopeInfo scopeItem in accountInfo.AccountScopes)
                     {
+                        beginGrade = 0;
                         if (scopeItem.SchoolingLength != null)
                         {
                             switch (scopeItem.SchoolingLength.SchoolingLengthCode)
@@ -70,11 +70,10 @@ namespace Srm.BLL.MessageBox
                             }
                         }
 
-                        // beginGrade keeps the previous scope's range, so it is 0 only if no scope
-                        // before or at this point had a known length; then the loop stops.
+                        // beginGrade is 0 when this scope has no known length; the scope is skipped.
                         if (beginGrade == 0)
                         {
-                            break;
+                            continue;
                         }
 
                         if (dtInfo.Rows.Count > 0)

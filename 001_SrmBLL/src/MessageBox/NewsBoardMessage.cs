@@ -41,23 +41,22 @@ namespace Srm.BLL.MessageBox
             else//学校
             {
                 //学校的学段
+                // The boards of every scope's schooling length are gathered in one list.
+                newsBoards = new List<NewsBoard>();
                 foreach (AccountScopeInfo scopeItem in accountInfo.AccountScopes)
                 {
-                    // The list is reset on each scope, so only the last scope decides the result;
-                    // a last scope with no length or another code leaves an empty list.
-                    newsBoards = new List<NewsBoard>();
                     if (scopeItem.SchoolingLength != null)
                     {
                         switch (scopeItem.SchoolingLength.SchoolingLengthCode)
                         {
                             case 1://小学
-                                newsBoards = newsBoardMgr.GetNewsBoardsByReaderKindAndAppId(ReaderKind.GradeSchoolReader,AppId);
+                                newsBoards.AddRange(newsBoardMgr.GetNewsBoardsByReaderKindAndAppId(ReaderKind.GradeSchoolReader,AppId));
                                 break;
                             case 2://初中
-                                newsBoards = newsBoardMgr.GetNewsBoardsByReaderKindAndAppId(ReaderKind.MiddelSchoolReader,AppId);
+                                newsBoards.AddRange(newsBoardMgr.GetNewsBoardsByReaderKindAndAppId(ReaderKind.MiddelSchoolReader,AppId));
                                 break;
                             case 3://高中
-                                newsBoards = newsBoardMgr.GetNewsBoardsByReaderKindAndAppId(ReaderKind.HighSchoolReader,AppId);
+                                newsBoards.AddRange(newsBoardMgr.GetNewsBoardsByReaderKindAndAppId(ReaderKind.HighSchoolReader,AppId));
                                 break;
                         }
                     }

@@ -127,6 +127,10 @@ namespace Srm.BLL.Org
                 gradeCode += year.Substring(2, 2); //入学年份后两位
                 gradeCode += "00"; //固定2位00
             }
+            else
+            {
+                throw new ArgumentException("The school is not found, or the entrance year has not four characters.");
+            }
             return gradeCode;
         }
 

@@ -133,12 +133,15 @@ namespace Srm.BLL.Org
             
             SchoolCriteria schoolCriteria = new SchoolCriteria();
             schoolCriteria.RegionId = regionId;
-            // If this lookup fails it returns null, and that is handled the same as a region with
-            // no schools, giving suffix 001.
+            // If this lookup fails it returns null, and no code is made from it.
             List<SchoolInfo> schoolList = ((ISchoolManager)this).FindSchools(schoolCriteria);
+            if (schoolList == null)
+            {
+                throw new Exception("The schools of the region could not be found.");
+            }
             
             string schoolCode = string.Empty;
-            if (schoolList == null || schoolList.Count == 0)
+            if (schoolList.Count == 0)
             {
                 schoolCode = s1 + "001";
             }

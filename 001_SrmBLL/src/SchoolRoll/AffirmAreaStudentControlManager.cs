@@ -22,8 +22,8 @@ namespace Srm.BLL.SchoolRoll
         /// <returns>true：表示已经锁定，不允许再修改相关设置项；false:没有锁定</returns>
         bool IAffirmAreaStudentControlManager.IfLockAffirmAreaStudentControl(int schoolId)
         {
-            // Any error is logged and reported as "not locked", so a failure to read the lock lets
-            // settings be edited.
+            // Any error is logged and reported as "locked", so a failure to read the lock does not
+            // let settings be edited.
             try
             {
                 return DaoFactory.GetAffirmAreaStudentControlDao().IfLockAffirmAreaStudentControl(schoolId);
@@ -31,7 +31,7 @@ namespace Srm.BLL.SchoolRoll
             catch (Exception ex)
             {
                 logHelper.Log(ex, true);
-                return false;
+                return true;
             }
         }
 

@@ -37,8 +37,7 @@ namespace Srm.BLL.SchoolRoll
             // The flag defaults to true and is passed to the logger on every failure; the
             // exception is rethrown either way.
             IsThrowException = true;
-            // InvWarnning is only ever added to, so messages from earlier failed validations on
-            // the same instance pile up.
+            // InvWarnning is cleared before each validation, so it holds only that one's messages.
             InvWarnning = "";
         }
         /// <summary>
@@ -90,6 +89,7 @@ namespace Srm.BLL.SchoolRoll
         /// <returns></returns>
         public virtual TSchoolRollEntity NewEntity(TSchoolRollEntity newEntity)
         {
+            InvWarnning = "";
             if (!ValidateEntity(newEntity))
             {
                 // A failed validation throws ArgumentException carrying the messages collected so
@@ -116,6 +116,7 @@ namespace Srm.BLL.SchoolRoll
         /// <returns></returns>
         public virtual bool EditEntity(TSchoolRollEntity editEntity)
         {
+            InvWarnning = "";
             if (!ValidateEntity(editEntity))
             {
                 throw new ArgumentException(InvWarnning);

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 
 using Spring.Context;
 using Spring.Context.Support;
@@ -15,12 +16,12 @@ namespace Srm.BLL.SchoolRoll
     /// </summary>
     public class StudentCodeHelper : IStudentCodeHelper
     {
-        private static IDictionary<int, StudentCodeCacheDate> studentCodeDict = new Dictionary<int, StudentCodeCacheDate>();
-        private static IDictionary<int, StudentCodeCacheDate> innerStudentCodeDict = new Dictionary<int, StudentCodeCacheDate>();
+        private static IDictionary<int, StudentCodeCacheDate> studentCodeDict = new ConcurrentDictionary<int, StudentCodeCacheDate>();
+        private static IDictionary<int, StudentCodeCacheDate> innerStudentCodeDict = new ConcurrentDictionary<int, StudentCodeCacheDate>();
         
 
-        private object synCode = new object();
-        private object synInnerCode = new object();
+        private static object synCode = new object();
+        private static object synInnerCode = new object();
 
         #region IStudentCodeHelper 成员
         /// <summary>
@@ -29,7 +30,7 @@ namespace Srm.BLL.SchoolRoll
         public string GetStudentCode(int gradeId, string sexTypeCode)
         {
             // Double-checked lock: only the first caller for a grade runs the seeding query, and
-            // later calls skip the lock.
+            // later calls skip that lock; the counter is read and increased under the entry's lock.
             if (!studentCodeDict.ContainsKey(gradeId))
             {
                 lock (synCode)
@@ -56,16 +57,17 @@ namespace Srm.BLL.SchoolRoll
             }
 
             StudentCodeCacheDate cacheData = studentCodeDict[gradeId];
-            // Adding 10000 and dropping the first digit pads the counter to four digits, e.g. 37
-            // becomes 10037, then "0037". From 10000 upward the digits shift and the result is no
-            // longer this counter's four low digits.
-            int railCode = 10000 + cacheData.RailCode;
-            string studentCode = cacheData.GradeConstString + sexTypeCode + railCode.ToString().Substring(1, 4);
-            // The increment runs outside any lock, so two callers can read the same counter and
-            // get the same code before either increments it.
-            cacheData.RailCode += 1;
+            lock (cacheData)
+            {
+                // Adding 10000 and dropping the first digit pads the counter to four digits, e.g. 37
+                // becomes 10037, then "0037". From 10000 upward the digits shift and the result is no
+                // longer this counter's four low digits.
+                int railCode = 10000 + cacheData.RailCode;
+                string studentCode = cacheData.GradeConstString + sexTypeCode + railCode.ToString().Substring(1, 4);
+                cacheData.RailCode += 1;
 
-            return studentCode;
+                return studentCode;
+            }
         }
 
 
@@ -93,12 +95,15 @@ namespace Srm.BLL.SchoolRoll
             }
 
             StudentCodeCacheDate cacheData = innerStudentCodeDict[gradeId];
-            // Pads to five digits, e.g. 42 becomes 100042, then "00042".
-            int railCode = 100000 + cacheData.RailCode;
-            string studentCode = cacheData.GradeConstString + railCode.ToString().Substring(1, 5);
-            cacheData.RailCode += 1;
+            lock (cacheData)
+            {
+                // Pads to five digits, e.g. 42 becomes 100042, then "00042".
+                int railCode = 100000 + cacheData.RailCode;
+                string studentCode = cacheData.GradeConstString + railCode.ToString().Substring(1, 5);
+                cacheData.RailCode += 1;
 
-            return studentCode;
+                return studentCode;
+            }
         }
 
         /// <summary>
@@ -144,8 +149,8 @@ namespace Srm.BLL.SchoolRoll
             get { return railCode; }
             set
             {
-                // Only the setter is locked; a read followed by a write in the caller is not
-                // atomic.
+                // Only the setter is locked; the caller locks the entry around a read followed by a
+                // write.
                 lock (syn)
                 {
                     railCode = value;

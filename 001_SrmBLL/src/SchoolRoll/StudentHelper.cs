@@ -144,7 +144,7 @@ namespace Srm.BLL.SchoolRoll
 
                 if (n < m) n = m;
             }
-            string studentCode = string.Format( "{0:D13}{1:D3}" , str, n + 1);
+            string studentCode = string.Format( "{0}{1:D3}" , str.PadLeft(13, '0'), n + 1);
             return studentCode;
         }
 

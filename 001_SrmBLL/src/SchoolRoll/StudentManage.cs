@@ -25,9 +25,19 @@ namespace Srm.BLL.SchoolRoll
             StudentHelper stuHelper = new StudentHelper();
             List<Student> studentList = stuHelper.GetStudentsByClass(classId);
 
-            // Counts above 998 produce more than three digits, and counting means a removed
-            // student lets an existing number be issued again.
-            string studentCode = string.Format("{0}{1:D3}",classEntity.ClassCode, studentList.Count + 1);
+            // One above the highest number in the class, so no number a student of the class holds
+            // is issued again, even after a removal; numbers above 999 have more than three digits.
+            int n = 0;
+            foreach (Student stu in studentList)
+            {
+                int m;
+                if (stu.StudentCode != null && stu.StudentCode.StartsWith(classEntity.ClassCode)
+                    && int.TryParse(stu.StudentCode.Substring(classEntity.ClassCode.Length), out m) && n < m)
+                {
+                    n = m;
+                }
+            }
+            string studentCode = string.Format("{0}{1:D3}",classEntity.ClassCode, n + 1);
 
             return studentCode;
         }

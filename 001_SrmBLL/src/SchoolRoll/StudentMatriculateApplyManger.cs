@@ -55,8 +55,7 @@ namespace Srm.BLL.SchoolRoll
         }
 
         /// <summary>
-        /// Once one approval returns false, short-circuiting skips the approvals after it. Earlier
-        /// approvals stay in place.
+        /// Every approval runs; the result is false when any of them returned false.
         /// </summary>
         bool IStudentMatriculateApplyManger.ApproveStudentMatriculateApply(List<StudentMatriculateApply> studentMatriculateApplys)
         {
@@ -68,7 +67,7 @@ namespace Srm.BLL.SchoolRoll
                     int orgId = studentMatriculateApply.OrgId;
                     string studentId = studentMatriculateApply.StudentId;
                     // An empty list returns true.
-                    bl = bl && DaoFactory.GetStudentMatriculateApplyDao().ApproveStudentMatriculateApply(orgId, studentId);
+                    bl = DaoFactory.GetStudentMatriculateApplyDao().ApproveStudentMatriculateApply(orgId, studentId) && bl;
                 }
 
                 return bl;
@@ -96,8 +95,8 @@ namespace Srm.BLL.SchoolRoll
 
 
         /// <summary>
-        /// Adds each application and then approves it. The result of Add is ignored, and after the
-        /// first failed approval the later records are still added but not approved.
+        /// Adds each application and then approves it. The result of Add is ignored; every record
+        /// is approved, and the result is false when any approval returned false.
         /// </summary>
         bool IStudentMatriculateApplyManger.ApplyAndApproveStudentMatriculate(List<StudentMatriculateApply> studentMatriculateApplys)
         {
@@ -109,7 +108,7 @@ namespace Srm.BLL.SchoolRoll
                     int orgId = studentMatriculateApply.OrgId;
                     string studentId = studentMatriculateApply.StudentId;
                     DaoFactory.GetStudentMatriculateApplyDao().Add(studentMatriculateApply);
-                    bl = bl && DaoFactory.GetStudentMatriculateApplyDao().ApproveStudentMatriculateApply(orgId, studentId);
+                    bl = DaoFactory.GetStudentMatriculateApplyDao().ApproveStudentMatriculateApply(orgId, studentId) && bl;
                 }
 
                 return bl;

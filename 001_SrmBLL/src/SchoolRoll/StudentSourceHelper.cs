@@ -102,9 +102,9 @@ namespace Srm.BLL.SchoolRoll
 
         public override StudentSource NewEntity(StudentSource newEntity)
         {
-            // Reloads the full student before validation; newEntity.Student must not be null here,
-            // despite the check in ValidateEntity.
-            newEntity.Student = new StudentHelper ().GetEntityFromID(newEntity.Student.StudentId, null);
+            // Reloads the full student before validation; a missing Student is left to ValidateEntity.
+            if (newEntity != null && newEntity.Student != null)
+                newEntity.Student = new StudentHelper ().GetEntityFromID(newEntity.Student.StudentId, null);
             return base.NewEntity(newEntity);
         }
         #endregion

@@ -46,17 +46,16 @@ namespace Srm.BLL.StudentGraduate
             Srm.Model.DTO.Org.ClassInfo classInfo = classDao.GetClass(ClassId);
             Srm.Model.DTO.Org.GradeInfo gradeInfo = gradeDao.GetGrade(classInfo.GradeId);
             GraduateCodeHelper codeHelper = new GraduateCodeHelper();
-            // Joins existing student IDs as "-id1-id2". IndexOf then does a substring match, so
-            // one ID that is a prefix or infix of another, e.g. "12" inside "-123", also counts as
-            // already present.
+            // Joins existing student IDs as "-id1--id2-", and IndexOf looks for "-id-", so one ID
+            // inside another, e.g. "12" inside "-123-", does not count as already present.
             string stuIdStr="";
             foreach(Model.SchoolRoll.StudentGraduate stuGraduate in stuGraduateList)
             {
-                stuIdStr=stuIdStr+"-"+stuGraduate.StudentId;
+                stuIdStr=stuIdStr+"-"+stuGraduate.StudentId+"-";
             }
             foreach (Student stu in stuList)
             {
-                if (stuIdStr.IndexOf(stu.StudentId) > -1)
+                if (stuIdStr.IndexOf("-" + stu.StudentId + "-") > -1)
                 {
                     continue;
                 }
@@ -86,12 +85,11 @@ namespace Srm.BLL.StudentGraduate
                         stuGraduate.CityRegionCode = stu.NativeRegion;
                         string cname = stu.NationRegionName;
                         //去掉stu的"市"(AA市)
-                        if (cname != null && cname.Length > 2)
+                        if (cname != null && cname.EndsWith("市"))
                         {
-                            // Keeps the first two characters of the region name, so "AA市" becomes
-                            // "AA". Names of two characters or fewer, and null, are used as they
-                            // are.
-                            stuGraduate.CityName = cname.Substring(0, 2);
+                            // Drops the closing "市" of the region name, so "AA市" becomes "AA".
+                            // Other names, and null, are used as they are.
+                            stuGraduate.CityName = cname.Substring(0, cname.Length - 1);
                         }
                         else
                         {

@@ -19,7 +19,7 @@ namespace Srm.BLL.StudentGraduate
         /// <summary>
         /// 锁对象
         /// </summary>
-        private object synCode = new object();
+        private static object synCode = new object();
 
         /// <summary>
         ///  年级学号信息词典
@@ -36,8 +36,7 @@ namespace Srm.BLL.StudentGraduate
         {
 
             GraduateCodeCacheDate studentCode = new GraduateCodeCacheDate();
-            // The lock is per instance, so separate instances can read the same maximum number and
-            // issue duplicate codes.
+            // The lock is shared by every instance, so two requests do not read the maximum at once.
             lock (synCode)
             {
                 Hashtable ht = new Hashtable();
@@ -82,7 +81,7 @@ namespace Srm.BLL.StudentGraduate
         /// <param name="gradeId">年级Id</param>
         public void ClearGraduateCodeCache(int gradeId)
         {
-            // Removes the grade's entry from the shared static dictionary under the instance lock.
+            // Removes the grade's entry from the shared static dictionary under the shared lock.
             lock (synCode)
             {
                 studentCodeDict.Remove(gradeId);

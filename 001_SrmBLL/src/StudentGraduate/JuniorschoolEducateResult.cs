@@ -32,8 +32,8 @@ namespace Srm.BLL.StudentGraduate
 
                 studentChangeStr = studentChangeStr + "-" + dr[0].ToString();
             }
-            // The ids are joined as "-a-b-", so each id sits between dashes, but the IndexOf calls
-            // search for the bare id without dashes.
+            // The ids are joined as "-a-b-", so each id sits between dashes, and the IndexOf calls
+            // search for the id with its dashes.
             studentChangeStr = studentChangeStr + "-";
             //更改学生的状态值
             foreach (Srm.Model.SchoolRoll.StudentGraduate studentGradute in stuGraduateList)
@@ -43,7 +43,7 @@ namespace Srm.BLL.StudentGraduate
                 if (studentGradute.GraduateCode == null || studentGradute.GraduateCode == "")
                 {
                     studentGradute.ChangeType = 0;
-                    if (studentChangeStr.IndexOf(studentGradute.StudentId) > -1)
+                    if (studentChangeStr.IndexOf("-" + studentGradute.StudentId + "-") > -1)
                     {
                         studentGradute.EducationalResultCode = "2";
                     }
@@ -52,7 +52,7 @@ namespace Srm.BLL.StudentGraduate
                 {
                     // ChangeType 1 means the stored result already agrees with the notes: "1" and
                     // absent, or "2" and present.
-                    if ((studentGradute.EducationalResultCode == "1" && studentChangeStr.IndexOf(studentGradute.StudentId) < 0) || studentGradute.EducationalResultCode == "2" && studentChangeStr.IndexOf(studentGradute.StudentId) > -1)
+                    if ((studentGradute.EducationalResultCode == "1" && studentChangeStr.IndexOf("-" + studentGradute.StudentId + "-") < 0) || studentGradute.EducationalResultCode == "2" && studentChangeStr.IndexOf("-" + studentGradute.StudentId + "-") > -1)
                     {
                         studentGradute.ChangeType = 1;
                     }
@@ -61,13 +61,13 @@ namespace Srm.BLL.StudentGraduate
                         // ChangeType 2 is a record marked "2" whose student no longer appears in
                         // the notes. ChangeType 3 is the reverse case. Any other result code
                         // leaves ChangeType unchanged.
-                        if (studentChangeStr.IndexOf(studentGradute.StudentId) < 0 && studentGradute.EducationalResultCode == "2")
+                        if (studentChangeStr.IndexOf("-" + studentGradute.StudentId + "-") < 0 && studentGradute.EducationalResultCode == "2")
                         {
                             studentGradute.ChangeType = 2;
                         }
                         else
                         {
-                            if (studentChangeStr.IndexOf(studentGradute.StudentId) > -1 && studentGradute.EducationalResultCode == "1")
+                            if (studentChangeStr.IndexOf("-" + studentGradute.StudentId + "-") > -1 && studentGradute.EducationalResultCode == "1")
                             {
                                 studentGradute.ChangeType = 3;
                             }

@@ -36,8 +36,8 @@ namespace Srm.BLL.StudentGraduate
             {
                 stuStr = stuStr + "-" + drow[0];
             }
-            // The trailing "-" closes the list. IndexOf is still an unanchored substring test,
-            // though, so an ID can match part of another ID.
+            // The trailing "-" closes the list, and IndexOf looks for "-id-", so an ID cannot
+            // match part of another ID.
             stuStr = stuStr + "-";
 
             foreach (Model.SchoolRoll.StudentGraduate stuGraduate in stuGraduateList)
@@ -47,7 +47,7 @@ namespace Srm.BLL.StudentGraduate
                     stuGraduate.ChangeType = 0;
                     // A student found in the query is marked with result "2" in place of the
                     // default "1".
-                    if (stuStr.IndexOf(stuGraduate.StudentId) > -1)
+                    if (stuStr.IndexOf("-" + stuGraduate.StudentId + "-") > -1)
                     {
                         stuGraduate.EducationalResultCode = "2";
                     }
@@ -57,15 +57,15 @@ namespace Srm.BLL.StudentGraduate
                     // ChangeType 1 covers two cases: a stored "1" not in the query, or a stored
                     // "2" in the query. Branches 2 and 3 below can only be reached by combinations
                     // this condition does not already catch.
-                    if ((stuGraduate.EducationalResultCode == "1" && stuStr.IndexOf(stuGraduate.StudentId) < 0) || (stuGraduate.EducationalResultCode == "2" && stuStr.IndexOf(stuGraduate.StudentId) > -1))
+                    if ((stuGraduate.EducationalResultCode == "1" && stuStr.IndexOf("-" + stuGraduate.StudentId + "-") < 0) || (stuGraduate.EducationalResultCode == "2" && stuStr.IndexOf("-" + stuGraduate.StudentId + "-") > -1))
                     {
                         stuGraduate.ChangeType = 1;
                     }
-                    else if (stuStr.IndexOf(stuGraduate.StudentId) < 0 && stuGraduate.EducationalResultCode == "2")
+                    else if (stuStr.IndexOf("-" + stuGraduate.StudentId + "-") < 0 && stuGraduate.EducationalResultCode == "2")
                     {
                         stuGraduate.ChangeType = 2;
                     }
-                    else if (stuStr.IndexOf(stuGraduate.StudentId) > -1 && stuGraduate.EducationalResultCode == "1")
+                    else if (stuStr.IndexOf("-" + stuGraduate.StudentId + "-") > -1 && stuGraduate.EducationalResultCode == "1")
                     {
                         stuGraduate.ChangeType = 3;
 

@@ -173,9 +173,14 @@ namespace Srm.Model.SchoolRoll
                 }
                 return null;
             }
-            // Creates the object if needed. Assigning null throws, because of the cast to byte.
+            // Creates the object if needed. Assigning null detaches the SchoolingLength object.
             set
             {
+                if (value == null)
+                {
+                    SchoolingLength = null;
+                    return;
+                }
                 if (SchoolingLength == null)
                 {
                     SchoolingLength = new SchoolingLength();

@@ -135,8 +135,7 @@ namespace Srm.Model.SchoolRoll
         # region override
 
         /// <summary>
-        /// Throws ArgumentException rather than returning false for a non-StudentSource, including
-        /// a null argument, so this type must not meet mixed-type or null comparisons.
+        /// Returns false for a non-StudentSource, including a null argument.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -146,17 +145,16 @@ namespace Srm.Model.SchoolRoll
                 return _studentId == studentSource._studentId;
             }
             else
-                throw (new ArgumentException("object is not a StudentSource"));
+                return false;
 
         }
 
         /// <summary>
-        /// Throws NullReferenceException while the id is unset, so an instance needs an id before
-        /// it goes into a hash set or dictionary.
+        /// An instance whose id is unset hashes to 0.
         /// </summary>
         public override int GetHashCode()
         {
-            return _studentId.GetHashCode();
+            return _studentId == null ? 0 : _studentId.GetHashCode();
         }
 
         #endregion

@@ -433,13 +433,15 @@ namespace Srm.BLL.Authority.Validation
             {
                 count = cityOrg.ChildrenOrg.Count;
                 // The loop walks backwards, so removing ChildrenOrg[count-1] does not shift the
-                // children not yet visited. PertainOrg is not pruned here.
+                // children not yet visited. PertainOrg is pruned the same way, over a copy.
                 while (count > 0)
                 {
                     CityOrgInfo child = cityOrg.ChildrenOrg[count - 1];
                     FilterCityOrg(child, cityOrg, accessList, rightList);
                     count--;
                 }
+                foreach (CityOrgInfo pertain in new List<CityOrgInfo>(cityOrg.PertainOrg))
+                    FilterCityOrg(pertain, cityOrg, accessList, rightList);
             }
             else
             {
@@ -464,11 +466,14 @@ namespace Srm.BLL.Authority.Validation
                     FilterCityOrg(child, cityOrg, accessList, rightList);
                     count--;
                 }
+                foreach (CityOrgInfo pertain in new List<CityOrgInfo>(cityOrg.PertainOrg))
+                    FilterCityOrg(pertain, cityOrg, accessList, rightList);
             }
             else
             {
-                // Removes this node, with its whole subtree, from its parent's list.
+                // Removes this node, with its whole subtree, from its parent's lists.
                 parentCityOrg.ChildrenOrg.Remove(cityOrg);
+                parentCityOrg.PertainOrg.Remove(cityOrg);
             }
         }
     }

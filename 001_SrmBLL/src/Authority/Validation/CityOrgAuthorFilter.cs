@@ -142,6 +142,8 @@ namespace Srm.BLL.Authority.Validation
                                 CityOrgInfo childCityOrg = cityOrg.ChildrenOrg[j - 1];
                                 AuthorUtil.FilterCityOrg(childCityOrg, cityOrg, rightsOrgIds, unableOrgIds);
                             }
+                            foreach (CityOrgInfo pertainCityOrg in new List<CityOrgInfo>(cityOrg.PertainOrg))
+                                AuthorUtil.FilterCityOrg(pertainCityOrg, cityOrg, rightsOrgIds, unableOrgIds);
                         }
                         else
                         {

@@ -113,9 +113,9 @@ namespace Srm.BLL.Cache.Generic
         public ICollection<TKey> GetKeys()
         {
             this._lock.AcquireReaderLock(-1);
-            // The returned Keys collection is a live view of the dictionary, not a copy.
-            // Enumerating it after the lock is released can overlap with writers.
-            ICollection<TKey> keys = this._cache.Keys;
+            // A copy of the keys, so enumerating it after the lock is released cannot overlap
+            // with writers.
+            ICollection<TKey> keys = new List<TKey>(this._cache.Keys);
             this._lock.ReleaseReaderLock();
             return keys;
         }
@@ -151,8 +151,7 @@ namespace Srm.BLL.Cache.Generic
 
         /// <summary>
         /// The loop runs until the thread is aborted. The abort is reset so the thread ends
-        /// quietly. Any other exception is logged and the loop goes straight to the next pass
-        /// without the sleep.
+        /// quietly. Any other exception is logged and the loop sleeps before the next pass.
         /// </summary>
         void RefreshThreadMethod()
         {
@@ -171,13 +170,14 @@ namespace Srm.BLL.Cache.Generic
                 catch(Exception ex)
                 {
                     logHelper.Log(ex,false);
+                    Thread.Sleep(this._refreshInterval);
                 }
             }
         }
 
         /// <summary>
-        /// Same loop pattern as the refresh thread. An exception thrown by Collect skips the sleep,
-        /// so repeated failures spin with no pause between them.
+        /// Same loop pattern as the refresh thread: an exception thrown by Collect is logged and
+        /// the loop sleeps before the next pass.
         /// </summary>
         void CollectThreadMethod()
         {
@@ -195,6 +195,7 @@ namespace Srm.BLL.Cache.Generic
                 }catch(Exception ex)
                 {
                     logHelper.Log(ex,false);
+                    Thread.Sleep(this._collectionInterval);
                 }
             }
         }

@@ -66,12 +66,12 @@ namespace Srm.BLL.StudentGraduate.Former
             //记录学生毕业表StudentGraduate中学生ID列表
             string stuIdList = "";
 
-            // Builds a string of existing graduate student IDs, each prefixed with "-". Example:
-            // IDs 12 and 35 give "-12-35". Rows whose StudentId already appears in it are skipped
+            // Builds a string of existing graduate student IDs, each between two "-". Example:
+            // IDs 12 and 35 give "-12--35-". Rows whose "-StudentId-" appears in it are skipped
             // below, so an enrolled student who already has a graduate row gets no second entry.
             foreach (StudentGraduate stuGraduate in stuGraduateList)
             {
-                stuIdList += "-" + stuGraduate.StudentId;
+                stuIdList += "-" + stuGraduate.StudentId + "-";
             }
 
             // With a null data set the list comes back with only the rows already stored for the
@@ -80,7 +80,7 @@ namespace Srm.BLL.StudentGraduate.Former
             {
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    if (stuIdList.IndexOf(dr["StudentId"].ToString()) > -1)
+                    if (stuIdList.IndexOf("-" + dr["StudentId"].ToString() + "-") > -1)
                     {
                         continue;
                     }
@@ -119,12 +119,11 @@ namespace Srm.BLL.StudentGraduate.Former
                     stuGraduate.CityRegionCode = dr["NativeRegionCode"].ToString();
                     //籍贯
                     string cityName = dr["NationRegion"].ToString();
-                    // Keeps at most the first two characters of the native-region name. Example: a
-                    // four-character name is cut to its first two characters. Null or short names
-                    // pass through unchanged.
-                    if ((cityName != null) && (cityName.Length > 2))
+                    // Drops the closing "市" of the native-region name, so "AA市" becomes "AA".
+                    // Other names pass through unchanged.
+                    if ((cityName != null) && cityName.EndsWith("市"))
                     {
-                        stuGraduate.CityName = cityName.Substring(0, 2);
+                        stuGraduate.CityName = cityName.Substring(0, cityName.Length - 1);
                     }
                     else
                     {

@@ -45,9 +45,8 @@ namespace Srm.BLL.StudentGraduate.Former
                 {
                     //无法获得学籍
                     stuGraduate.ChangeType = 0;
-                    // IndexOf searches for the bare ID with no "-" around it, so "1" also matches
-                    // inside "-12-".
-                    if (ids.IndexOf(stuGraduate.StudentId) > -1)
+                    // IndexOf searches for the ID between "-", so "1" does not match inside "-12-".
+                    if (ids.IndexOf("-" + stuGraduate.StudentId + "-") > -1)
                     {
                         // Without a graduate code the change type is 0; result code "2" is set
                         // only when the query returned the student.
@@ -58,16 +57,16 @@ namespace Srm.BLL.StudentGraduate.Former
                 {
                         // Type 1: the stored result already agrees with the query ("1" absent or
                         // "2" present); 2: "2" but absent; 3: "1" but present.
-                        if ((stuGraduate.EducationalResultCode == "1" && ids.IndexOf(stuGraduate.StudentId) < 0)
-                            || (stuGraduate.EducationalResultCode == "2" && ids.IndexOf(stuGraduate.StudentId) > -1))
+                        if ((stuGraduate.EducationalResultCode == "1" && ids.IndexOf("-" + stuGraduate.StudentId + "-") < 0)
+                            || (stuGraduate.EducationalResultCode == "2" && ids.IndexOf("-" + stuGraduate.StudentId + "-") > -1))
                         {
                             stuGraduate.ChangeType = 1;
                         }
-                        else if (stuGraduate.EducationalResultCode == "2" && ids.IndexOf(stuGraduate.StudentId) < 0)
+                        else if (stuGraduate.EducationalResultCode == "2" && ids.IndexOf("-" + stuGraduate.StudentId + "-") < 0)
                         {
                             stuGraduate.ChangeType = 2;
                         }
-                        else if (ids.IndexOf(stuGraduate.StudentId) > -1 && stuGraduate.EducationalResultCode == "1")
+                        else if (ids.IndexOf("-" + stuGraduate.StudentId + "-") > -1 && stuGraduate.EducationalResultCode == "1")
                         {
                             stuGraduate.ChangeType = 3;
                         }

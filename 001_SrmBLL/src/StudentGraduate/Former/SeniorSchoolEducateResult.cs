@@ -41,23 +41,23 @@ namespace Srm.BLL.StudentGraduate.Former
                 {
                     studentGraduate.ChangeType = (int)ChangeType.DirectFail;
 
-                    // The search is for the bare id with no dashes around it, so an id inside a
-                    // longer one also matches.
-                    if (changeStudentStr.IndexOf(studentGraduate.StudentId) > -1)
+                    // The search is for the id between dashes, so an id inside a longer one does
+                    // not match.
+                    if (changeStudentStr.IndexOf("-" + studentGraduate.StudentId + "-") > -1)
                     {
                         studentGraduate.EducationalResultCode = "2";
                     }
                 }
-                else if ((studentGraduate.EducationalResultCode == "1" && changeStudentStr.IndexOf(studentGraduate.StudentId) < 0) ||
-                    (studentGraduate.EducationalResultCode == "2" && changeStudentStr.IndexOf(studentGraduate.StudentId) > -1))
+                else if ((studentGraduate.EducationalResultCode == "1" && changeStudentStr.IndexOf("-" + studentGraduate.StudentId + "-") < 0) ||
+                    (studentGraduate.EducationalResultCode == "2" && changeStudentStr.IndexOf("-" + studentGraduate.StudentId + "-") > -1))
                 {
                     studentGraduate.ChangeType = (int)ChangeType.DirectSuccess;
                 }
-                else if (changeStudentStr.IndexOf(studentGraduate.StudentId) < 0 && studentGraduate.EducationalResultCode == "2")
+                else if (changeStudentStr.IndexOf("-" + studentGraduate.StudentId + "-") < 0 && studentGraduate.EducationalResultCode == "2")
                 {
                     studentGraduate.ChangeType = (int)ChangeType.ActiveFail;    //改不及格
                 }
-                else if (changeStudentStr.IndexOf(studentGraduate.StudentId) > -1 && studentGraduate.EducationalResultCode == "1")
+                else if (changeStudentStr.IndexOf("-" + studentGraduate.StudentId + "-") > -1 && studentGraduate.EducationalResultCode == "1")
                 {
                     studentGraduate.ChangeType = (int)ChangeType.ActiveSuccess;  //改及格
                 }

@@ -49,19 +49,17 @@ namespace Srm.Model.DTO.AbnormalProcess
         }
 
         /// <summary>
-        /// Setting null throws, because value.Value is read without a check. Setting a code creates
-        /// a new DeathKindStatus with no name when none exists, and otherwise overwrites the code
-        /// on the current object.
+        /// Setting null throws, because value.Value is read without a check. Setting another code
+        /// than the current one attaches a new DeathKindStatus with no name, so a shared kind such
+        /// as NormalDeath is never changed.
         /// </summary>
         public byte? DeathKindCode
         {
             set 
             {
-                if (_deathKind == null)
+                if (_deathKind == null || _deathKind.DeathKindCode != value.Value)
                     _deathKind = new DeathKindStatus();
 
-                // If the current kind is a shared static such as NormalDeath, this changes that
-                // shared instance for every user.
                 _deathKind.DeathKindCode = value.Value; 
             }
             get

@@ -198,9 +198,8 @@ namespace Srm.Model.DTO.AbnormalProcess
         }
 
         /// <summary>
-        /// Sorts newest DiscontinueTime first. On equal times Discontinue comes before others and
-        /// Cancel after; the result depends mostly on this instance's status, so a.CompareTo(b) and
-        /// b.CompareTo(a) can agree in sign, and sorting such ties may be unstable.
+        /// Sorts newest DiscontinueTime first. On equal times Discontinue comes first, then
+        /// Continue, then the other statuses, and Cancel last; equal statuses compare equal.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -212,11 +211,11 @@ namespace Srm.Model.DTO.AbnormalProcess
                 {
                     if (this.DiscontinueStatus == DiscontinueStatus.Discontinue)
                     {
-                        return -1;
+                        return ds.DiscontinueStatus == DiscontinueStatus.Discontinue ? 0 : -1;
                     }
                     else if (this.DiscontinueStatus == DiscontinueStatus.Cancel)
                     {
-                        return 1;
+                        return ds.DiscontinueStatus == DiscontinueStatus.Cancel ? 0 : 1;
                     }
                     else if (this.DiscontinueStatus == DiscontinueStatus.Continue)
                     {
@@ -237,9 +236,13 @@ namespace Srm.Model.DTO.AbnormalProcess
                             return -1;
                         }
                     }
+                    else if (ds.DiscontinueStatus == DiscontinueStatus.Discontinue || ds.DiscontinueStatus == DiscontinueStatus.Continue)
+                    {
+                        return 1;
+                    }
                     else
                     {
-                        return -1;
+                        return ds.DiscontinueStatus == DiscontinueStatus.Cancel ? -1 : 0;
                     }
                 }
                 else

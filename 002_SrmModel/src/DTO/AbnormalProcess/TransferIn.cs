@@ -678,10 +678,7 @@ namespace Srm.Model.DTO.AbnormalProcess
             obj._abnormalProcessType = AbnormalProcessType.TransferIn;
             obj._transferType = TransferType.OtherSystemTransfer;
             obj._inStatus = TransferInStatus.SchoolNotConfirmStatus;
-            // The out-system factory also leaves IsOutSystemTransferIn false, so the TransferType
-            // alone does not turn on the out-system cancel rule; that flag has to be set
-            // separately.
-            obj._isOutSystemTransferIn = false;
+            obj._isOutSystemTransferIn = true;
             return obj;
         }
 

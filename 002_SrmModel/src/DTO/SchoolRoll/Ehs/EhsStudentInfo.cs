@@ -114,8 +114,7 @@ namespace Srm.Model.DTO.SchoolRoll.Ehs
         }
 
         /// <summary>
-        /// Throws instead of returning false for other types, so collections or comparisons that
-        /// mix in non-EhsStudentInfo objects or null will raise ArgumentException.
+        /// Returns false for null and for other types.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -126,17 +125,16 @@ namespace Srm.Model.DTO.SchoolRoll.Ehs
             }
             else
             {
-                throw new ArgumentException("object is not a EhsStudentInfo");
+                return false;
             }
         }
 
         /// <summary>
-        /// Throws NullReferenceException when StudentId is null, such as on an instance made with
-        /// the public constructor and never given an id.
+        /// An instance with no StudentId yet hashes to 0.
         /// </summary>
         public override int GetHashCode()
         {
-            return this._studentId.GetHashCode();
+            return this._studentId == null ? 0 : this._studentId.GetHashCode();
         }
 
     }

@@ -171,8 +171,7 @@ namespace Srm.Model.DTO.SchoolRoll.Ers
         # region override
 
         /// <summary>
-        /// Equality uses only the student id. Any other type, or a null argument, causes an
-        /// ArgumentException rather than a false result.
+        /// Equality uses only the student id. Any other type, or a null argument, gives false.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -182,17 +181,16 @@ namespace Srm.Model.DTO.SchoolRoll.Ers
                 return _studentId == ersStudentInfo._studentId;
             }
             else
-                throw (new System.ArgumentException("object is not a ErsStudentInfo"));
+                return false;
 
         }
 
         /// <summary>
-        /// Throws while the id is unset, so an instance cannot go into a hash-based collection
-        /// until it has an id.
+        /// An instance whose id is unset hashes to 0.
         /// </summary>
         public override int GetHashCode()
         {
-            return _studentId.GetHashCode();
+            return _studentId == null ? 0 : _studentId.GetHashCode();
         }
 
         #endregion
