@@ -278,7 +278,10 @@ namespace Srm.Tests
             Assert.Equal((byte)2, death.DeathKindCode);
             Assert.Equal(AbnormalProcessType.Death, death.AbnormalProcessType);
             death.DeathReason = "事故";
+            death.DeathKind = DeathKindStatus.NormalDeath;
+            death.DeathKindCode = 2;
             Assert.True(manager.EditDeath(death));
+            Assert.Equal((byte)1, DeathKindStatus.NormalDeath.DeathKindCode);
 
             Assert.True(manager.AuditDeath(death.AbnormalId, 13, true, "核实"));
             Assert.Equal(52, AbnormalWorld.Reload(student).Status);
@@ -330,6 +333,7 @@ namespace Srm.Tests
             discontinue = manager.ApplyDiscontinueStudying(discontinue);
             Assert.Equal(world.SchoolA, discontinue.AuditOrgId);
             Assert.Equal(DiscontinueStatus.NotAudit, discontinue.DiscontinueStatus);
+            Assert.Equal(0, discontinue.CompareTo(discontinue));
             discontinue.DiscontinueTrace = DiscontinueTrace.Work;
             Assert.True(manager.EditDiscontinueStudying(discontinue));
 

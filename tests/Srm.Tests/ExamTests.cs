@@ -200,6 +200,10 @@ namespace Srm.Tests
             Assert.Equal(2, rows.Rows.Count);
             Assert.Equal((long)first.ExamResultId, rows.Rows[0][0]);
             Assert.Equal(new object[] { "85", "72" }, new[] { rows.Rows[0][1], rows.Rows[1][1] });
+
+            // A result that fails to save stops the batch, and the caller is told.
+            Assert.ThrowsAny<Exception>(() => ehs.SaveEhsStudentExamResult(new List<EhsStudentExamResult> { Ehs("03", "C"), null }));
+            Assert.ThrowsAny<Exception>(() => graduate.SaveStudentGraduateExamResultManager(new List<StudentGraduateExamResult> { Graduate(7, "60"), null }));
         }
     }
 

@@ -80,12 +80,14 @@ namespace Srm.Tests
         }
 
         /// <summary>
-        /// A student with a code of the usual 16 digits given here, so that no code cache is used.
+        /// A student of 张家界市 with a code of the usual 16 digits given here, so that no code cache
+        /// is used.
         /// </summary>
-        private string AddStudent(int n, int k, string name, byte status, string score)
+        private string AddStudent(int n, int k, string name, byte status, string score, string id = null)
         {
             Student student = new Student();
-            student.StudentId = "g" + n + "-" + k;
+            student.StudentId = id ?? "g" + n + "-" + k;
+            student.NationRegionName = "张家界市";
             student.StudentCode = "45010120" + n.ToString("D3") + (k == 2 ? "2" : "1") + k.ToString("D4");
             student.StudentName = name;
             student.SexType = new SexType(k == 2 ? "2" : "1", null);
@@ -131,6 +133,7 @@ namespace Srm.Tests
             Assert.Equal("2", Of(register, A).EducationalResultCode);
             Assert.Equal("1", Of(register, C).EducationalResultCode);
             Assert.Equal((DateTime.Now.Year - 2) + "09", Of(register, A).BeginYm);
+            Assert.Equal("张家界", Of(register, A).CityName);
             Assert.True(manager.EditStudentGraduate(register));
 
             List<Graduate> stored = manager.GetStudentGraduate(_class.ClassId);
@@ -158,6 +161,10 @@ namespace Srm.Tests
             Assert.Equal(2, Of(again, A).ChangeType);
             Assert.Equal(1, Of(again, B).ChangeType);
             Assert.Equal(3, Of(again, C).ChangeType);
+
+            // A failing newcomer whose id stands inside A's is neither taken as registered nor as passed.
+            string inner = AddStudent(_schools, 5, "戊", Student.StudentStatus.NORMAL, "50", A.Substring(1));
+            Assert.Equal("1", Of(manager.CreateStudentGraduate(_class.ClassId), inner).EducationalResultCode);
         }
 
         [Fact]
@@ -202,6 +209,7 @@ namespace Srm.Tests
             Assert.Equal("女", Of(register, B).SexType.CodeName);
             Assert.Equal("2", Of(register, B).EducationalResultCode);
             Assert.Equal("1", Of(register, C).EducationalResultCode);
+            Assert.Equal("张家界", Of(register, A).CityName);
             Assert.True(former.EditStudentGraduate(register));
 
             List<Graduate> stored = former.GetStudentGraduate(_class.ClassId);
@@ -214,6 +222,9 @@ namespace Srm.Tests
             Assert.Equal(C, Assert.Single(former.FindStudentGraduate(criteria)).StudentId);
             Assert.Equal(2, former.GraduateStudentRoster(_class.ClassId, 1, 2).Tables[0].Rows.Count);
             Assert.Equal(3, manager.GetStudentGraduate(_class.ClassId).Count);
+
+            string inner = AddStudent(_schools, 5, "戊", Student.StudentStatus.NORMAL, "50", A.Substring(1));
+            Assert.Equal("1", Of(former.CreateStudentGraduate(_class.ClassId), inner).EducationalResultCode);
         }
     }
 }

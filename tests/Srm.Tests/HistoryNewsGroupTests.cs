@@ -58,7 +58,7 @@ namespace Srm.Tests
             Assert.Null(manager.GetOperateHistory(-1));
         }
 
-        private static NewsBoard News(string title, ReaderKind readerKind, int appId)
+        internal static NewsBoard News(string title, ReaderKind readerKind, int appId)
         {
             NewsBoard news = NewsBoard.CreateNewsBoard(readerKind, appId);
             news.Title = title;

@@ -151,6 +151,7 @@ namespace Srm.Tests
             Student student = students.NewEntity(SchoolRollData.NewStudent("e1", "己", "1", Grade, Class));
             IEhsStudentManager ehs = new EhsStudentManager();
             EhsStudentInfo ehsInfo = new EhsStudentInfo();
+            Assert.Single(new HashSet<EhsStudentInfo> { ehsInfo });
             ehsInfo.StudentId = "e1";
             ehsInfo.IsAreaStudent = true;
             Assert.Equal(student.StudentCode, ehs.AddEhsStudentInfo(ehsInfo).StudentCode);
@@ -160,6 +161,7 @@ namespace Srm.Tests
             Assert.True(ehs.GetEhsStudentInfo("e1").IsAreaStudent);
             Assert.True(ehs.RemoveEhsStudentInfo("e1"));
             Assert.Null(ehs.GetEhsStudentInfo("e1"));
+            Assert.False(ehsInfo.Equals(ehs.GetEhsStudentInfo("e1")));
 
             IErsStudentManager ers = new ErsStudentManager();
             ErsStudentInfo ersInfo = new ErsStudentInfo();
@@ -171,6 +173,7 @@ namespace Srm.Tests
             Assert.Equal("困难", ers.GetErsStudentInfoByStudentCode(student.StudentCode).Remark);
             Assert.True(ers.RemoveErsStudentInfo("e1"));
             Assert.Null(ers.GetErsStudentInfo("e1"));
+            Assert.False(ersInfo.Equals(ers.GetErsStudentInfo("e1")));
             Assert.True(ers.RemoveErsStudentInfo("e1"));
 
             IErsGraduateExamineManager exams = new ErsGraduateExamineManager();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Spring.Context.Support;
 using Srm.BLL.DataCode;
 using Srm.BLL.DataInterface.DaoHelper;
@@ -213,6 +214,7 @@ namespace Srm.Tests
             Assert.Equal(got.Student.StudentCode, got.ErsStudentInfo.StudentCode);
             Assert.Equal("90", Assert.Single(got.ErsGraduateExamines).Score);
             Assert.Equal("合格", got.EhsStudentInfo.Opinion);
+            Assert.False(got.StudentSource.Equals(null));
 
             got.Student.StudentName = "张叁";
             got.StudentResumes.Add(resume = new StudentResume());
@@ -294,6 +296,16 @@ namespace Srm.Tests
             Assert.True(helper.RemoveStudent(second.StudentId));
             Assert.Null(helper.GetEntityFromID("s21b", null));
             Assert.False(helper.RemoveStudent("s21b"));
+
+            // A class's next number is one above its highest, also after a removal.
+            Student one = SchoolRollData.NewStudent("s21c", "孙八", "1", Grade, org.Class2);
+            one.StudentCode = org.Prefix(0) + "10001";
+            helper.NewEntity(one);
+            Student two = SchoolRollData.NewStudent("s21d", "李九", "1", Grade, org.Class2);
+            two.StudentCode = org.Prefix(0) + "10002";
+            helper.NewEntity(two);
+            Assert.True(helper.RemoveStudent("s21c"));
+            Assert.EndsWith("003", StudentManage.GetStudentCode(org.Class2));
         }
 
         [Fact]
@@ -401,6 +413,21 @@ namespace Srm.Tests
             client.ClearInnerStudentCodeCache(Grade2);
             Assert.Equal(prefix + "20002", local.GetStudentCode(Grade2, "2"));
             Assert.Equal("201100002", local.GetInnerStudentCode(Grade2));
+
+            // Codes asked for at once by two threads are all different.
+            string[] codes = new string[88000];
+            Barrier start = new Barrier(2);
+            Thread[] threads = Array.ConvertAll(new[] { 0, 1 }, t => new Thread(() =>
+            {
+                start.SignalAndWait();
+                for (int i = t; i < codes.Length; i += 2)
+                {
+                    codes[i] = i < 8000 ? local.GetStudentCode(Grade2, "1") : local.GetInnerStudentCode(Grade2);
+                }
+            }));
+            Array.ForEach(threads, t => t.Start());
+            Array.ForEach(threads, t => t.Join());
+            Assert.Equal(codes.Length, new HashSet<string>(codes).Count);
         }
 
         [Fact]

@@ -10,6 +10,7 @@ using Srm.BLL.SchoolRoll;
 using Srm.Model.DataCode;
 using Srm.Model.DTO.AbnormalProcess;
 using Srm.Model.DTO.Authority;
+using Srm.Model.DTO.Message;
 using Srm.Model.DTO.Org;
 using Srm.Model.SchoolRoll;
 using Xunit;
@@ -140,7 +141,9 @@ namespace Srm.Tests
             Assert.Contains(bureau, m => m.MessageType == "TranferOut" && m.MessageId == transferOut.AbnormalId.ToString());
             Assert.Contains(bureau, m => m.MessageType == "TransferIn" && m.MessageId == inId);
 
+            NewsBoard opening = HistoryNewsGroupTests.News("开学", ReaderKind.GradeSchoolReader, 1);
             List<MessageBox> school = Messages("school", world.SchoolB);
+            Assert.Contains(school, m => m.MessageType == "NewsBoard" && m.MessageId == opening.NewsId.ToString());
             Assert.Contains(school, m => m.MessageType == "TransferIn" && m.MessageId == inId && m.Context.EndsWith("(待确认)"));
             Assert.Contains(school, m => m.MessageType == "SchoolMessage");
             Assert.Contains(school, m => m.MessageType == "FillStudentInfo" && m.Context.StartsWith("三年级还有"));
@@ -167,6 +170,10 @@ namespace Srm.Tests
             scope.CityOrg.OrgId = orgId;
             scope.SchoolingLength = new SchoolingLength(1, "小学", 6, 6);
             account.AccountScopes.Add(scope);
+            AccountScopeInfo junior = new AccountScopeInfo();
+            junior.CityOrg = scope.CityOrg;
+            junior.SchoolingLength = new SchoolingLength(2, "初中", 3, 12);
+            account.AccountScopes.Add(junior);
             IAccountManager accounts = new AccountManager();
             account = accounts.AddAccount(account);
             string token, identity = account.AccountId + "＠box";

@@ -25,13 +25,14 @@ namespace Srm.BLL.SchoolRoll
             StudentHelper stuHelper = new StudentHelper();
             List<Student> studentList = stuHelper.GetStudentsByClass(classId);
 
-            // One above the highest number in the class, so no number a student of the class holds
-            // is issued again, even after a removal; numbers above 999 have more than three digits.
+            // One above the highest number in the class (the code after the class code's length),
+            // so no number a student of the class holds is issued again, even after a removal;
+            // numbers above 999 have more than three digits.
             int n = 0;
             foreach (Student stu in studentList)
             {
                 int m;
-                if (stu.StudentCode != null && stu.StudentCode.StartsWith(classEntity.ClassCode)
+                if (stu.StudentCode != null && stu.StudentCode.Length > classEntity.ClassCode.Length
                     && int.TryParse(stu.StudentCode.Substring(classEntity.ClassCode.Length), out m) && n < m)
                 {
                     n = m;
