@@ -26,7 +26,7 @@ namespace Srm.Tests
         private static readonly string Yy = Year.Substring(2, 2);
         private readonly IStudentGraduateManager manager = new StudentGraduateManager();
         private readonly ClassInfo _class;
-        private readonly int _gradeOrg;
+        private readonly int _school, _gradeOrg;
         private readonly string _inner, A, B, C;
 
         /// <summary>
@@ -42,6 +42,7 @@ namespace Srm.Tests
             if (codes.GetSchoolingLength(2) == null)
             {
                 codes.AddSchoolingLength(new SchoolingLength(2, "初中", 3, 12));
+                codes.AddSchoolingLength(new SchoolingLength(3, "高中", 3, 15));
                 codes.AddSexType(new SexType("1", "男"));
                 codes.AddSexType(new SexType("2", "女"));
             }
@@ -53,25 +54,8 @@ namespace Srm.Tests
             school.InnerSchoolCode = _inner;
             school.CityOrg = new CityOrgInfo();
             school.CityOrg.CityRegionId = new RegionManager().AddCityRegion(region).RegionId;
-            school = ((ISchoolManager)new SchoolManager()).AddSchool(school);
-            SchoolingGrade schoolingGrade = new SchoolingGrade();
-            schoolingGrade.No = 3;
-            schoolingGrade.SchoolingLength = codes.GetSchoolingLength(2);
-            DaoFactory.GetSchoolingGradeDao().Add(schoolingGrade);
-            GradeInfo grade = new GradeInfo();
-            grade.EntranceYear = (DateTime.Now.Year - 2).ToString();
-            grade.GradeName = grade.EntranceYear + "级";
-            grade.Status = 1;
-            grade.SchoolId = school.OrgId;
-            grade.CityOrg = new CityOrgInfo();
-            grade.CityOrg.SchoolingGrade = schoolingGrade;
-            grade = ((IGradeManager)new GradeManager()).AddGrade(grade);
-            _gradeOrg = grade.CityOrg.OrgId;
-            ClassInfo info = new ClassInfo();
-            info.ClassName = "一班";
-            info.GradeId = grade.GradeId;
-            info.Status = 1;
-            _class = ((IClassManager)new ClassManager()).AddClass(info);
+            _school = ((ISchoolManager)new SchoolManager()).AddSchool(school).OrgId;
+            _class = AddClass(2, out _gradeOrg);
 
             A = AddStudent(n, 1, "甲", Student.StudentStatus.NORMAL, "80");
             B = AddStudent(n, 2, "乙", Student.StudentStatus.NORMAL, "75");
@@ -80,10 +64,35 @@ namespace Srm.Tests
         }
 
         /// <summary>
+        /// A class of the school in a grade of that schooling length entering two years ago.
+        /// </summary>
+        private ClassInfo AddClass(byte schoolingLength, out int gradeOrg)
+        {
+            SchoolingGrade schoolingGrade = new SchoolingGrade();
+            schoolingGrade.No = 3;
+            schoolingGrade.SchoolingLength = new DataCodeManager().GetSchoolingLength(schoolingLength);
+            DaoFactory.GetSchoolingGradeDao().Add(schoolingGrade);
+            GradeInfo grade = new GradeInfo();
+            grade.EntranceYear = (DateTime.Now.Year - 2).ToString();
+            grade.GradeName = grade.EntranceYear + "级";
+            grade.Status = 1;
+            grade.SchoolId = _school;
+            grade.CityOrg = new CityOrgInfo();
+            grade.CityOrg.SchoolingGrade = schoolingGrade;
+            grade = ((IGradeManager)new GradeManager()).AddGrade(grade);
+            gradeOrg = grade.CityOrg.OrgId;
+            ClassInfo info = new ClassInfo();
+            info.ClassName = "一班";
+            info.GradeId = grade.GradeId;
+            info.Status = 1;
+            return ((IClassManager)new ClassManager()).AddClass(info);
+        }
+
+        /// <summary>
         /// A student of 张家界市 with a code of the usual 16 digits given here, so that no code cache
         /// is used.
         /// </summary>
-        private string AddStudent(int n, int k, string name, byte status, string score, string id = null)
+        private string AddStudent(int n, int k, string name, byte status, string score, string id = null, ClassInfo inClass = null)
         {
             Student student = new Student();
             student.StudentId = id ?? "g" + n + "-" + k;
@@ -91,7 +100,7 @@ namespace Srm.Tests
             student.StudentCode = "45010120" + n.ToString("D3") + (k == 2 ? "2" : "1") + k.ToString("D4");
             student.StudentName = name;
             student.SexType = new SexType(k == 2 ? "2" : "1", null);
-            student.Class = _class.ClassId;
+            student.Class = (inClass ?? _class).ClassId;
             student.Status = status;
             new StudentHelper().NewEntity(student);
             Exam(student.StudentId, score);
@@ -165,6 +174,18 @@ namespace Srm.Tests
             // A failing newcomer whose id stands inside A's is neither taken as registered nor as passed.
             string inner = AddStudent(_schools, 5, "戊", Student.StudentStatus.NORMAL, "50", A.Substring(1));
             Assert.Equal("1", Of(manager.CreateStudentGraduate(_class.ClassId), inner).EducationalResultCode);
+        }
+
+        [Fact]
+        public void SeniorResultJudgedFromExamResults()
+        {
+            ClassInfo senior = AddClass(3, out _);
+            string passed = AddStudent(_schools, 6, "庚", Student.StudentStatus.NORMAL, "80", null, senior);
+            string inner = AddStudent(_schools, 7, "辛", Student.StudentStatus.NORMAL, "50", passed.Substring(1), senior);
+            List<Graduate> register = manager.CreateStudentGraduate(senior.ClassId);
+            Assert.Equal("2", Of(register, passed).EducationalResultCode);
+            Assert.Equal("1", Of(register, inner).EducationalResultCode);
+            Assert.Equal("1", Of(new Former.StudentGraduateManager().CreateStudentGraduate(senior.ClassId), inner).EducationalResultCode);
         }
 
         [Fact]
