@@ -154,8 +154,8 @@ namespace Srm.BLL.AbnormalProcess
             {
                 IDiscontinueStudyingDao dao = DaoFactory.GetDiscontinueStudyingDao();
                 DiscontinueStudying ds = dao.GetEntity(abnormalId);
-                // Undoing the audit always puts the student back to NORMAL, whatever the audit
-                // result was.
+                // Undoing an agreed audit puts the student back to NORMAL; a rejection had not
+                // changed the student.
                 bool agreed = ds.Status == AbnormalProcessStatus.AgreeStatus;
                 if (ds.CancelAudit())
                 {

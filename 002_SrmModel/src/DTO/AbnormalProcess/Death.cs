@@ -49,7 +49,7 @@ namespace Srm.Model.DTO.AbnormalProcess
         }
 
         /// <summary>
-        /// Setting null throws, because value.Value is read without a check. Setting another code
+        /// Setting null throws, because value.Value is read without a check. Setting a code other
         /// than the current one attaches a new DeathKindStatus with no name, so a shared kind such
         /// as NormalDeath is never changed.
         /// </summary>
