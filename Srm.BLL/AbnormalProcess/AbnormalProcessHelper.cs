@@ -41,13 +41,13 @@ namespace Srm.BLL.AbnormalProcess
         /// <returns></returns>
         internal static int? GetDegradeClassId(int classId)
         {
-            int upgradeClassId;
+            int degradeClassId;
             DataSet ds = DaoFactory.GetDataDao().GetDateByName("Class_GetDegradeClassId", classId);
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
-                if (int.TryParse(ds.Tables[0].Rows[0][0].ToString(), out upgradeClassId))
+                if (int.TryParse(ds.Tables[0].Rows[0][0].ToString(), out degradeClassId))
                 {
-                    return upgradeClassId;
+                    return degradeClassId;
                 }
             }
             return null;
