@@ -445,8 +445,8 @@ namespace Srm.BLL.AbnormalProcess
                 if (!(transferIn.TransferType == TransferType.OtherSystemTransfer || !transferIn.Student.Class.HasValue))
                 {
                     //选定的班级对应的年级必须和转出的学生就读的班级对应的年级相同
-                    SchoolingGrade selectedSchoolingGrade = schoolingGradeDao.GetSchoolingGradeByClassId(transferIn.Student.Class.Value);
-                    SchoolingGrade originSchoolingGrade = schoolingGradeDao.GetSchoolingGradeByClassId(classId);
+                    SchoolingGrade originSchoolingGrade = schoolingGradeDao.GetSchoolingGradeByClassId(transferIn.Student.Class.Value);
+                    SchoolingGrade selectedSchoolingGrade = schoolingGradeDao.GetSchoolingGradeByClassId(classId);
                     if (selectedSchoolingGrade.SchoolingGradeId != originSchoolingGrade.SchoolingGradeId)
                     {
                         return false;
