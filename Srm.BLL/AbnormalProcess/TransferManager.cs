@@ -434,7 +434,7 @@ namespace Srm.BLL.AbnormalProcess
                 IWaitingAssignClassDao waitingAssignClassDao = DaoHelper.DaoFactory.GetWaitingAssignClassDao();
                 // The pupil must still have a pending assignment. Otherwise the call fails without
                 // changes.
-                WaitingAssignClass waitingAssignClass = waitingAssignClassDao.GetWaitingAssignForStudentId(transferIn.StudentId, 2);
+                WaitingAssignClass waitingAssignClass = waitingAssignClassDao.GetWaitingAssignForStudentId(transferIn.StudentId, (byte)WaitingAssignClass.AssignClassType.TransferIn);
                 if (waitingAssignClass == null)
                 {
                     return false;
