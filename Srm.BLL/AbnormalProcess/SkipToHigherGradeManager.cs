@@ -101,14 +101,14 @@ namespace Srm.BLL.AbnormalProcess
             try
             {
                 ISkipToHigherGradeDao skipToHigherGradeDao = DaoFactory.GetSkipToHigherGradeDao();
-                // A missing record makes grade null, and the NullReferenceException is logged and
+                // A missing record makes skipToHigherGrade null, and the NullReferenceException is logged and
                 // ends as false.
-                SkipToHigherGrade grade = skipToHigherGradeDao.GetEntity(abnormalId);
+                SkipToHigherGrade skipToHigherGrade = skipToHigherGradeDao.GetEntity(abnormalId);
 
                 // Cancel decides if the state allows it; only then is the change written back.
-                if (grade.Cancel())
+                if (skipToHigherGrade.Cancel())
                 {
-                    return skipToHigherGradeDao.Edit(grade);
+                    return skipToHigherGradeDao.Edit(skipToHigherGrade);
                 }
 
                 return false;
@@ -134,21 +134,21 @@ namespace Srm.BLL.AbnormalProcess
             try
             {
                 ISkipToHigherGradeDao skipToHigherGradeDao = DaoFactory.GetSkipToHigherGradeDao();
-                SkipToHigherGrade grade = skipToHigherGradeDao.GetEntity(abnormalId);
+                SkipToHigherGrade skipToHigherGrade = skipToHigherGradeDao.GetEntity(abnormalId);
 
                 // Audit checks the state; the student is changed and the record saved only when it
                 // returns true.
-                if (grade.Audit(auditAccountId, agree,auditRemark))
+                if (skipToHigherGrade.Audit(auditAccountId, agree,auditRemark))
                 {
                     if (agree)
                     {
                         StudentHelper stuHelper = new StudentHelper();
-                        Student stu = stuHelper.GetEntityFromID(grade.Student.StudentId, null);
+                        Student stu = stuHelper.GetEntityFromID(skipToHigherGrade.Student.StudentId, null);
                         // On approval the student moves to the requested class; ClassId must
                         // already be set on the request.
-                        stu.Class = grade.ClassId.Value;
+                        stu.Class = skipToHigherGrade.ClassId.Value;
                         IClassDao classDao = DaoFactory.GetClassDao();//根据班级查看年级
-                        int gradeId = classDao.GetClass(grade.ClassId.Value).GradeId;
+                        int gradeId = classDao.GetClass(skipToHigherGrade.ClassId.Value).GradeId;
                         // The student code is built from the new class's grade, so it changes with
                         // the skip.
                         stu.StudentCode = SchoolRoll.StudentCodeHelperFactory.GetStudentCodeHelper().GetStudentCode(gradeId, stu.SexType.SexTypeCode);//重新生成学生编号
@@ -157,12 +157,12 @@ namespace Srm.BLL.AbnormalProcess
                         IStudentClassHistoryManager manager = new StudentClassHistoryManager();
                         // The history entry is written after the student edit, so it holds the new
                         // class.
-                        manager.LogClassHistroy(stu, grade.ClassId.Value);//更改班级调用存储过程记录历史表
+                        manager.LogClassHistroy(stu, skipToHigherGrade.ClassId.Value);//更改班级调用存储过程记录历史表
                         //--------------------记录学生班级历史表结束--------------
                     }
                     // The result of Edit is ignored; true is returned even if this save changes
                     // nothing.
-                    skipToHigherGradeDao.Edit(grade);
+                    skipToHigherGradeDao.Edit(skipToHigherGrade);
                     return true;
                 }
                 
