@@ -27,13 +27,13 @@ namespace Srm.BLL.AbnormalProcess.ConditionChecker
         /// <returns>满足转学条件返回true，不满足转学条件返回false</returns>
         public bool CheckTransferCondition(string studentId, int outSchoolId, int inSchoolId, ref string reason)
         {
-            StudentHelper stu = new StudentHelper();
-            Student stuent = stu.GetEntityFromID(studentId, null);
+            StudentHelper stuHelper = new StudentHelper();
+            Student stu = stuHelper.GetEntityFromID(studentId, null);
 
             IGradeDao grdao = DaoFactory.GetGradeDao();
             // The student's GradeId must have a value. If it is null, .Value throws, and this
             // method does not catch that.
-            GradeInfo gInfo = grdao.GetGrade(stuent.GradeId.Value);
+            GradeInfo gInfo = grdao.GetGrade(stu.GradeId.Value);
 
             int month = System.DateTime.Now.Month;
             int gradeCode = gInfo.SchoolingGrade.SchoolingGradeId;
