@@ -35,10 +35,10 @@ namespace Srm.BLL.AbnormalProcess
                 AbnormalProcessHelper.FillOriginClassId(abnormalProcess);
                 AbnormalProcessHelper.FillSchoolingGradeId(abnormalProcess);
 
-                var helper = DaoFactory.GetSuspendSchoolingDao();
-                helper.Add(abnormalProcess);
+                var dao = DaoFactory.GetSuspendSchoolingDao();
+                dao.Add(abnormalProcess);
                 // Reads the saved record back by AbnormalId, so Add is expected to set that id.
-                return helper.GetEntity(abnormalProcess.AbnormalId);
+                return dao.GetEntity(abnormalProcess.AbnormalId);
             }
             catch (Exception ex)
             {
@@ -51,8 +51,8 @@ namespace Srm.BLL.AbnormalProcess
         {
             try
             {
-                var helper = DaoFactory.GetSuspendSchoolingDao();
-                return helper.Edit(abnormalProcess);
+                var dao = DaoFactory.GetSuspendSchoolingDao();
+                return dao.Edit(abnormalProcess);
             }
             catch (Exception ex)
             {
@@ -65,13 +65,13 @@ namespace Srm.BLL.AbnormalProcess
         {
             try
             {
-                var helper = DaoFactory.GetSuspendSchoolingDao();
-                var entity = helper.GetEntity(abnormalId);
+                var dao = DaoFactory.GetSuspendSchoolingDao();
+                var entity = dao.GetEntity(abnormalId);
                 // Saves only when Cancel accepts the change on the entity. Otherwise returns false
                 // without writing.
                 if (entity.Cancel())
                 {
-                    return helper.Edit(entity);
+                    return dao.Edit(entity);
                 }
                 return false;
             }
@@ -86,8 +86,8 @@ namespace Srm.BLL.AbnormalProcess
         {
             try
             {
-                var helper = DaoFactory.GetSuspendSchoolingDao();
-                var entity = helper.GetEntity(abnormalId);
+                var dao = DaoFactory.GetSuspendSchoolingDao();
+                var entity = dao.GetEntity(abnormalId);
                 // An approved audit sets the student to SUSPENDSCHOOLING before the request is
                 // saved. A rejected audit saves only the request.
                 if (entity.Audit(auditAccountId, agree, auditRemark))
@@ -102,7 +102,7 @@ namespace Srm.BLL.AbnormalProcess
                         sthp.EditEntity(st);
                     }
 
-                    helper.Edit(entity);
+                    dao.Edit(entity);
                     return true;
                 }
                 return false;
@@ -118,8 +118,8 @@ namespace Srm.BLL.AbnormalProcess
         {
             try
             {
-                var helper = DaoFactory.GetSuspendSchoolingDao();
-                var entity = helper.GetEntity(abnormalId);
+                var dao = DaoFactory.GetSuspendSchoolingDao();
+                var entity = dao.GetEntity(abnormalId);
                 // Undoing an agreed audit sets the student back to NORMAL; a rejection had not
                 // changed the student.
                 bool agreed = entity.Status == AbnormalProcessStatus.AgreeStatus;
@@ -133,7 +133,7 @@ namespace Srm.BLL.AbnormalProcess
                         sthp.EditEntity(st);
                     }
 
-                    return helper.Edit(entity);
+                    return dao.Edit(entity);
                 }
                 return false;
             }
