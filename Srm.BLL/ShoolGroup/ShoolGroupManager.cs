@@ -39,10 +39,10 @@ namespace Srm.BLL.ShoolGroup
         {
             try
             {
-                SchoolGroupsCriteria schoolGroups = new SchoolGroupsCriteria();
-                schoolGroups.AccountId = accountId;
+                SchoolGroupsCriteria criteria = new SchoolGroupsCriteria();
+                criteria.AccountId = accountId;
 
-                return schoolGroupsDao.FindEntities(schoolGroups);
+                return schoolGroupsDao.FindEntities(criteria);
             }
             catch (Exception ex)
             {
