@@ -18,10 +18,10 @@ namespace Srm.BLL.Exam
         {
             try
             {
-                foreach (EhsStudentExamResult erse in ehsExamResult)
+                foreach (EhsStudentExamResult ehsStudentExamResult in ehsExamResult)
                 {
                     var ehsStudentExamResultDao = DaoFactory.GetEhsStudentExamResultDao();
-                    ehsStudentExamResultDao.Edit(erse);
+                    ehsStudentExamResultDao.Edit(ehsStudentExamResult);
                 }
             }
             catch (System.Exception ex)
