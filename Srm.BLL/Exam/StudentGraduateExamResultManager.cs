@@ -26,10 +26,10 @@ namespace Srm.BLL.Exam
         {
             try
             {
-                foreach(var exam in studentGraduateExamResults)
+                foreach(var studentGraduateExamResult in studentGraduateExamResults)
                 {
                     IStudentGraduateExamResultDao dao = DaoFactory.GetStudentGraduateExamResultDao();
-                    dao.Edit(exam);
+                    dao.Edit(studentGraduateExamResult);
                 }
             }
             catch (Exception exp)
