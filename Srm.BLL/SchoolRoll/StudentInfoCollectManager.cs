@@ -126,18 +126,18 @@ namespace Srm.BLL.SchoolRoll
             list = new List<string>();
             for (int i = 0; i < studentInfos.Count; i++)
             {
-                StudentInfo sv = studentInfos[i];
+                StudentInfo studentInfo = studentInfos[i];
                 // Called through the interface because AddStudentInfo is implemented explicitly.
-                if ((((IStudentInfoCollectManager)this).AddStudentInfo(sv) == null))
+                if ((((IStudentInfoCollectManager)this).AddStudentInfo(studentInfo) == null))
                 {
                     // One message is added per student, in input order, carrying the student's
                     // name and the result.
-                    list.Add(sv.Student.StudentName + "导入失败！");
+                    list.Add(studentInfo.Student.StudentName + "导入失败！");
                     flag = false;
                 }
                 else
                 {
-                    list.Add(sv.Student.StudentName + "导入成功！");
+                    list.Add(studentInfo.Student.StudentName + "导入成功！");
                 }
             }
             return flag;
