@@ -58,15 +58,15 @@ namespace Srm.BLL.SchoolRoll
             par.Name = "Student";
             par.Value =stu ;
             IList<StudentMilitaryTraining> list = _entBroker.FindAll(par);
-            List<StudentMilitaryTraining> eblist = new List<StudentMilitaryTraining>();
-            foreach (StudentMilitaryTraining ab in list)
+            List<StudentMilitaryTraining> trainingList = new List<StudentMilitaryTraining>();
+            foreach (StudentMilitaryTraining training in list)
             {
                 // Clears Student on every record so the list carries no copy of the student the
                 // caller passed in.
-                ab.Student = null; //优化性能
-                eblist.Add(ab);
+                training.Student = null; //优化性能
+                trainingList.Add(training);
             }
-            return eblist;
+            return trainingList;
         }
 
         /// <summary>

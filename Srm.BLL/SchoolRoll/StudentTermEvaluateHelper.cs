@@ -48,15 +48,15 @@ namespace Srm.BLL.SchoolRoll
             par.Name = "Student";
             par.Value = stu;
             IList<StudentTermEvaluate> list = _entBroker.FindAll(par);
-            List<StudentTermEvaluate> eblist = new List<StudentTermEvaluate>();
-            foreach (StudentTermEvaluate ab in list)
+            List<StudentTermEvaluate> evaluateList = new List<StudentTermEvaluate>();
+            foreach (StudentTermEvaluate evaluate in list)
             {
                 // Each result's Student is cleared before it is returned, so callers get the
                 // evaluations without the student graph. The caller already holds that student.
-                ab.Student = null; //优化性能
-                eblist.Add(ab);
+                evaluate.Student = null; //优化性能
+                evaluateList.Add(evaluate);
             }
-            return eblist;
+            return evaluateList;
         }
 
         /// <summary>
