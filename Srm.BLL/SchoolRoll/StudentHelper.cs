@@ -121,7 +121,7 @@ namespace Srm.BLL.SchoolRoll
         /// </summary>
         private string GetStudentCode(int? classId)
         {
-            string str = "1";
+            string classCode = "1";
             if (classId != null)
             {
                 EntityDaoBroker<Srm.Model.Org.Class> daoBroker = new EntityDaoBroker<Srm.Model.Org.Class>();
@@ -129,7 +129,7 @@ namespace Srm.BLL.SchoolRoll
                 param.Name = "ClassId";
                 param.Value = classId;
                 Srm.Model.Org.Class stutClass = daoBroker.Find(param);
-                str = stutClass.ClassCode;
+                classCode = stutClass.ClassCode;
             }
             List<Student> stus = GetStudentsByClass(classId.Value);
             int n = 0;
@@ -144,8 +144,7 @@ namespace Srm.BLL.SchoolRoll
 
                 if (n < m) n = m;
             }
-            string studentCode = string.Format( "{0}{1:D3}" , str.PadLeft(13, '0'), n + 1);
-            return studentCode;
+            return string.Format( "{0}{1:D3}" , classCode.PadLeft(13, '0'), n + 1);
         }
 
         public bool EditIsAreaStudent(string stuID, bool isAreaStudent)
