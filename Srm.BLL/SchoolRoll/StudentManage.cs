@@ -38,9 +38,7 @@ namespace Srm.BLL.SchoolRoll
                     n = m;
                 }
             }
-            string studentCode = string.Format("{0}{1:D3}",classEntity.ClassCode, n + 1);
-
-            return studentCode;
+            return string.Format("{0}{1:D3}",classEntity.ClassCode, n + 1);
         }
     }
 }
