@@ -31,7 +31,7 @@ namespace Srm.BLL.MessageBox
             criteria.SchoolId = account.OrgFramework.CityOrgId; //在本学校
 
             Srm.Model.DTO.AbnormalProcess.AbnormalProcessStatus Status = new Srm.Model.DTO.AbnormalProcess.AbnormalProcessStatus();
-            Status.StatusCode = Convert.ToByte(2);//已通过的回校的学生
+            Status.StatusCode = Srm.Model.DTO.AbnormalProcess.AbnormalProcessStatus.AgreeStatus.StatusCode;//已通过的回校的学生
             criteria.Status = Status;
 
             lisResult = manager.FindBackToSchools(criteria);

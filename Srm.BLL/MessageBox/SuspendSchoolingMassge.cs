@@ -33,7 +33,7 @@ namespace Srm.BLL.MessageBox
             criteria.SchoolId = accountInfo.OrgFramework.CityOrgId;
             AbnormalProcessStatus tempStatus = new AbnormalProcessStatus();
             // Only suspensions with status code 2 are searched, within the account's school.
-            tempStatus.StatusCode = Convert.ToByte(2);
+            tempStatus.StatusCode = AbnormalProcessStatus.AgreeStatus.StatusCode;
             criteria.Status = tempStatus;
             SuspendSchoolingList = suspendSchoolingManager.FindSuspendSchoolings(criteria);
 

@@ -53,7 +53,7 @@ namespace Srm.BLL.MessageBox
             {
                 // Among transfers in TransferOut status, only those whose transfer-out record has
                 // status code 2 become awaiting-class-placement items, with a separate cap of 8.
-                if (transferin.TransferOut.Status.StatusCode == 2)
+                if (transferin.TransferOut.Status.StatusCode == AbnormalProcessStatus.AgreeStatus.StatusCode)
                 {
                     Srm.Model.DTO.Message.MessageBox messageBoxinfo = new Srm.Model.DTO.Message.MessageBox();
                     messageBoxinfo.MessageId = transferin.AbnormalId.ToString();
