@@ -14,7 +14,7 @@ namespace Srm.BLL.MessageBox
         {
             //需要返回的数据
             List<Model.DTO.AbnormalProcess.BackToSchool> lisResult = new List<Srm.Model.DTO.AbnormalProcess.BackToSchool>();
-            List<Model.DTO.Message.MessageBox> lisStatisticalResult = new List<Srm.Model.DTO.Message.MessageBox>();
+            List<Model.DTO.Message.MessageBox> messageBoxList = new List<Srm.Model.DTO.Message.MessageBox>();
             Model.DTO.AbnormalProcess.AbnormalProcessCriteria criteria = new Srm.Model.DTO.AbnormalProcess.AbnormalProcessCriteria();
 
             //manager
@@ -24,9 +24,9 @@ namespace Srm.BLL.MessageBox
 
             //如果用户尚未绑定
             if (account.UserName.Length > 8)
-                return lisStatisticalResult;
+                return messageBoxList;
 
-            lisStatisticalResult = base.Get(AccountId, AppId);
+            messageBoxList = base.Get(AccountId, AppId);
 
             criteria.SchoolId = account.OrgFramework.CityOrgId; //在本学校
 
@@ -36,7 +36,7 @@ namespace Srm.BLL.MessageBox
 
             lisResult = manager.FindBackToSchools(criteria);
 
-            int temp = 1;
+            int messageCount = 1;
 
             foreach (Model.DTO.AbnormalProcess.BackToSchool data in lisResult)
             {
@@ -52,15 +52,15 @@ namespace Srm.BLL.MessageBox
                             messageBox.Context = "[" + data.OriginGradeName + "]" + data.Student.StudentName + "(待分班)";
                             messageBox.MessageType = MessageType;
 
-                            lisStatisticalResult.Add(messageBox);
-                            if (temp == 8)
-                                return lisStatisticalResult;
-                            temp++;
+                            messageBoxList.Add(messageBox);
+                            if (messageCount == 8)
+                                return messageBoxList;
+                            messageCount++;
                         }
                     }
                 }
             }
-            return lisStatisticalResult;
+            return messageBoxList;
         }
 
         #region IMessageBox 成员
