@@ -25,7 +25,6 @@ namespace Srm.BLL.MessageBox
                 // Each Type must resolve and have a public parameterless constructor; otherwise
                 // the call throws, which is not caught here.
                 Type type = Type.GetType(config.Type);
-                string name = config.Name;
                 IMessageBox mbi = (IMessageBox)System.Activator.CreateInstance(type);
                 messageBox.Add(mbi);
             }
