@@ -77,11 +77,11 @@ namespace Srm.BLL.Authority.Validation
                 {
                     string accountName = Thread.CurrentPrincipal.Identity.Name;
                     AccountInfo account = AccountCache.GetAccount(accountName);
-                    IList<int> testList1, testList2;
+                    IList<int> accessList, rightList;
                     // The org lists are built once and reused for the grade check and every class
                     // check.
-                    AuthorUtil.BuildAccountCityOrgAccessList(account, out testList1, out testList2);
-                    if (!AuthorUtil.CheckGradeInAccount(grade.GradeId, account,testList1,testList2))
+                    AuthorUtil.BuildAccountCityOrgAccessList(account, out accessList, out rightList);
+                    if (!AuthorUtil.CheckGradeInAccount(grade.GradeId, account,accessList,rightList))
                     {
                         throw new Exception("Account hasn't rights to access the Grade!");
                     }
@@ -93,7 +93,7 @@ namespace Srm.BLL.Authority.Validation
                         ClassInfo c = grade.Classes[i-1];
                         // Classes the account may not see are removed from the returned grade,
                         // which changes that object in place.
-                        if(!AuthorUtil.CheckClassInAccount(c.ClassId,account,testList1,testList2))
+                        if(!AuthorUtil.CheckClassInAccount(c.ClassId,account,accessList,rightList))
                         {
                             grade.Classes.Remove(c);
                         }
