@@ -117,33 +117,33 @@ namespace Srm.BLL.Authority.Validation
                     string name = Thread.CurrentPrincipal.Identity.Name;
                     AccountInfo account = AccountCache.GetAccount(name);
 
-                    IList<int> rightsOrgIds;
-                    IList<int> unableOrgIds;
-                    AuthorUtil.BuildAccountCityOrgAccessList(account, out rightsOrgIds, out unableOrgIds);
+                    IList<int> accessOrgIds;
+                    IList<int> rightOrgIds;
+                    AuthorUtil.BuildAccountCityOrgAccessList(account, out accessOrgIds, out rightOrgIds);
 
                     // Walks backwards so removing an item does not shift the indexes still to be
                     // visited.
                     for (int i = cityOrgInfoList.Count; i > 0; i--)
                     {
                         CityOrgInfo cityOrg = cityOrgInfoList[i - 1];
-                        // Organisations in the unable list are kept unchanged: not removed and
+                        // Organisations in the right list are kept unchanged: not removed and
                         // their children not filtered.
-                        if (unableOrgIds.Contains(cityOrg.OrgId))
+                        if (rightOrgIds.Contains(cityOrg.OrgId))
                         {
                             continue;
                         }
 
-                        if (rightsOrgIds.Contains(cityOrg.OrgId))
+                        if (accessOrgIds.Contains(cityOrg.OrgId))
                         {
                             // Goes backwards because AuthorUtil.FilterCityOrg is handed the parent
                             // and may remove children from it.
                             for (int j = cityOrg.ChildrenOrg.Count; j > 0; j--)
                             {
                                 CityOrgInfo childCityOrg = cityOrg.ChildrenOrg[j - 1];
-                                AuthorUtil.FilterCityOrg(childCityOrg, cityOrg, rightsOrgIds, unableOrgIds);
+                                AuthorUtil.FilterCityOrg(childCityOrg, cityOrg, accessOrgIds, rightOrgIds);
                             }
                             foreach (CityOrgInfo pertainCityOrg in new List<CityOrgInfo>(cityOrg.PertainOrg))
-                                AuthorUtil.FilterCityOrg(pertainCityOrg, cityOrg, rightsOrgIds, unableOrgIds);
+                                AuthorUtil.FilterCityOrg(pertainCityOrg, cityOrg, accessOrgIds, rightOrgIds);
                         }
                         else
                         {
