@@ -36,9 +36,9 @@ namespace Srm.BLL.Authority.Validation
         {
             foreach (object arg in args)
             {
-                ClassInfo cityTeacher = arg as ClassInfo;
+                ClassInfo classInfo = arg as ClassInfo;
 
-                if (cityTeacher != null)
+                if (classInfo != null)
                 {
                     // When there is no current principal the argument check is skipped silently.
                     // ApplicationKindAuthorFilter throws in that case.
@@ -49,9 +49,9 @@ namespace Srm.BLL.Authority.Validation
                         AccountInfo account = AccountCache.GetAccount(accountId);
 
                         // A ClassId of 0, as used for a class not yet saved, skips the check.
-                        if (cityTeacher.ClassId != 0)
+                        if (classInfo.ClassId != 0)
                         {
-                            if (!AuthorUtil.CheckClassInAccount(cityTeacher.ClassId, account))
+                            if (!AuthorUtil.CheckClassInAccount(classInfo.ClassId, account))
                             {
                                 throw new Exception("Account hasn't rights to access the Class!");
                             }
@@ -76,9 +76,9 @@ namespace Srm.BLL.Authority.Validation
                 _object = _nextFilter.PostFilter(_object);
             }
 
-            ClassInfo cityTeacher = _object as ClassInfo;
+            ClassInfo classInfo = _object as ClassInfo;
 
-            if (cityTeacher != null)
+            if (classInfo != null)
             {
                 if (Thread.CurrentPrincipal != null)
                 {
@@ -86,7 +86,7 @@ namespace Srm.BLL.Authority.Validation
 
                     AccountInfo account = AccountCache.GetAccount(accountId);
 
-                    if (!AuthorUtil.CheckClassInAccount(cityTeacher.ClassId, account))
+                    if (!AuthorUtil.CheckClassInAccount(classInfo.ClassId, account))
                     {
                         throw new Exception("Account hasn't rights to access the Class!");
                     }
