@@ -27,12 +27,12 @@ namespace Srm.BLL.Authority.Validation.Cache
                         // The same key list is given to both the collector and the accessor, so
                         // they work from a single shared key list.
                         IList<string> cacheKeys = new List<string>();
-                        int refreshInterval = 50;
+                        int collectionInterval = 50;
                         ICacheCollector cacheCollector = new UserListCacheCollector(cache, cacheKeys);
                         ICacheEntryFactory<string, UserData> cacheEntryFactory = new UserListCacheEntryFactory();
 
                         
-                        _userListCacheAccessor = new UserListCacheAccessor(cache, refreshInterval, cacheCollector, cacheEntryFactory, cacheKeys);
+                        _userListCacheAccessor = new UserListCacheAccessor(cache, collectionInterval, cacheCollector, cacheEntryFactory, cacheKeys);
                     }
                 }
             }
