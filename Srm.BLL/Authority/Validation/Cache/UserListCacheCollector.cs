@@ -41,10 +41,10 @@ namespace Srm.BLL.Authority.Validation.Cache
                     _userListCacheCollectionList.RemoveAt(0);
                     if (_cache.ContainsKey(userToken))
                     {
-                        ICacheEntry<UserData> userData = _cache[userToken];
+                        ICacheEntry<UserData> cacheEntry = _cache[userToken];
                         // The cast assumes every entry is a UserListCacheEntry; any other kind of
                         // entry gives null here and throws.
-                        if ((userData as UserListCacheEntry).AccessTime < outOfDateLine)
+                        if ((cacheEntry as UserListCacheEntry).AccessTime < outOfDateLine)
                         {
                             // The cache is locked while the queue lock is held, so other code
                             // taking both locks must take them in the same order to avoid
