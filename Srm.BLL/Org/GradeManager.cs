@@ -54,7 +54,7 @@ namespace Srm.BLL.Org
         {
             try
             {
-                return SetGradeStatus(grade.GradeId, 2);
+                return SetGradeStatus(grade.GradeId, GradeInfo.GradeStatus.CLOSED);
             }
             catch (Exception ex)
             {
