@@ -129,7 +129,7 @@ namespace Srm.BLL.Org
         {
             string regionCode = new Srm.BLL.DataCode.RegionManager().GetCityRegion(regionId).RegionCode;
             // The region code must have at least nine characters.
-            string s1 = regionCode.Substring(0, 9);
+            string regionCodePrefix = regionCode.Substring(0, 9);
             
             SchoolCriteria schoolCriteria = new SchoolCriteria();
             schoolCriteria.RegionId = regionId;
@@ -143,7 +143,7 @@ namespace Srm.BLL.Org
             string schoolCode = string.Empty;
             if (schoolList.Count == 0)
             {
-                schoolCode = s1 + "001";
+                schoolCode = regionCodePrefix + "001";
             }
             else
             {
@@ -164,7 +164,7 @@ namespace Srm.BLL.Org
                 {
                     if (codeArr[j] != -1)
                     {
-                        schoolCode = s1 + string.Format("{0:D3}", j);
+                        schoolCode = regionCodePrefix + string.Format("{0:D3}", j);
                         break;
                     }
                 }
