@@ -122,22 +122,22 @@ namespace Srm.BLL.StudentGraduate
             IStudentGraduateDao stuGraduateDao = DaoFactory.GetStudentGraduateDao();
             try
             {
-                foreach (Model.SchoolRoll.StudentGraduate stuDrop in stuGraduateList)
+                foreach (Model.SchoolRoll.StudentGraduate stuGraduate in stuGraduateList)
                 {
-                    if (stuDrop.GraduateId == 0)//新增
+                    if (stuGraduate.GraduateId == 0)//新增
                     {
-                        stuGraduateDao.Add(stuDrop);
+                        stuGraduateDao.Add(stuGraduate);
                     }
-                    else if (stuDrop.GraduateId > 0)
+                    else if (stuGraduate.GraduateId > 0)
                     {
                         // A GraduateCode of "-1" on a stored row means delete it.
-                        if (stuDrop.GraduateCode == "-1")//删除
+                        if (stuGraduate.GraduateCode == "-1")//删除
                         {
-                            stuGraduateDao.Remove(stuDrop);
+                            stuGraduateDao.Remove(stuGraduate);
                         }
                         else//编辑
                         {
-                            stuGraduateDao.Edit(stuDrop);
+                            stuGraduateDao.Edit(stuGraduate);
                         }
                     }
                 }
