@@ -35,7 +35,7 @@ namespace Srm.BLL.StudentGraduate
         public string GetGraduateCode(int schoolId,byte SchoolingLengthCode,string EducationalResultCode,string pGraduateY)
         {
 
-            GraduateCodeCacheDate studentCode = new GraduateCodeCacheDate();
+            GraduateCodeCacheDate graduateCode = new GraduateCodeCacheDate();
             // The lock is shared by every instance, so two requests do not read the maximum at once.
             lock (synCode)
             {
@@ -50,29 +50,29 @@ namespace Srm.BLL.StudentGraduate
                 // characters 4-5 of the region code.
                 if (ds.Tables[0].Rows[0][0] == DBNull.Value)
                 {
-                    studentCode.RailCode = 1;
+                    graduateCode.RailCode = 1;
                     ISchoolDao schoolDao = DaoFactory.GetSchoolDao();
                     SchoolInfo schoolInfo = schoolDao.GetSchool(schoolId);
                     RegionManager cityRegionManager = new RegionManager();
                     CityRegionInfo cityRegion = cityRegionManager.GetCityRegion(schoolInfo.CityOrg.CityRegionId);
                     // The prefix uses the given graduation year instead of the grade's entry date,
                     // so repeated registrations in one year stay distinct.
-                    studentCode.GradeConstString = pGraduateY + SchoolingLengthCode + EducationalResultCode + schoolInfo.InnerSchoolCode + cityRegion.RegionCode.Substring(4, 2);//如果时同一年多次登记，需要区别，不再使用年级对象的进校日期
+                    graduateCode.GradeConstString = pGraduateY + SchoolingLengthCode + EducationalResultCode + schoolInfo.InnerSchoolCode + cityRegion.RegionCode.Substring(4, 2);//如果时同一年多次登记，需要区别，不再使用年级对象的进校日期
                 }
                 else
                 {
                     // The stored code is split into a ten-character prefix and a four-digit
                     // serial, and the serial is increased by one. For example, "...0041" gives
                     // "...0042".
-                    string Ddd = ds.Tables[0].Rows[0][0].ToString();
-                    studentCode.GradeConstString = Ddd.Substring(0, 10);
-                    studentCode.RailCode = Int32.Parse(Ddd.Substring(10, 4)) + 1;
+                    string maxGraduateCode = ds.Tables[0].Rows[0][0].ToString();
+                    graduateCode.GradeConstString = maxGraduateCode.Substring(0, 10);
+                    graduateCode.RailCode = Int32.Parse(maxGraduateCode.Substring(10, 4)) + 1;
                 }
             }
 
             // The serial is padded to four digits, so 9999 becomes the five-digit 10000 and the
             // code grows one character longer.
-            return studentCode.GradeConstString + studentCode.RailCode.ToString().PadLeft(4, '0');
+            return graduateCode.GradeConstString + graduateCode.RailCode.ToString().PadLeft(4, '0');
         }
 
         /// <summary>
