@@ -6,7 +6,7 @@ using Srm.BLL.DataInterface.Org;
 using Spring.Context;
 using Spring.Context.Support;
 using Gxi.Log;
-using start = Srm.BLL.DataInterface.DaoHelper.DaoFactory;
+using Srm.BLL.DataInterface.DaoHelper;
 using Srm.BLL.DataInterface.StudentGraduate;
 using Srm.BLL.Org;
 using System.Data;
@@ -33,8 +33,8 @@ namespace Srm.BLL.StudentGraduate.Former
             try
             {
                 //根据班级获取年级
-                IClassDao classDao = start.GetClassDao();
-                IGradeDao gradeDao = start.GetGradeDao();
+                IClassDao classDao = DaoFactory.GetClassDao();
+                IGradeDao gradeDao = DaoFactory.GetGradeDao();
                 ClassInfo classInfo = classDao.GetClass(ClassId);
                 GradeInfo gradeInfo = gradeDao.GetGrade(classInfo.GradeId);
 
@@ -63,7 +63,7 @@ namespace Srm.BLL.StudentGraduate.Former
         /// <returns></returns>
         public bool EditStudentGraduate(System.Collections.Generic.List<Model.SchoolRoll.StudentGraduate> StudentGraduateInfo)
         {
-            IStudentGraduateForFormerDao studentGraduateForFromerDao = start.GetStudentGraduateForFormerDao();
+            IStudentGraduateForFormerDao studentGraduateForFromerDao = DaoFactory.GetStudentGraduateForFormerDao();
             try
             {
                 GraduateCodeHelper graduateCodeHelper = new GraduateCodeHelper();
@@ -119,7 +119,7 @@ namespace Srm.BLL.StudentGraduate.Former
         {
             // Unlike the builder methods, the lookups here catch nothing, so DAO exceptions reach
             // the caller.
-            IStudentGraduateForFormerDao studentGraduateForFormerDao = start.GetStudentGraduateForFormerDao();
+            IStudentGraduateForFormerDao studentGraduateForFormerDao = DaoFactory.GetStudentGraduateForFormerDao();
             return studentGraduateForFormerDao.FindEntities(studentGraduate);
         }
 
@@ -130,7 +130,7 @@ namespace Srm.BLL.StudentGraduate.Former
         /// <returns></returns>
         public System.Collections.Generic.List<Model.SchoolRoll.StudentGraduate> GetStudentGraduate(Int32 ClassId)
         {
-            IStudentGraduateForFormerDao studentGraduateForFormerDao = start.GetStudentGraduateForFormerDao();
+            IStudentGraduateForFormerDao studentGraduateForFormerDao = DaoFactory.GetStudentGraduateForFormerDao();
             StudentGraduateCriteria criteria = new StudentGraduateCriteria();
             criteria.ClassId = ClassId;
             return studentGraduateForFormerDao.FindEntities(criteria);
@@ -147,7 +147,7 @@ namespace Srm.BLL.StudentGraduate.Former
             // "EtsSubjectScore" expects.
             System.Collections.Hashtable hashtable = new System.Collections.Hashtable();
             hashtable.Add("ClassId", ClassId);
-            return start.GetDataDao().GetDateByName("EtsSubjectScore", hashtable);
+            return DaoFactory.GetDataDao().GetDateByName("EtsSubjectScore", hashtable);
         }
 
         /// <summary>
@@ -161,8 +161,8 @@ namespace Srm.BLL.StudentGraduate.Former
         {
             try
             {
-                IClassDao classDao = start.GetClassDao();
-                IGradeDao gradeDao = start.GetGradeDao();
+                IClassDao classDao = DaoFactory.GetClassDao();
+                IGradeDao gradeDao = DaoFactory.GetGradeDao();
                 GradeInfo gradeInfo = null;
                 // iType 1 means id is a class id and iType 2 means it is a grade id; any other
                 // value leaves contextName empty, the context lookup then fails, and the method
