@@ -39,9 +39,7 @@ namespace Srm.BLL.StudentGraduate.Former
         /// <returns>学生信息数据集</returns>
         private DataSet GetStudentByClassId()
         {
-            DataSet ds;
-            ds = DaoFactory.GetDataDao().GetDateByName("FormerStudentGraduateQuery", ClassId);
-            return ds;
+            return DaoFactory.GetDataDao().GetDateByName("FormerStudentGraduateQuery", ClassId);
         }
         /// <summary>
         /// 创建学生毕业信息
