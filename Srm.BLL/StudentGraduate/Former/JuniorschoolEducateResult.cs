@@ -44,7 +44,7 @@ namespace Srm.BLL.StudentGraduate.Former
                 if (stuGraduate.GraduateCode == null || stuGraduate.GraduateCode=="")
                 {
                     //无法获得学籍
-                    stuGraduate.ChangeType = 0;
+                    stuGraduate.ChangeType = (int)ChangeType.DirectFail;
                     // IndexOf searches for the ID between "-", so "1" does not match inside "-12-".
                     if (ids.IndexOf("-" + stuGraduate.StudentId + "-") > -1)
                     {
@@ -60,15 +60,15 @@ namespace Srm.BLL.StudentGraduate.Former
                         if ((stuGraduate.EducationalResultCode == "1" && ids.IndexOf("-" + stuGraduate.StudentId + "-") < 0)
                             || (stuGraduate.EducationalResultCode == "2" && ids.IndexOf("-" + stuGraduate.StudentId + "-") > -1))
                         {
-                            stuGraduate.ChangeType = 1;
+                            stuGraduate.ChangeType = (int)ChangeType.DirectSuccess;
                         }
                         else if (stuGraduate.EducationalResultCode == "2" && ids.IndexOf("-" + stuGraduate.StudentId + "-") < 0)
                         {
-                            stuGraduate.ChangeType = 2;
+                            stuGraduate.ChangeType = (int)ChangeType.ActiveFail;
                         }
                         else if (ids.IndexOf("-" + stuGraduate.StudentId + "-") > -1 && stuGraduate.EducationalResultCode == "1")
                         {
-                            stuGraduate.ChangeType = 3;
+                            stuGraduate.ChangeType = (int)ChangeType.ActiveSuccess;
                         }
                     
                 }
