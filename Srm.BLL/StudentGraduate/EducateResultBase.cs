@@ -63,7 +63,7 @@ namespace Srm.BLL.StudentGraduate
                 {
                         // Only students with Status 1 get a new record. Everyone else is skipped
                         // silently.
-                        if (stu.Status != 1)
+                        if (stu.Status != Student.StudentStatus.NORMAL)
                         {
                             continue;
                         }

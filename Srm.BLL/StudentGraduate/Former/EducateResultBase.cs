@@ -84,7 +84,7 @@ namespace Srm.BLL.StudentGraduate.Former
                     }
 
                     //只有状态为1的学生才自动填取生成
-                    if (Convert.ToByte(dr["Status"]) != 1)
+                    if (Convert.ToByte(dr["Status"]) != Student.StudentStatus.NORMAL)
                     {
                         continue;
                     }
