@@ -44,10 +44,10 @@ namespace Srm.BLL.StudentGraduate
                 GradeInfo gradeInfo = gradeDao.GetGrade(classInfo.GradeId);
                 // For example, a code of 3 resolves the object "Graduate_3", which must be defined
                 // in the Spring context and must implement IEducateResult.
-                string strMethodName = "Graduate_" + gradeInfo.SchoolingGrade.SchoolingLength.SchoolingLengthCode.ToString();
+                string strObjectName = "Graduate_" + gradeInfo.SchoolingGrade.SchoolingLength.SchoolingLengthCode.ToString();
                 IApplicationContext context = ContextRegistry.GetContext();
 
-                return ((IEducateResult)context.GetObject(strMethodName)).BuildStudentGraduate(ClassId);
+                return ((IEducateResult)context.GetObject(strObjectName)).BuildStudentGraduate(ClassId);
             }
             catch (System.Exception ex)
             {
@@ -156,27 +156,27 @@ namespace Srm.BLL.StudentGraduate
                 IClassDao classDao = DaoFactory.GetClassDao();
                 IGradeDao gradeDao = DaoFactory.GetGradeDao();
                 GradeInfo gradeInfo = null;
-                string strMethodName = "";
+                string strObjectName = "";
                 if (iType == 1)
                 {
                     IClassManager classManager = new ClassManager();
                     ClassInfo classInfo = classDao.GetClass(classManager.GetClassByCityOrgId(id).ClassId);
                     gradeInfo = gradeDao.GetGrade(classInfo.GradeId);
                     id = classInfo.ClassId;
-                    strMethodName = "Graduate_" + gradeInfo.SchoolingGrade.SchoolingLength.SchoolingLengthCode.ToString();
+                    strObjectName = "Graduate_" + gradeInfo.SchoolingGrade.SchoolingLength.SchoolingLengthCode.ToString();
                 }
                 else if (iType == 2)
                 {
                     IGradeManager gradeManager = new GradeManager();
                     gradeInfo = gradeDao.GetGrade(gradeManager.GetGradeByCityOrgId(id).GradeId);
                     id = gradeInfo.GradeId;
-                    strMethodName = "Graduate_" + gradeInfo.SchoolingGrade.SchoolingLength.SchoolingLengthCode.ToString();
+                    strObjectName = "Graduate_" + gradeInfo.SchoolingGrade.SchoolingLength.SchoolingLengthCode.ToString();
                 }
                 // If iType is neither 1 nor 2, the object name stays empty, the lookup fails, and
                 // the method logs the error and returns null.
                 IApplicationContext context = ContextRegistry.GetContext();
 
-                return ((IEducateResult)context.GetObject(strMethodName)).PrintStudentGraduateRoster(id, iType, iEducationalResultCode);
+                return ((IEducateResult)context.GetObject(strObjectName)).PrintStudentGraduateRoster(id, iType, iEducationalResultCode);
             }
             catch (System.Exception ex)
             {
