@@ -39,9 +39,7 @@ namespace Srm.BLL.StudentGraduate.Former
         /// <returns>学生信息数据集</returns>
         private DataSet GetStudentByClassId()
         {
-            DataSet ds;
-            ds = DaoFactory.GetDataDao().GetDateByName("FormerStudentGraduateQuery", ClassId);
-            return ds;
+            return DaoFactory.GetDataDao().GetDateByName("FormerStudentGraduateQuery", ClassId);
         }
         /// <summary>
         /// 创建学生毕业信息
@@ -86,7 +84,7 @@ namespace Srm.BLL.StudentGraduate.Former
                     }
 
                     //只有状态为1的学生才自动填取生成
-                    if (Convert.ToByte(dr["Status"]) != 1)
+                    if (Convert.ToByte(dr["Status"]) != Student.StudentStatus.NORMAL)
                     {
                         continue;
                     }
