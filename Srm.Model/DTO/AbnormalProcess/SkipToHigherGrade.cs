@@ -95,10 +95,10 @@ namespace Srm.Model.DTO.AbnormalProcess
         /// </summary>
         public static SkipToHigherGrade CreateSkipToHigherGrade()
         {   
-            SkipToHigherGrade orgType = new SkipToHigherGrade();
-            orgType.InitNewAbnormalProcess();
-            orgType._abnormalProcessType = AbnormalProcessType.SkipToHigherGrade;
-            return orgType;
+            SkipToHigherGrade skipToHigherGrade = new SkipToHigherGrade();
+            skipToHigherGrade.InitNewAbnormalProcess();
+            skipToHigherGrade._abnormalProcessType = AbnormalProcessType.SkipToHigherGrade;
+            return skipToHigherGrade;
         }
         
         protected int? _classId;
