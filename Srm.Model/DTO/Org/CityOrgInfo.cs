@@ -175,8 +175,8 @@ namespace Srm.Model.DTO.Org
         {
             if (obj is CityOrgInfo)
             {
-                CityOrgInfo roleInfo = obj as CityOrgInfo;
-                return OrgId.CompareTo(roleInfo.OrgId);
+                CityOrgInfo orgInfo = obj as CityOrgInfo;
+                return OrgId.CompareTo(orgInfo.OrgId);
             }
             else
                 throw new Exception("Obj isn`t ApplicationRoleInfo!");
