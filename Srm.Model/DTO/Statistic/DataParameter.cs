@@ -85,10 +85,10 @@ namespace Srm.Model.DTO.Statistic
             // on "key§" keeps "ab" from removing "abc".
             for (int i = _parameterList.Count; i > 0; i--)
             {
-                string val = _parameterList[i - 1];
-                if (val.IndexOf(keyWord) == 0)
+                string entry = _parameterList[i - 1];
+                if (entry.IndexOf(keyWord) == 0)
                 {
-                    _parameterList.Remove(val);
+                    _parameterList.Remove(entry);
                 }
             }
         }
@@ -134,14 +134,14 @@ namespace Srm.Model.DTO.Statistic
         Hashtable IConvertHashtable.ToHashtable()
         {
             Hashtable ht = new Hashtable();
-            foreach (string value in _parameterList)
+            foreach (string entry in _parameterList)
             {
                 // Splits on every occurrence of the separator; an empty value gives an empty
                 // middle field, and Convert then throws for numeric types.
-                string[] str = value.Split(SPLITWORD.ToCharArray());
-                string key = str[0];
-                string val = str[1];
-                string typeName = str[2];
+                string[] fields = entry.Split(SPLITWORD.ToCharArray());
+                string key = fields[0];
+                string val = fields[1];
+                string typeName = fields[2];
                 ht.Add(key, ConvertType(val, typeName));
             }
             return ht;
