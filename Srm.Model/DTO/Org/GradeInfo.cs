@@ -229,15 +229,15 @@ namespace Srm.Model.DTO.Org
             // Any argument that is not a GradeInfo throws, including null.
             if (obj is GradeInfo)
             {
-                GradeInfo d = (GradeInfo)obj;
+                GradeInfo other = (GradeInfo)obj;
                 // If either grade has no SchoolingGrade, the two count as equal. This ordering is
                 // therefore not strict when some grades lack one.
-                if (d.SchoolingGrade == null || this.SchoolingGrade == null)
+                if (other.SchoolingGrade == null || this.SchoolingGrade == null)
                 {
                     return 0;
                 }
                 else
-                    return this.SchoolingGrade.SchoolingGradeId.CompareTo(d.SchoolingGrade.SchoolingGradeId);
+                    return this.SchoolingGrade.SchoolingGradeId.CompareTo(other.SchoolingGrade.SchoolingGradeId);
             }
             else
                 throw new ArgumentException("object is not a GradeInfo");
@@ -257,21 +257,21 @@ namespace Srm.Model.DTO.Org
             // other grade status gives an empty list.
             if (this.Status == 1)
             {
-                foreach (ClassInfo d in this._classes)
+                foreach (ClassInfo classInfo in this._classes)
                 {
-                    if (d.Status == 1)
+                    if (classInfo.Status == 1)
                     {
-                        infoList.Add(d);
+                        infoList.Add(classInfo);
                     }
                 }
             }
             else if (this.Status == 0)
             {
-                foreach (ClassInfo d in this._classes)
+                foreach (ClassInfo classInfo in this._classes)
                 {
-                    if (d.Status == 0)
+                    if (classInfo.Status == 0)
                     {
-                        infoList.Add(d);
+                        infoList.Add(classInfo);
                     }
                 }
             }
