@@ -93,9 +93,9 @@ namespace Srm.Model.DTO.DataCode
             {
                 // Throws if cityRegion.ChildrenCityRegion is null. An empty collection simply
                 // leaves the list empty.
-                foreach (CityRegion temp in cityRegion.ChildrenCityRegion)
+                foreach (CityRegion child in cityRegion.ChildrenCityRegion)
                 {
-                    _childrenCityRegion.Add(new CityRegionInfo(temp, false));
+                    _childrenCityRegion.Add(new CityRegionInfo(child, false));
                 }
             }
         }

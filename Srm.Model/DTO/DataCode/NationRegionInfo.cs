@@ -74,9 +74,9 @@ namespace Srm.Model.DTO.DataCode
             if (cascade)
             {
                 // Throws if nationRegion.Children is null.
-                foreach (NationRegion s in nationRegion.Children)
+                foreach (NationRegion child in nationRegion.Children)
                 {
-                    _children.Add(new NationRegionInfo(s, false));
+                    _children.Add(new NationRegionInfo(child, false));
                 }
             }
         }
