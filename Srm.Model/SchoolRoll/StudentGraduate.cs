@@ -263,7 +263,7 @@ namespace Srm.Model.SchoolRoll
                 {
                     EducationalResult = new EducationalResult();
                 }
-                EducationalResult.EducationalResultCode = (string)value;
+                EducationalResult.EducationalResultCode = value;
             }
         }
 
