@@ -15,7 +15,7 @@ namespace Srm.Model.DataCode
         private int _schoolingLengthCode;
         private int _graduateYear;
         private int _subjectId;
-        private int _xamResultType;
+        private int _examResultType;
         private string _examResult;
         private string _codeName; 
         #endregion
@@ -45,13 +45,13 @@ namespace Srm.Model.DataCode
         }
 
         /// <summary>
-        /// Backed by the field _xamResultType. Code using reflection or field-based mapping must
+        /// Backed by the field _examResultType. Code using reflection or field-based mapping must
         /// use that spelling.
         /// </summary>
         public int ExamResultType
         {
-            get { return _xamResultType; }
-            set { _xamResultType = value; }
+            get { return _examResultType; }
+            set { _examResultType = value; }
         }
 
         /// <summary>
