@@ -29,7 +29,7 @@ namespace Srm.Model.Exam
 	
 		protected Student _student ;
 	
-		protected UniformExam _uniformExamUniformExamd ;
+		protected UniformExam _uniformExam ;
 	
 #endregion
 
@@ -88,10 +88,10 @@ namespace Srm.Model.Exam
 		}
 
     [PropertyCommentAttribute("")]
-    public virtual UniformExam UniformExamUniformExamd
+    public virtual UniformExam UniformExam
 		{
-			get{ return _uniformExamUniformExamd;}
-			set{ _uniformExamUniformExamd = value;}
+			get{ return _uniformExam;}
+			set{ _uniformExam = value;}
 		}
 #endregion
 	}

@@ -53,7 +53,7 @@ namespace Srm.Model.SchoolRoll
         protected string _addressRegionName; //现住址行政区划
         protected Country _country; //国别码
         protected Emigrant _emigrant; //港澳台侨码
-        protected HealthStatus _heathStatusCode; //健康状况码
+        protected HealthStatus _healthStatus; //健康状况码
         protected HouseholdType _householdType; //户口性质代码
         protected Nation _nation; //民族
         protected string _birthRegion; //出生地码
@@ -69,7 +69,7 @@ namespace Srm.Model.SchoolRoll
         /// StudentOrigin object instead.
         /// </summary>
         protected string _studentOriginCode;//学生来源编码
-        protected int? _schoolingGradid;   //预计修业年限ID
+        protected int? _schoolingGradeId;   //预计修业年限ID
         protected bool? _isAreaStudent;//学生地段
         protected RecruitClass? _recruitClassCode;//招生大类
         protected byte? _upGradeType;//学生升学类型
@@ -416,8 +416,8 @@ namespace Srm.Model.SchoolRoll
         [PropertyComment("健康状况码")]
         public virtual HealthStatus HealthStatus
         {
-            get { return _heathStatusCode; }
-            set { _heathStatusCode = value; }
+            get { return _healthStatus; }
+            set { _healthStatus = value; }
         }
 
         /// <summary>
@@ -604,8 +604,8 @@ namespace Srm.Model.SchoolRoll
         /// </summary>
         public virtual int? SchoolingGradeId
         {
-            get { return _schoolingGradid; }
-            set { _schoolingGradid = value; }
+            get { return _schoolingGradeId; }
+            set { _schoolingGradeId = value; }
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace Srm.Model.SchoolRoll
         protected string _memberName;
         protected string _unitName;
         protected string _contactTel;
-        protected Country _countryEmigrantCountry;
+        protected Country _emigrantCountry;
         protected FamilyRelation _familyRelation;
         protected MarriageStatus _marriageStatus;
         protected PoliticalStatus _politicalStatus;
@@ -85,8 +85,8 @@ namespace Srm.Model.SchoolRoll
         [PropertyComment("侨居地码")]
         public virtual Country EmigrantCountry
         {
-            get { return _countryEmigrantCountry; }
-            set { _countryEmigrantCountry = value; }
+            get { return _emigrantCountry; }
+            set { _emigrantCountry = value; }
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Srm.Model.SchoolRoll
         protected string _oldSchoolName; //原学校名称
         protected Srm.Model.DataCode.EnrollingMode _enrollingMode; //就读方式
         protected Srm.Model.DataCode.EntranceMode _entranceMode; //入学方式
-        protected string _nationRegionSourceRegion; //来源地区码
+        protected string _sourceRegion; //来源地区码
 
         protected Srm.Model.DataCode.StudentOrigin _studentOrigin;  //学生来源
     
@@ -97,8 +97,8 @@ namespace Srm.Model.SchoolRoll
         [PropertyComment("来源地区码")]
         public virtual string SourceRegion
         {
-            get { return _nationRegionSourceRegion; }
-            set { _nationRegionSourceRegion = value; }
+            get { return _sourceRegion; }
+            set { _sourceRegion = value; }
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Srm.Tests
 
         private TransferOut Apply(Student student, int inSchoolId)
         {
-            TransferOut transferOut = TransferOut.CreateTransferIn(TransferType.TransferInRegion);
+            TransferOut transferOut = TransferOut.CreateTransferOut(TransferType.TransferInRegion);
             transferOut.StudentId = student.StudentId;
             transferOut.SchoolId = world.SchoolA;
             transferOut.InSchoolId = inSchoolId;

@@ -212,7 +212,7 @@ namespace Srm.Model.DTO.AbnormalProcess
         /// <summary>
         /// Maps each transfer type to its factory; any other value, including null, throws.
         /// </summary>
-        public static TransferOut CreateTransferIn(TransferType transferType)
+        public static TransferOut CreateTransferOut(TransferType transferType)
         {
             if (transferType == TransferType.TransferInRegion)
                 return CreateTransferOutInRegion();
