@@ -6,7 +6,6 @@ using Srm.Model.DTO.Message;
 using Srm.Model.DTO.Authority;
 using Srm.Model.DTO.Org;
 using Srm.Model.DTO.Statistic;
-using Srm.BLL.Statistic;
 using Srm.BLL.Org;
 using Srm.BLL.Authority;
 
@@ -23,7 +22,6 @@ namespace Srm.BLL.MessageBox
         /// </summary>
         public List<Srm.Model.DTO.Message.MessageBox> Get(string AccountId, int AppId)
         {
-            IDataManager iDataMessageBox = new DataManager();
             List<Srm.Model.DTO.Message.MessageBox> messageBoxArray = new List<Srm.Model.DTO.Message.MessageBox>();
 
             AccountHelper accountHelper = new AccountHelper();

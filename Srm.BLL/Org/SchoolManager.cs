@@ -148,21 +148,21 @@ namespace Srm.BLL.Org
             else
             {
                 // Index = suffix; -1 marks a suffix already taken. Index 0 is never handed out.
-                int[] codeArr = new int[1000];
-                int[] flagArr = new int[schoolList.Count];
+                int[] flagArr = new int[1000];
+                int[] codeArr = new int[schoolList.Count];
                 for (int i = 0; i < schoolList.Count; i++)
                 {
                     // Every existing school code must have at least twelve characters and a
                     // numeric suffix at positions 9 to 11.
-                    flagArr[i] = Convert.ToInt32(schoolList[i].SchoolCode.Substring(9, 3));
-                    codeArr[flagArr[i]] = -1;
+                    codeArr[i] = Convert.ToInt32(schoolList[i].SchoolCode.Substring(9, 3));
+                    flagArr[codeArr[i]] = -1;
                 }
 
                 // Takes the first gap, e.g. taken 001, 002 and 004 give 003. If all 999 are taken
                 // the code stays empty.
                 for (int j = 1; j <= 999; j++)
                 {
-                    if (codeArr[j] != -1)
+                    if (flagArr[j] != -1)
                     {
                         schoolCode = regionCodePrefix + string.Format("{0:D3}", j);
                         break;
