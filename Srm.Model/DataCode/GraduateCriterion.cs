@@ -44,10 +44,6 @@ namespace Srm.Model.DataCode
             set { _subjectId = value; }
         }
 
-        /// <summary>
-        /// Backed by the field _examResultType. Code using reflection or field-based mapping must
-        /// use that spelling.
-        /// </summary>
         public int ExamResultType
         {
             get { return _examResultType; }

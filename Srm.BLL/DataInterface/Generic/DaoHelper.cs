@@ -13,7 +13,7 @@ namespace Srm.BLL.DataInterface.Generic
         where IDao : IGenericDao<T, TId>
         where T : class
     {
-        protected T _doamin;
+        protected T _domain;
         protected IDao _dao;
         protected IDaoFactory _daoFactory;
         internal IDaoFactory DaoFactory
@@ -26,7 +26,7 @@ namespace Srm.BLL.DataInterface.Generic
 
         public DaoHelper(T domain, string daoName)
         {
-            _doamin = domain;
+            _domain = domain;
 
             // Each construction reads the Spring context. The cast throws if the named DAO does
             // not implement IDao.
@@ -41,7 +41,7 @@ namespace Srm.BLL.DataInterface.Generic
         /// <returns></returns>
         public T Add()
         {
-            return _dao.Add(_doamin);
+            return _dao.Add(_domain);
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Srm.BLL.DataInterface.Generic
         /// <returns></returns>
         public bool Edit()
         {
-            return _dao.Edit(_doamin);
+            return _dao.Edit(_domain);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Srm.BLL.DataInterface.Generic
         /// <returns></returns>
         public bool Remove()
         {
-            return _dao.Remove(_doamin);
+            return _dao.Remove(_domain);
         }
 
         /// <summary>

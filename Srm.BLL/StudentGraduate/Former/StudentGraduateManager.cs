@@ -63,7 +63,7 @@ namespace Srm.BLL.StudentGraduate.Former
         /// <returns></returns>
         public bool EditStudentGraduate(System.Collections.Generic.List<Model.SchoolRoll.StudentGraduate> StudentGraduateInfo)
         {
-            IStudentGraduateForFormerDao studentGraduateForFromerDao = DaoFactory.GetStudentGraduateForFormerDao();
+            IStudentGraduateForFormerDao studentGraduateForFormerDao = DaoFactory.GetStudentGraduateForFormerDao();
             try
             {
                 GraduateCodeHelper graduateCodeHelper = new GraduateCodeHelper();
@@ -76,14 +76,14 @@ namespace Srm.BLL.StudentGraduate.Former
                     {
                         //编号
                         stuGraItem.GraduateCode = graduateCodeHelper.GetGraduateCode(stuGraItem.SchoolId, stuGraItem.SchoolingLengthCode.Value, stuGraItem.EducationalResultCode, stuGraItem.GraduateYmd.Substring(2, 2));
-                        studentGraduateForFromerDao.Add(stuGraItem);
+                        studentGraduateForFormerDao.Add(stuGraItem);
                     }
                     else if (stuGraItem.GraduateId > 0)
                     {
                         //编号
                         if (stuGraItem.GraduateCode == "-1")//删除
                         {
-                            studentGraduateForFromerDao.Remove(stuGraItem);
+                            studentGraduateForFormerDao.Remove(stuGraItem);
                         }
                         else
                         {
@@ -93,7 +93,7 @@ namespace Srm.BLL.StudentGraduate.Former
                             {
                                 stuGraItem.GraduateCode = graduateCodeHelper.GetGraduateCode(stuGraItem.SchoolId, stuGraItem.SchoolingLengthCode.Value, stuGraItem.EducationalResultCode, stuGraItem.GraduateYmd.Substring(2, 2));
                             }
-                            studentGraduateForFromerDao.Edit(stuGraItem);
+                            studentGraduateForFormerDao.Edit(stuGraItem);
                         }
                     }
 
